@@ -18,7 +18,7 @@ public class BlockCarWayPoints : MonoBehaviour
 
     public void Awake()
     {
-
+        AddThis();
     }
 
     private void AddThis()

@@ -15,7 +15,7 @@ public class BlockPersonWayPoints : MonoBehaviour
 
     public void Awake()
     {
-
+        AddThis();
     }
 
     private void AddThis()

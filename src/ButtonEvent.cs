@@ -568,11 +568,9 @@ public class ButtonEvent : MonoBehaviour
         }
         else
         {
-            // The check is on the company name but the player name is written; the confirm alarm
-            // path handles renaming a company that already has a name.
             if(GroupManager.Instance.Player.MyCompany.CompanyName == "")
             {
-                GroupManager.Instance.Player.PlayerName = PlayerName.text;
+                GroupManager.Instance.Player.MyCompany.CompanyName = PlayerName.text;
                 TranslateManager.Instance.Player_Name();
             }
             else
@@ -1482,10 +1480,10 @@ public class ButtonEvent : MonoBehaviour
                             NewGame.GetComponent<GameInformation>().DevelopementStart();
                             DataManager.Instance.GameNameEvent(GameOnDevelopement.GameName);
 
-                            // Name and genre become null, not empty; the empty-string check above
-                            // still lets a null pass.
-                            GameOnDevelopement.GameName = null;
-                            GameOnDevelopement.GameGenre = null;
+                            // Name and genre become empty, so the empty-string check above stops
+                            // the next project until both are chosen again.
+                            GameOnDevelopement.GameName = "";
+                            GameOnDevelopement.GameGenre = "";
                             GameOnDevelopement.TimeToDevelpement = 0f;
                             GameOnDevelopement.TimeToDevelpement_Setting = 0f;
                             GameOnDevelopement.Review = 0f;

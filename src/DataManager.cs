@@ -1290,7 +1290,7 @@ public class DataManager : MonoBehaviour
 
                         PI.PlayerMainScreenProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
                         PI.PlayerProfileScreenProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
-                        PI.CompanyProfileScreenLogo.GetComponent<Image>().sprite = UIAnimationManager.Instance.CompanyLogo[(PI.CompanyLogo)];
+                        PI.CompanyProfileScreenLogo.GetComponent<Image>().sprite = UIAnimationManager.Instance.CompanyLogo[DataPlayerCompanyLogo];
                     }
 
                     PI.PlayerName = DataPlayerName;

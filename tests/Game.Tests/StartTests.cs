@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Issue 3: a new game's first tutorial steps, and save and resume, played through the Player's typed commands.
+public class StartTests : IDisposable
+{
+    readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+    Shell shell;
+
+    public StartTests()
+    {
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
+        EngineHost.Reset();
+        PlayerPrefs.DeleteAll();
+        NewRun();
+    }
+
+    public void Dispose() { File.Delete(prefs); }
+
+    void NewRun()
+    {
+        EngineHost.Reset();
+        GameScene.Build();
+        shell = new Shell();
+    }
+
+    string Do(params string[] lines) { return string.Concat(lines.Select(l => shell.Execute(l))); }
+
+    static PlayerInformation Player { get { return GroupManager.Instance.Player; } }
+    static float Step { get { return TutorialManager.Instance.TutorialNumber; } }
+
+    // Greeting, name, portrait, reward, company name, logo; leaves the invest panel open at step 3.2.
+    void FirstSteps()
+    {
+        Do("wait 3", "click Tutorial_Greeting", "click Top_Profile");
+        Assert.Equal(1.2f, Step);
+        Do("type Player_NameInput Alice", "click Player_ChangeName");
+        Assert.Equal(1.3f, Step);
+        Do("click Player_ProfileOpen", "click Player_Portrait3");
+        Assert.Equal(2f, Step);
+        Do("click Player_Reward");
+        Assert.Equal(2.1f, Step);
+        Do("type Company_NameInput Alice Games", "click Company_ChangeName");
+        Assert.Equal(2.2f, Step);
+        Do("click Company_LogoOpen", "click Company_Logo4", "click Player_InvestOpen");
+        Assert.Equal(3.2f, Step);
+    }
+
+    [Fact]
+    public void NewGamePlaysTheFirstTutorialSteps()
+    {
+        Do("wait 3");
+        Assert.Equal(1f, DataManager.Instance.LoadingBar.fillAmount);
+        Assert.False(DataManager.Instance.LoadingScene.activeSelf);
+        Assert.Equal(1f, Step);
+        Assert.True(TutorialManager.Instance.Greeting.activeInHierarchy);
+        Assert.InRange(MarketManager.Instance.MAGlobalMarket.Count, 5, 20);
+        Assert.True(MarketManager.Instance.isOnCompanyMarketShare);
+        Assert.InRange(AdManager.Instance.FreeReviewAdTime, 0.1f, 600f);
+        Assert.InRange(AdManager.Instance.SubsidyAdTime, 0.1f, 600f);
+
+        FirstSteps();
+        Assert.Equal("Alice", Player.PlayerName);
+        var names = GroupManager.Instance.Competitor.Select(c => c.MyCompany.CompanyName).ToList();
+        Assert.Equal(8, names.Where(n => n != "").Distinct().Count());
+        Assert.Equal(3, Player.PlayerProfile);
+        Assert.Single(Player.MyCompany.CompanyStaff);
+        Assert.Equal(5000f, Player.PlayerCash);
+        Assert.Equal("Alice Games", Player.MyCompany.CompanyName);
+        Assert.Equal(4, Player.CompanyLogo);
+
+        Do("slide Invest_Slider 0.5");
+        Assert.DoesNotContain("Player_Invest ", Do("buttons Invest"));
+        Assert.Equal(3.2f, Step);
+        Do("slide Invest_Slider 0.8");
+        Assert.Contains("Player_Invest ", Do("buttons Invest"));
+        Assert.Equal(3.3f, Step);
+        Do("click Player_Invest");
+        Assert.Equal(3.4f, Step);
+        Assert.InRange(Player.PlayerCash, 999f, 1001f);
+        Assert.InRange(Player.MyCompany.CompanyCapital, 3999f, 4001f);
+        Assert.InRange(Player.MyCompany.CompanyCash, 999f, 1001f); // 4000 invested less the 3000 of the first building
+        Assert.True(Player.MyCompany.isOnConstruction);
+    }
+
+    [Fact]
+    public void QuitSavesANewRunLoadsAndResumeTakesTheTimeAway()
+    {
+        FirstSteps();
+        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close");
+        Assert.Equal(4.1f, Step);
+        DataManager.Instance.isNew = false; // until the tutorial plays to its end
+        TranslateManager.Instance.MyLanguage = "Korean";
+        AcheivementManager.Instance.C_Facebook = true;
+        AcheivementManager.Instance.CurrentProcess[2] = 5;
+        var rivals = GroupManager.Instance.Competitor.Select(c => c.PlayerName + "/" + c.MyCompany.CompanyName).ToList();
+        float building = Player.MyCompany.NextBuilding_ConstrucTime;
+        Do("quit");
+
+        NewRun(); // 100 s later
+        PlayerPrefs.SetInt("BeforeQuitDate", PlayerPrefs.GetInt("BeforeQuitDate") - 100);
+        Do("wait 6");
+        Assert.True(DataManager.Instance.DataLoadFinished);
+        Assert.False(DataManager.Instance.isNew);
+        Assert.Equal(4.1f, Step);
+        Assert.Equal("Korean", TranslateManager.Instance.MyLanguage);
+        Assert.True(AcheivementManager.Instance.C_Facebook);
+        Assert.Equal(5, AcheivementManager.Instance.CurrentProcess[2]);
+        Assert.Equal("Alice", Player.PlayerName);
+        Assert.Equal("Alice Games", Player.MyCompany.CompanyName);
+        Assert.Equal(3, Player.PlayerProfile);
+        Assert.Equal(4, Player.CompanyLogo);
+        Assert.Same(UIAnimationManager.Instance.CompanyLogo[4], Player.CompanyProfileScreenLogo.sprite);
+        Assert.Equal("Alice", Player.MyCompany.CompanyStaff.Single().StaffName);
+        Assert.Equal(rivals, GroupManager.Instance.Competitor.Select(c => c.PlayerName + "/" + c.MyCompany.CompanyName));
+        Assert.True(Player.MyCompany.isOnConstruction);
+        Assert.InRange(Player.MyCompany.NextBuilding_ConstrucTime, building - 110, building - 100);
+
+        building = Player.MyCompany.NextBuilding_ConstrucTime;
+        Do("pause");
+        PlayerPrefs.SetInt("BeforeQuitDate", PlayerPrefs.GetInt("BeforeQuitDate") - 30); // 30 s in the background
+        Do("resume");
+        Assert.True(DataManager.Instance.PauseLoading.activeSelf);
+        Assert.InRange(Player.MyCompany.NextBuilding_ConstrucTime, building - 33, building - 30);
+        Do("wait 1");
+        Assert.False(DataManager.Instance.PauseLoading.activeSelf);
+    }
+}
