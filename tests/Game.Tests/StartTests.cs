@@ -1,56 +1,10 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 // Issue 3: a new game's first tutorial steps, and save and resume, played through the Player's typed commands.
-public class StartTests : IDisposable
+public class StartTests : GameTest
 {
-    readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-    Shell shell;
-
-    public StartTests()
-    {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
-        EngineHost.Reset();
-        PlayerPrefs.DeleteAll();
-        NewRun();
-    }
-
-    public void Dispose() { File.Delete(prefs); }
-
-    void NewRun()
-    {
-        EngineHost.Reset();
-        GameScene.Build();
-        shell = new Shell();
-    }
-
-    string Do(params string[] lines) { return string.Concat(lines.Select(l => shell.Execute(l))); }
-
-    static PlayerInformation Player { get { return GroupManager.Instance.Player; } }
-    static float Step { get { return TutorialManager.Instance.TutorialNumber; } }
-
-    // Greeting, name, portrait, reward, company name, logo; leaves the invest panel open at step 3.2.
-    void FirstSteps()
-    {
-        Do("wait 3", "click Tutorial_Greeting", "click Top_Profile");
-        Assert.Equal(1.2f, Step);
-        Do("type Player_NameInput Alice", "click Player_ChangeName");
-        Assert.Equal(1.3f, Step);
-        Do("click Player_ProfileOpen", "click Player_Portrait3");
-        Assert.Equal(2f, Step);
-        Do("click Player_Reward");
-        Assert.Equal(2.1f, Step);
-        Do("type Company_NameInput Alice Games", "click Company_ChangeName");
-        Assert.Equal(2.2f, Step);
-        Do("click Company_LogoOpen", "click Company_Logo4", "click Player_InvestOpen");
-        Assert.Equal(3.2f, Step);
-    }
-
     [Fact]
     public void NewGamePlaysTheFirstTutorialSteps()
     {
