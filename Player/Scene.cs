@@ -8,8 +8,6 @@ using UnityEngine.UI;
 // The scene, built in code: what the editor would have saved for the game's one scene.
 public static partial class GameScene
 {
-    // Objects made for references the scene leaves empty (missing art); `buttons` leaves them out.
-    public static readonly HashSet<GameObject> Placeholders = new HashSet<GameObject>();
     static readonly List<Component> made = new List<Component>();
     static Transform canvas, prefabs;
     static ObjectPool pool;
@@ -26,7 +24,7 @@ public static partial class GameScene
 
     public static void Build()
     {
-        Placeholders.Clear(); made.Clear();
+        made.Clear();
         EngineHost.BeginScene();
         canvas = Obj("Canvas", null).transform;
         prefabs = Obj("Prefabs", null, false).transform;
@@ -98,6 +96,15 @@ public static partial class GameScene
         }
 
         // area scene parts
+        BuildCompany();
+        BuildMarket();
+        BuildAds();
+        BuildGoalsArea();
+        BuildTraffic();
+        BuildStaff();
+        BuildGames();
+        BuildShop();
+        BuildSettings();
 
         FillPlaceholders();
         EngineHost.EndScene();
@@ -538,7 +545,13 @@ public static partial class GameScene
     static GameObject Blank(string name, Transform owner, bool active)
     {
         GameObject go = Obj(name, owner, active);
-        Placeholders.Add(go);
+        go.AddComponent<Placeholder>();
         return go;
     }
+}
+
+// Marks an object made for a reference the scene leaves empty (missing art); its clones carry it too.
+// `buttons` and `show` leave such objects out.
+public class Placeholder : MonoBehaviour
+{
 }

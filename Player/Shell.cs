@@ -102,7 +102,7 @@ public class Shell
     {
         var found = new List<T>();
         foreach (GameObject g in EngineHost.AllObjects)
-            if (g.activeInHierarchy && !GameScene.Placeholders.Contains(g) && g.GetComponent<T>() is T c) found.Add(c);
+            if (g.activeInHierarchy && g.GetComponent<Placeholder>() == null && g.GetComponent<T>() is T c) found.Add(c);
         var names = new List<KeyValuePair<string, T>>();
         var seen = new Dictionary<string, int>();
         foreach (T c in found)
@@ -141,7 +141,7 @@ public class Shell
         if (name == null)
         {
             foreach (GameObject g in EngineHost.AllObjects)
-                if (g.transform.parent == null && g.activeInHierarchy && !GameScene.Placeholders.Contains(g)) Show(g.transform, 0, sb, false);
+                if (g.transform.parent == null && g.activeInHierarchy && g.GetComponent<Placeholder>() == null) Show(g.transform, 0, sb, false);
             return sb.ToString();
         }
         foreach (GameObject g in EngineHost.AllObjects)
@@ -152,7 +152,7 @@ public class Shell
     static void Show(Transform t, int depth, StringBuilder sb, bool always)
     {
         GameObject g = t.gameObject;
-        if (!g.activeInHierarchy || GameScene.Placeholders.Contains(g)) return;
+        if (!g.activeInHierarchy || g.GetComponent<Placeholder>() != null) return;
         var below = new StringBuilder();
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1, below, false);
         string detail = Describe(g);

@@ -935,7 +935,7 @@ public class ButtonEvent : MonoBehaviour
         }
         if (MenuManager.Instance.MA_GlobalViewportManager.gameObject.activeSelf)
         {
-            MenuManager.Instance.MA_LocalViewportManager.MA_GlobalMarket();
+            MenuManager.Instance.MA_GlobalViewportManager.MA_GlobalMarket();
         }
     }
     public void Staff_Hiring()

@@ -535,6 +535,10 @@ public class DataManager : MonoBehaviour
             {
                 PlayerPrefs.SetInt(Sound_Mute, 1);
             }
+            else
+            {
+                PlayerPrefs.SetInt(Sound_Mute, 0);
+            }
 
             PlayerPrefs.SetFloat(Tutorial_Number, TutorialManager.Instance.TutorialNumber);
             PlayerPrefs.SetString(Translate_MyLanguage, TranslateManager.Instance.MyLanguage);
@@ -1100,6 +1104,7 @@ public class DataManager : MonoBehaviour
                 TutorialManager.Instance.TutorialNumber = Data0018;
                 TutorialManager.Instance.GuideImage_Open();
                 TranslateManager.Instance.MyLanguage = Data0027;
+                TranslateManager.Instance.TranslateLanguage();
 
                 LoadingFloat = 0.35f;
                 LoadingBar.fillAmount = LoadingFloat / 1f;
@@ -1290,6 +1295,7 @@ public class DataManager : MonoBehaviour
 
                         PI.PlayerMainScreenProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
                         PI.PlayerProfileScreenProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
+                        PI.CameraProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
                         PI.CompanyProfileScreenLogo.GetComponent<Image>().sprite = UIAnimationManager.Instance.CompanyLogo[DataPlayerCompanyLogo];
                     }
 

@@ -67,7 +67,7 @@ public class GroupManager : MonoBehaviour
             UIObjectBar Card = ObjectPool.Instance.PopFromPool("RecruitUI", MenuManager.Instance.RecruitParent).GetComponent<UIObjectBar>();
             Recruit.UIObject.Add(Card);
             Card.gameObject.SetActive(true);
-            Card.GetComponentInChildren<ButtonEvent>().ProfileInformation = Staff;
+            Card.GetComponentInChildren<ButtonEvent>(true).ProfileInformation = Staff;
             Card.Staff = Staff;
             Card.Information_Staff(false);
         }

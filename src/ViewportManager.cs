@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class ViewportManager : MonoBehaviour
 {
@@ -10,13 +11,61 @@ public class ViewportManager : MonoBehaviour
     public List<UIObjectStaffEducationBar> MyStaff = new List<UIObjectStaffEducationBar>();
     public List<PieGraph> Company_PieGraph = new List<PieGraph>();
     public List<UIObjectGameBar> GameBar = new List<UIObjectGameBar>();
+    public List<UIObjectMA> MARow = new List<UIObjectMA>();
 
+    [Header("Global Market")]
+    public Text GlobalMarketTime;
+
+    /// <summary>
+    /// The companies listed on the local market, one row each with its buy button (or, for the
+    /// player's own listed company, its cancel button); the global list is hidden meanwhile.
+    /// </summary>
     public void MA_LocalMarket()
     {
+        ListMA(MarketManager.Instance.MALocalMarket, MenuManager.Instance.MA_LocalParent);
+        MenuManager.Instance.MA_GlobalViewportManager.gameObject.SetActive(false);
+        gameObject.SetActive(true);
     }
 
+    /// <summary>
+    /// The same for the global market; while the page is open Checking_GlobalMarket keeps it up
+    /// to date.
+    /// </summary>
     public void MA_GlobalMarket()
     {
+        ListMA(MarketManager.Instance.MAGlobalMarket, MenuManager.Instance.MA_GlobalParent);
+        MenuManager.Instance.MA_LocalViewportManager.gameObject.SetActive(false);
+        gameObject.SetActive(true);
+
+        if (gameObject.activeInHierarchy)
+        {
+            StopCoroutine("Checking_GlobalMarket");
+            StartCoroutine("Checking_GlobalMarket");
+        }
+    }
+
+    void ListMA(List<CompanyInformation> Market, Transform Parent)
+    {
+        for (int i = 0; i < MARow.Count; i++)
+        {
+            MARow[i].TradingCompany = null;
+            Singleton<ObjectPool>.Instance.PushToPool("MAUI", MARow[i].gameObject);
+        }
+        MARow.Clear();
+
+        for (int i = 0; i < Market.Count; i++)
+        {
+            GameObject NewRow = Singleton<ObjectPool>.Instance.PopFromPool("MAUI");
+            UIObjectMA Row = NewRow.GetComponent<UIObjectMA>();
+            NewRow.transform.SetParent(Parent, false);
+            NewRow.transform.localScale = new Vector3(1f, 1f);
+            // Named by place, so the rows' buttons can be told apart (Company1, Company2, ...).
+            NewRow.name = string.Format("Company{0}", i + 1);
+            MARow.Add(Row);
+            NewRow.SetActive(true);
+            Row.TradingCompany = Market[i];
+            Row.Information_Company();
+        }
     }
 
     /// <summary>
@@ -124,14 +173,44 @@ public class ViewportManager : MonoBehaviour
     {
         for (int i = 0; i < GameBar.Count; i++)
         {
-            GameBar[i].Game = null;
             Singleton<ObjectPool>.Instance.PushToPool(PoolName, GameBar[i].gameObject);
         }
         GameBar.Clear();
     }
 
+    /// <summary>
+    /// Each second while the global page is open: the time until the market is renewed, and the
+    /// rows, listed again when companies came or went (bought, reset, a renewal) and otherwise
+    /// refreshed, as prices change every second.
+    /// </summary>
     IEnumerator Checking_GlobalMarket()
     {
-        yield break;
+        WaitForSeconds Delay = new WaitForSeconds(1f);
+
+        while (gameObject.activeInHierarchy)
+        {
+            List<CompanyInformation> Market = MarketManager.Instance.MAGlobalMarket;
+            bool Same = MARow.Count == Market.Count;
+            for (int i = 0; Same && i < MARow.Count; i++)
+            {
+                Same = MARow[i].TradingCompany == Market[i];
+            }
+
+            if (Same)
+            {
+                for (int i = 0; i < MARow.Count; i++)
+                {
+                    MARow[i].Information_Company();
+                }
+            }
+            else
+            {
+                ListMA(Market, MenuManager.Instance.MA_GlobalParent);
+            }
+
+            GlobalMarketTime.text = string.Format("{0:00}:{1:00}", (int)MarketManager.Instance.ResetGlobalTime / 60, (int)MarketManager.Instance.ResetGlobalTime % 60);
+
+            yield return Delay;
+        }
     }
 }

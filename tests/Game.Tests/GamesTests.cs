@@ -1,0 +1,239 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Issue 6: a new project, its development and release, ad campaigns and the rankings, played through the Player's
+// typed commands.
+public class GamesTests : GameTest
+{
+    static CompanyInformation Company { get { return Player.MyCompany; } }
+    static GameInformation Project { get { return MenuManager.Instance.GameOnDevelopement; } }
+
+    // A founded company past the tutorial, its first building done, with the founder Alice (dev 25, design 10,
+    // product management 15, marketing 20) and three people put in directly.
+    void RunningCompany()
+    {
+        FirstSteps();
+        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close");
+        DataManager.Instance.isNew = false; // the rest of the tutorial is not played here
+        Company.NextBuilding_ConstrucTime = 0.01f; // as the building's speed-up does
+        Do("click Alarm15_Close", "wait 2");
+        Staff("Bob", 40, 30, 20, 10);
+        Staff("Cleo", 10, 40, 30, 20);
+        Staff("Dan", 20, 10, 40, 30);
+        Assert.Equal(4, Company.CompanyStaff.Count);
+    }
+
+    static void Staff(string name, float dev, float design, float pm, float marketing)
+    {
+        GameObject card = ObjectPool.Instance.PopFromPool("Staff");
+        card.transform.SetParent(Company.transform, false);
+        StaffInformation person = card.GetComponent<StaffInformation>();
+        person.StaffName = name;
+        person.Skill_Dev = dev; person.Skill_Design = design; person.Skill_ProductManagement = pm; person.Skill_Marketing = marketing;
+        Company.CompanyStaff.Add(person);
+        card.SetActive(true);
+    }
+
+    static StaffInformation Person(string name) { return Company.CompanyStaff.Single(s => s.StaffName == name); }
+
+    // Names the project, picks the genre and puts Bob, Cleo, Dan and Alice into the first slot of each role, page by page.
+    void NewProject(string name)
+    {
+        Do("click Top_Profile", "click Tab_NewProject", "type Game_NameInput " + name, "click Game_PageNext", "click Game_GenreOpen",
+            "click Genre_Puzzle");
+        Do("click Game_PageNext", "click Game_AddDev1", "click Bob/Staff_Select");
+        Do("click Game_PageNext", "click Game_AddDesigner1", "click Cleo/Staff_Select");
+        Do("click Game_PageNext", "click Game_AddPM1", "click Dan/Staff_Select");
+        Do("click Game_PageNext", "click Game_AddMarketer1", "click Staff_Select");
+    }
+
+    GameInformation ReleasedGame()
+    {
+        RunningCompany();
+        NewProject("Rocket");
+        Do("click Game_Launch");
+        GameInformation game = Company.CompanyGame.Single();
+        IAPManager.Instance.isNoAdUser = true;
+        Do("click Game_DevelopingList", "click Game_SpeedUp", "wait 2.5", "click Game_DevelopingList");
+        Assert.Contains(game, GroupManager.Instance.RankGame);
+        return game;
+    }
+
+    [Fact]
+    public void ANewProjectNeedsANameAGenreAndEveryRoleAndThenEntersDevelopment()
+    {
+        RunningCompany();
+        Do("click Top_Profile", "click Tab_NewProject", "type Game_NameInput Rocket Run");
+        Assert.Equal("Rocket Run", Project.GameName);
+        Do("click Game_PageNext", "click Game_GenreOpen", "click Genre_RolePlaying");
+        Assert.Equal("Role Playing", Project.GameGenre);
+        Assert.Equal(480f, Project.TimeToDevelpement);
+        Assert.Contains("00:08:00", Do("show Estimate"));
+
+        // Developers make the review: Bob's 40 and Alice's 25 give a point of 13 of 25, 2.6 stars.
+        Do("click Game_PageNext", "click Game_AddDev1");
+        Assert.Equal(4, MenuManager.Instance.ProjectViewportManager.UIObject.Count);
+        Do("click Bob/Staff_Select");
+        Assert.Same(Person("Bob"), Project.Dev1);
+        Assert.True(Person("Bob").isWorking);
+        Assert.Equal(1.6f, Project.Review, 3);
+        Do("click Game_AddDev2", "click Alice/Staff_Select");
+        Assert.Equal(2.6f, Project.Review, 3);
+        Assert.Contains("\"2.6\"", Do("show Estimate"));
+
+        // Touching a person takes them out again.
+        Do("click Game_StaffDev2");
+        Assert.Null(Project.Dev2);
+        Assert.False(Person("Alice").isWorking);
+        Assert.Equal(1.6f, Project.Review, 3);
+
+        Do("click Game_PageNext", "click Game_AddDesigner1", "click Cleo/Staff_Select");
+        Do("click Game_PageNext", "click Game_AddPM1", "click Dan/Staff_Select");
+        Do("click Game_Launch");
+        Assert.Contains("someone for every role", Do("show Alarm"));
+        Assert.Empty(Company.CompanyGame);
+
+        Do("click Alarm10_Close", "click Game_PageNext", "click Game_AddMarketer1", "click Staff_Select");
+        float review = Project.Review, arpu = Project.ARPU, cpi = Project.CPI_Design - Project.CPI_Marketer;
+        Assert.Equal(3.2f, arpu, 3); // Dan's 40: point 8, 8 / 25 * 10
+        Do("click Game_Launch");
+        GameInformation game = GroupManager.Instance.OnDeveloping.Single();
+        Assert.Equal("Rocket Run", game.GameName);
+        Assert.Equal("Role Playing", game.GameGenre);
+        Assert.Equal(review, game.Review);
+        Assert.Equal(arpu, game.ARPU);
+        Assert.Equal(cpi, game.CPI_Design - game.CPI_Marketer);
+        Assert.Equal(480f, game.TimeToDevelpement_Setting);
+        Assert.True(game.isOnDevelopement);
+        var team = new[] { Person("Bob"), Person("Cleo"), Person("Dan"), Person("Alice") };
+        Assert.Equal(team, new[] { game.Dev1, game.Designer1, game.PM1, game.Marketer1 });
+        Assert.All(team, s => Assert.True(s.isWorking));
+
+        // The project is cleared to empty, so the next launch asks for a name and a genre again.
+        Assert.Equal("", Project.GameName);
+        Assert.Equal("", Project.GameGenre);
+        Do("click Top_Profile", "click Tab_NewProject");
+        Assert.DoesNotContain("Rocket", Do("show NewProject"));
+        Do("click Game_Launch");
+        Assert.Contains("someone for every role", Do("show Alarm"));
+        Assert.Single(Company.CompanyGame);
+    }
+
+    [Fact]
+    public void AReleasedGameIsDownloadedByFansEarnsLosesUsersAndIsReviewed()
+    {
+        RunningCompany();
+        Company.TheNumber_Fan = 100000; // fans won by earlier games
+        NewProject("Rocket");
+        Do("click Game_Launch", "click Game_DevelopingList");
+        GameInformation game = Company.CompanyGame.Single();
+        Assert.Contains("development running", Do("show Game_DevelopingList"));
+        float left = game.TimeToDevelpement;
+        Assert.InRange(left, 238f, 240f);
+        Assert.Contains(NewProjectPoint.TimeText(left), Do("show OnDevelopingList"));
+        Do("wait 10");
+        Assert.InRange(game.TimeToDevelpement, left - 11, left - 9);
+        Assert.Contains(NewProjectPoint.TimeText(game.TimeToDevelpement), Do("show OnDevelopingList"));
+
+        // Finishing now, as a no-ads player does: the game is released at the next tick.
+        IAPManager.Instance.isNoAdUser = true;
+        float cash = Company.CompanyCash;
+        Do("click Game_SpeedUp", "wait 2.5");
+        Assert.False(game.isOnDevelopement);
+        Assert.Empty(GroupManager.Instance.OnDeveloping);
+        Assert.Contains(game, GroupManager.Instance.RankGame);
+        Assert.All(Company.CompanyStaff, s => Assert.False(s.isWorking));
+        Assert.Contains("nothing in development", Do("show Game_DevelopingList"));
+        Assert.True(game.Download > 0);
+        Assert.InRange(game.Revenue, game.Download * game.ARPU * 0.999f, game.Download * game.ARPU * 1.001f);
+        Assert.True(Company.CompanyCash > cash);
+
+        // Users leave by the game's retention; a hundred or more leaving at once brings a reviewer card.
+        string card = "";
+        for (int i = 0; i < 60 && card == ""; i++)
+        {
+            Do("wait 1");
+            if (MenuManager.Instance.isReviewing) card = Do("show Reviewers");
+        }
+        Assert.Contains("\"Rocket\"", card);
+        Assert.Equal((int)game.Review, MenuManager.Instance.Reviewer[0].Rating.Count(s => s.activeSelf));
+        Assert.True(game.TheNumber_ActiveUser < game.Download);
+    }
+
+    [Fact]
+    public void AnAdCampaignBuysInstallsEveryFiveSecondsAndCanBePausedAndResumed()
+    {
+        GameInformation game = ReleasedGame();
+        // Earned meanwhile; a budget this large makes a first tick that spends it all (fewer than 10 installs rolled)
+        // all but impossible.
+        Company.CompanyCash = 10000000;
+        Do("click Top_Profile", "click Tab_Games", "click Game_AdCampaign", "slide Ad_Slider 0.3");
+        float budget = MenuManager.Instance.HowMuchBudget;
+        Assert.InRange(budget, 2999000, 3000000);
+        Assert.Contains(string.Format("\"{0:#,##0} fab\"", budget), Do("show AdCampaignPanel"));
+        int download = game.Download;
+        Do("click Ad_AddBudget");
+        Assert.True(game.isOnAdCampaign);
+        Assert.True(game.Download > download);
+        Assert.InRange(game.AdBudget, 1, budget - 1);
+        Assert.InRange(game.TotalCost, (budget - game.AdBudget) * 0.999f, (budget - game.AdBudget) * 1.001f);
+
+        budget = game.AdBudget;
+        download = game.Download;
+        Do("wait 5");
+        Assert.True(game.AdBudget < budget);
+        Assert.True(game.Download > download);
+
+        Do("click Game_AdCampaign", "click Ad_Pause", "wait 6");
+        Assert.False(game.isOnAdCampaign);
+        budget = game.AdBudget;
+        Do("wait 10");
+        Assert.Equal(budget, game.AdBudget);
+
+        // Resumed with its last 100 fab (spending a whole budget takes some 60 ticks): fewer than 10 installs a tick
+        // spend the rest.
+        game.AdBudget = 100;
+        Do("click Game_AdCampaign", "click Ad_Resume");
+        Assert.True(game.isOnAdCampaign);
+        Assert.InRange(game.AdBudget, 0, 99);
+        Do("wait 11");
+        Assert.Equal(0f, game.AdBudget);
+        Assert.False(game.isOnAdCampaign);
+    }
+
+    [Fact]
+    public void RankingsListEveryReleasedGameInOrderAndTheGameTabListsThePlayersGames()
+    {
+        GameInformation mine = ReleasedGame();
+        // The competitors build their first building and release their first game sooner than they would.
+        foreach (PlayerInformation rival in GroupManager.Instance.Competitor) rival.MyCompany.NextBuilding_ConstrucTime = 0.01f;
+        Do("wait 2");
+        foreach (PlayerInformation rival in GroupManager.Instance.Competitor) rival.MyCompany.CompanyGame.Single().TimeToDevelpement = 1;
+        Do("wait 7");
+        Assert.Equal(9, GroupManager.Instance.RankGame.Count);
+
+        Do("click Top_Profile", "click Tab_Ranking");
+        List<UIObjectGameBar> rows = MenuManager.Instance.Rank_DownloadViewportManager.GameBar;
+        Assert.Equal(GroupManager.Instance.RankGame.Count, rows.Count);
+        Assert.True(new HashSet<GameInformation>(rows.Select(r => r.Game)).SetEquals(GroupManager.Instance.RankGame));
+        List<int> downloads = rows.Select(r => int.Parse(r.Download.text.Replace(",", ""))).ToList();
+        Assert.Equal(downloads.OrderByDescending(d => d), downloads);
+        Assert.Equal("1", rows[0].Rank.text);
+        Assert.Equal(1f, rows[0].Bar.fillAmount);
+
+        Do("click Rank_Revenue");
+        Assert.False(MenuManager.Instance.Rank_DownloadViewportManager.gameObject.activeSelf);
+        rows = MenuManager.Instance.Rank_RevenueViewportManager.GameBar;
+        Assert.Equal(GroupManager.Instance.RankGame.Count, rows.Count);
+        List<int> revenues = rows.Select(r => int.Parse(r.Revenue.text.Replace(",", "").Replace(" fab", ""))).ToList();
+        Assert.Equal(revenues.OrderByDescending(r => r), revenues);
+
+        Do("click Tab_Games");
+        UIObjectGameBar row = MenuManager.Instance.GameViewportManager.GameBar.Single();
+        Assert.Same(mine, row.Game);
+        Assert.Contains("\"Rocket\"", Do("show GameList"));
+        Assert.Contains("Game_AdCampaign", Do("buttons Ad"));
+    }
+}

@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Issue 9: goals and their rewards with the celebration, alarms and help pages, and the settings' links,
+// played through the Player's typed commands.
+public class GoalsTests : GameTest
+{
+    static AcheivementManager Goals { get { return AcheivementManager.Instance; } }
+    static List<int> Process { get { return AcheivementManager.Instance.CurrentProcess; } }
+    static List<GameObject> Alarms { get { return AlarmManager.Instance.Alarms; } }
+    static List<GameObject> Helps { get { return AlarmManager.Instance.Helps; } }
+
+    // A founded company with its first building, past the tutorial (not played here), saved and loaded again.
+    void LoadedCompany()
+    {
+        FirstSteps();
+        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
+        DataManager.Instance.isNew = false;
+        Player.MyCompany.NextBuilding_ConstrucTime = 0.01f; // as the building's speed-up does
+        Do("wait 2", "quit");
+        NewRun();
+        Do("wait 6");
+    }
+
+    static int Confetti() { return EngineHost.AllObjects.Count(g => g.activeInHierarchy && g.GetComponent<CelebrationInformation>() != null); }
+    static bool Star() { return MenuManager.Instance.StarAnimation.GetComponentInChildren<Animation_Star>() is Animation_Star s && s.gameObject.activeInHierarchy; }
+
+    [Fact]
+    public void PlayRaisesGoalsAReachedRewardIsPaidOnceWithBadgeAndCelebration()
+    {
+        LoadedCompany();
+        Assert.Equal(1, Process[1]); // the first building, counted before the save
+        int seconds = Process[0];
+        Do("wait 5");
+        Assert.InRange(Process[0], seconds + 4, seconds + 6); // a second of running company with cash, each second
+
+        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Facebook", "click Setting_Youtube", "click Setting_Instagram",
+            "click Setting_Twitter", "click Setting_Close", "wait 6");
+        Assert.False(Goals.RedAlarm.activeInHierarchy); // nothing waits
+
+        Process[0] = Goals.Target[0] - 3; // almost an hour played
+        Do("wait 4");
+        Assert.Equal(Goals.Target[0], Process[0]);
+        Assert.True(Goals.RedAlarm.activeInHierarchy);
+        float cash = Player.PlayerCash;
+        Assert.Contains("Goal1_Claim", Do("click Menu_Setting", "click Menu_Goal", "buttons Claim"));
+        Do("click Goal1_Claim");
+        Assert.Equal(cash + Goals.Reward[0], Player.PlayerCash);
+        Assert.Equal(20, Confetti());
+        Assert.True(Star());
+        Assert.False(Goals.RedAlarm.activeInHierarchy);
+        Assert.Contains("not interactable", Do("click Goal1_Claim"));
+        Assert.Equal(cash + Goals.Reward[0], Player.PlayerCash);
+        Do("wait 7");
+        Assert.Equal(0, Confetti());
+        Assert.False(Star());
+
+        Do("quit"); // the claim stays taken in the next run
+        NewRun();
+        Do("wait 6", "click Menu_Setting", "click Menu_Goal");
+        Assert.Equal(Goals.Target[0], Process[0]);
+        Assert.DoesNotContain("Goal1_Claim", Do("buttons Claim"));
+        Assert.False(Goals.RedAlarm.activeInHierarchy);
+    }
+
+    [Fact]
+    public void AlarmsAndHelpPagesOpenOneAfterTheOther()
+    {
+        LoadedCompany();
+        Do("click Top_Profile", "type Player_NameInput Bob", "click Player_ChangeName");
+        Assert.True(Alarms[0].activeInHierarchy); // rename: asks first
+        Do("type Company_NameInput Bob Games", "click Company_ChangeName");
+        Assert.False(Alarms[2].activeInHierarchy); // waits behind the first
+        Do("click Alarm0_Close");
+        Assert.False(Alarms[0].activeInHierarchy);
+        Assert.True(Alarms[2].activeInHierarchy);
+        Do("click Alarm2_Close");
+        Assert.DoesNotContain(Alarms, a => a.activeInHierarchy);
+
+        Do("click Company_Help");
+        Assert.True(Helps[0].activeInHierarchy); // the profile tab's page
+        Do("click Tab_Staff", "click Company_Help");
+        Assert.False(Helps[6].activeInHierarchy);
+        Do("click Help0_Close");
+        Assert.True(Helps[6].activeInHierarchy);
+        Do("click Help6_Close");
+        Assert.DoesNotContain(Helps, h => h.activeInHierarchy);
+    }
+
+    [Fact]
+    public void SocialLinksPayOnceAndRatingStopsTheRatePrompt()
+    {
+        LoadedCompany();
+        Assert.True(Goals.RedAlarm.activeInHierarchy); // the links' rewards wait
+        float cash = Player.PlayerCash;
+        string said = Do("click Menu_Setting", "click Menu_Settings", "click Setting_Facebook");
+        Assert.Contains("OpenURL: https://www.facebook.com/", said);
+        Assert.Equal(cash + 1000, Player.PlayerCash);
+        Assert.Equal(20, Confetti());
+        said = Do("click Setting_Facebook", "click Setting_Youtube", "click Setting_Instagram", "click Setting_Twitter");
+        Assert.Contains("OpenURL: https://www.youtube.com/", said);
+        Assert.Contains("OpenURL: https://www.instagram.com/", said);
+        Assert.Contains("OpenURL: https://twitter.com/", said);
+        Assert.Equal(cash + 4000, Player.PlayerCash); // Facebook paid once
+        Assert.False(Goals.RedAlarm.activeInHierarchy);
+
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details", Do("click Setting_Rate"));
+        Assert.True(DataManager.Instance.FinishRate);
+        Do("click Setting_Close", "quit");
+        NewRun();
+        Do("wait 6");
+        Assert.True(DataManager.Instance.FinishRate);
+        Assert.True(AcheivementManager.Instance.C_Facebook && AcheivementManager.Instance.C_Twitter);
+        MenuManager.Instance.GameOnDevelopement.CheckRateUs(); // as a released third game does
+        Assert.False(Alarms[14].activeInHierarchy);
+    }
+
+    [Fact]
+    public void TheRatePromptRatesAtOnce()
+    {
+        LoadedCompany();
+        MenuManager.Instance.GameOnDevelopement.CheckRateUs(); // as a released third game does
+        Assert.True(Alarms[14].activeInHierarchy);
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details", Do("click Alarm14_Rate"));
+        Assert.True(DataManager.Instance.FinishRate);
+        Assert.False(Alarms[14].activeInHierarchy);
+    }
+}

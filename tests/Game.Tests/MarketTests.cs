@@ -1,0 +1,194 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Issue 10: market share, buying companies, listing and selling the player's company, competitors on their own.
+public class MarketTests : GameTest
+{
+    static MarketManager Market { get { return MarketManager.Instance; } }
+    static MenuManager Menu { get { return MenuManager.Instance; } }
+    static UIAnimationManager Anim { get { return UIAnimationManager.Instance; } }
+
+    // The player founded a company (its first building going up), closed the reward's alarm, and the tutorial is over.
+    void Founded()
+    {
+        FirstSteps();
+        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
+        DataManager.Instance.isNew = false;
+    }
+
+    static bool Shown(int alarm) { return GameScene.Find<ButtonEvent>("Alarm" + alarm + "_Close").transform.parent.gameObject.activeSelf; }
+
+    [Fact]
+    public void MarketSharePieAndListShowEachCompanysShareOfAllRevenue()
+    {
+        Founded();
+        var companies = GroupManager.Instance.CarPersonAnimation;
+        Assert.Equal(9, companies.Count);
+        foreach (CompanyInformation c in companies) c.CompanyRevenue = 0;
+        companies[0].CompanyRevenue = 600; companies[3].CompanyRevenue = 300; companies[8].CompanyRevenue = 100;
+
+        string page = Do("click Top_MarketShare", "wait 5", "show Pages");
+
+        var pies = Menu.MarketShareViewportManager.Company_PieGraph;
+        Assert.Equal(9, pies.Count);
+        Assert.Equal(0.6f, pies[0].FillAmount.fillAmount, 3);
+        Assert.Equal(0.3f, pies[3].FillAmount.fillAmount, 3);
+        Assert.Equal(0f, pies[5].FillAmount.fillAmount, 3);
+        Assert.Equal((Color)companies[3].CompanyBI, pies[3].FillAmount.color);
+        Assert.Equal((Color)companies[3].CompanyBI, Anim.MS_CompanyBI[3].color);
+        Assert.Equal(companies[8].CompanyName, Anim.MS_CompanyName[8].text);
+        Assert.Equal(new[] { "60%", "0%", "0%", "30%", "0%", "0%", "0%", "0%", "10%" }, Anim.MS_CompanyMS.Select(t => t.text));
+        Assert.Contains("Share \"30%\"", page);
+        Assert.Equal(0.6f, Market.Top_UI_MarketShare.fillAmount, 3);
+    }
+
+    [Fact]
+    public void BuyingFromTheLocalAndTheGlobalListBringsTheCompanyOver()
+    {
+        Founded();
+        CompanyInformation mine = Player.MyCompany;
+        PlayerInformation rival = GroupManager.Instance.Competitor[0];
+        CompanyInformation bought = rival.MyCompany;
+        bought.DevelopCompetitiorGame(false);
+        GameInformation game = bought.CompanyGame.Single();
+        bought.TheNumber_Fan = 1200; bought.CompanyStaffCost = -500; bought.CompanyValue = 30000; bought.CompanySellingNumber = 50000;
+        Market.MALocalMarket.Add(bought);
+        int fans = mine.TheNumber_Fan;
+        float staffCost = mine.CompanyStaffCost;
+
+        Do("click Top_Profile", "click Tab_MA");
+        Assert.Single(Menu.MA_LocalViewportManager.MARow);
+        Do("click MA_Buy");
+        Assert.True(Shown(13));
+        Assert.Contains(bought, Market.MALocalMarket);
+
+        mine.CompanyCash = 100000;
+        Do("click Alarm13_Close", "click MA_Buy");
+        Assert.InRange(mine.CompanyCash, 49999f, 50001f);
+        Assert.Equal(-50000f, mine.CompanyMACost);
+        Assert.Equal(fans + 1200, mine.TheNumber_Fan);
+        Assert.Equal(staffCost - 500f, mine.CompanyStaffCost);
+        Assert.Contains(game, mine.CompanyGame);
+        Assert.Same(mine, game.MyCompany);
+        Assert.DoesNotContain(bought, Market.MALocalMarket);
+        Assert.Empty(Menu.MA_LocalViewportManager.MARow);
+        Assert.NotSame(bought, rival.MyCompany); // the seller's owner starts a new company
+        Assert.Equal(1f, mine.CompanyTotalMA);
+
+        Assert.True(Anim.MASuccess.activeSelf);
+        Do("wait 5");
+        Assert.Equal("+1,200", Anim.PlusFan.Number.text);
+        Assert.Equal("+1", Anim.PlusGame.Number.text);
+        Assert.Equal("+30,000 fab", Anim.PlusAsset.Number.text);
+        Do("click MA_BuySuccessClose");
+        Assert.False(Anim.MASuccess.activeSelf);
+
+        Do("click MA_Global");
+        int games = mine.CompanyGame.Count;
+        CompanyInformation global = Menu.MA_GlobalViewportManager.MARow[0].TradingCompany;
+        int globalGames = global.CompanyGame.Count;
+        mine.CompanyCash = 2000000000f;
+        float price = global.CompanySellingNumber;
+        Do("click Company1/MA_Buy");
+        Assert.InRange(mine.CompanyCash, 2000000000f - price - 1000, 2000000000f - price + 1000);
+        Assert.Equal(games + globalGames, mine.CompanyGame.Count);
+        Assert.DoesNotContain(global, Market.MAGlobalMarket);
+        Assert.Equal(Market.MAGlobalMarket, Menu.MA_GlobalViewportManager.MARow.Select(r => r.TradingCompany));
+    }
+
+    [Fact]
+    public void ListingSellsTheCompanyToAGlobalBuyerThenTheNextCompanyIsBuiltAndAListingCanBeCancelled()
+    {
+        Founded();
+        CompanyInformation mine = Player.MyCompany;
+        mine.NextBuilding_ConstrucTime = 1;
+        mine.CompanyTotalDownload = 1; // with no downloads at all the value is 0 users * 0/0 profit a download, NaN
+        Do("wait 2", "click Top_Profile", "click Tab_MA");
+        Assert.Equal(1, mine.BuildingNumber);
+
+        Do("click MA_IPO"); // worth its 1,000 cash and its building
+        Assert.True(Shown(7));
+        Assert.DoesNotContain(mine, Market.MALocalMarket);
+
+        mine.CompanyCash = 2000000;
+        Do("click Alarm7_Close", "wait 1", "click MA_IPO");
+        Assert.True(Shown(8));
+        Assert.InRange(mine.CompanySellingNumber, 2000000f, 2003000f);
+        Assert.Equal(mine.CompanyAsset, mine.CompanySellingNumber);
+        Assert.Contains(mine, Market.MALocalMarket);
+        Assert.Contains(mine, Market.MAGlobalMarket);
+        Assert.InRange(Market.GlobalCompanyTime, 44f, 300f);
+        string buttons = Do("click Alarm8_Close", "click MA_Local", "buttons MA_");
+        Assert.Contains("MA_Cancel", buttons);
+        Assert.DoesNotContain("\"Buy\"", buttons);
+
+        float cash = Player.PlayerCash;
+        Do("wait 305");
+        Assert.False(Market.ReadyToBuy);
+        Assert.InRange(Player.PlayerCash - cash, 2000000f, 2003000f);
+        Assert.Equal(0, mine.BuildingNumber);
+        Assert.Equal(0f, mine.CompanyCash);
+        Assert.Empty(mine.CompanyGame);
+        Assert.DoesNotContain(mine, Market.MALocalMarket);
+        Assert.DoesNotContain(mine, Market.MAGlobalMarket);
+        Assert.True(Anim.MASellSuccess.activeSelf);
+        Assert.Equal(string.Format("+{0:#,##0} fab", Player.PlayerCash - cash), Anim.PlusPlayerAsset.Number.text);
+
+        Do("click MA_SellSuccessClose");
+        Assert.False(Anim.MASellSuccess.activeSelf);
+        cash = Player.PlayerCash;
+        Do("slide BuildNext_Slider 0.5", "click MA_BuildNext");
+        Assert.False(Market.BuildNext.activeSelf);
+        Assert.InRange(Player.PlayerCash, cash / 2 - 1, cash / 2 + 1);
+        Assert.InRange(mine.CompanyCash, cash / 2 - 3001, cash / 2 - 2999); // less the first building's 3000
+        Assert.True(mine.isOnConstruction);
+
+        mine.CompanyCash = 2000000;
+        Do("wait 1", "click MA_IPO", "click Alarm8_Close", "click MA_Global");
+        Assert.Contains(mine, Menu.MA_GlobalViewportManager.MARow.Select(r => r.TradingCompany));
+        Do("click MA_Cancel");
+        Assert.DoesNotContain(mine, Market.MALocalMarket);
+        Assert.DoesNotContain(mine, Market.MAGlobalMarket);
+        Assert.DoesNotContain(mine, Menu.MA_GlobalViewportManager.MARow.Select(r => r.TradingCompany));
+        Assert.True(Menu.MA_GlobalViewportManager.gameObject.activeSelf);
+        Assert.False(Menu.MA_LocalViewportManager.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void CompetitorsBuildReleaseAdvertiseListAndBuyAndTheGlobalMarketIsRenewed()
+    {
+        Founded();
+        CompanyInformation seller = GroupManager.Instance.Competitor[0].MyCompany, buyer = GroupManager.Instance.Competitor[1].MyCompany;
+        seller.NextBuilding_ConstrucTime = 1; buyer.NextBuilding_ConstrucTime = 1;
+        Do("wait 2");
+        Assert.Equal(1, seller.BuildingNumber);
+        GameInformation game = seller.CompanyGame.Single();
+        Assert.True(game.isOnDevelopement);
+
+        game.TimeToDevelpement = 1;
+        Do("wait 7");
+        Assert.False(game.isOnDevelopement);
+        Assert.Contains(game, GroupManager.Instance.RankGame);
+        Assert.True(seller.CompanyAdCost < 0);
+        Assert.True(game.Download > 0);
+        Assert.Equal(2, seller.CompanyGame.Count); // the next game is under way
+
+        seller.CompanyRevenue = 10000000; seller.TheNumber_ActiveUser = 1000; seller.CompanyTotalDownload = 1000;
+        Do("wait 2");
+        Assert.Contains(seller, Market.MALocalMarket);
+        Assert.DoesNotContain(buyer, Market.MALocalMarket);
+
+        buyer.CompanyCash = 1000000000f;
+        Do("wait 2");
+        Assert.DoesNotContain(seller, Market.MALocalMarket);
+        Assert.NotSame(seller, GroupManager.Instance.Competitor[0].MyCompany);
+        Assert.True(buyer.CompanyMACost < -1000000);
+
+        var before = Market.MAGlobalMarket.Select(c => c.CompanyName + "/" + c.OwnerNameIfGlobal).ToList();
+        Market.ResetGlobalTime = 1;
+        Do("wait 3");
+        Assert.True(Market.MAGlobalMarket.Select(c => c.CompanyName + "/" + c.OwnerNameIfGlobal).Except(before).Count() >= 5);
+        Assert.InRange(Market.ResetGlobalTime, 296f, 300f);
+    }
+}

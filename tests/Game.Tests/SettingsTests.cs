@@ -1,0 +1,178 @@
+using System;
+using System.Linq;
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+
+// Issue 12: language, music, leaderboards, sharing and notifications, played through the Player's typed commands.
+public class SettingsTests : GameTest
+{
+    // A founded company whose first building is still going up, past the tutorial (not played here), saved and
+    // loaded again: the normal interface, with the Setting menu and the camera at the bottom.
+    void LoadedCompany()
+    {
+        FirstSteps();
+        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
+        DataManager.Instance.isNew = false;
+        Do("quit");
+        NewRun();
+        Do("wait 6");
+    }
+
+    static string[] Labels { get { return TranslateManager.Instance.Translation.Select(t => t.text).ToArray(); } }
+    static string[] Row(int language) { return TranslateManager.Instance.Words[language].Skip(1).Select(w => w.TrimEnd('\r')).ToArray(); }
+
+    [Fact]
+    public void TheChosenLanguageTranslatesTheLabelsAndIsSaved()
+    {
+        Do("wait 3");
+        Assert.Equal(Row(0), Labels); // the device's language, English here
+        LoadedCompany();
+        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Language", "click Language_Korean");
+        Assert.Equal(Row(1), Labels);
+        Assert.False(Find("LanguageList").activeSelf);
+        Do("click Setting_Close", "click Top_Profile");
+        Assert.Equal("프로필", TranslateManager.Instance.CompanyTab_Text.text);
+
+        Do("quit");
+        NewRun();
+        Do("wait 6");
+        Assert.Equal("Korean", TranslateManager.Instance.MyLanguage);
+    }
+
+    [Fact]
+    public void TheSavedLanguageTranslatesTheLabelsAfterARestart()
+    {
+        LoadedCompany();
+        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Language", "click Language_Korean", "quit");
+        NewRun();
+        Do("wait 6");
+        Assert.Equal(Row(1), Labels);
+    }
+
+    [Fact]
+    public void WithNoChoiceSavedTheDeviceLanguageIsUsed()
+    {
+        Application.systemLanguage = SystemLanguage.German;
+        try
+        {
+            NewRun();
+            Do("wait 3");
+            Assert.Equal(Row(3), Labels);
+        }
+        finally { Application.systemLanguage = SystemLanguage.English; }
+    }
+
+    [Fact]
+    public void TracksPlayOneAfterAnotherInRandomOrderAndMuteIsSaved()
+    {
+        SoundManager sound = SoundManager.instance;
+        foreach (AudioClip clip in sound.BGMList) clip.length = 3f; // short tracks, so many play in a minute
+        var played = new System.Collections.Generic.List<int>();
+        int silent = 0;
+        for (int i = 0; i < 120; i++)
+        {
+            Do("wait 0.5");
+            if (!sound.BGmusicAudio.isPlaying) silent++;
+            if (played.Count == 0 || i % 8 == 0) played.Add(sound.BGMNumber);
+        }
+        Assert.True(silent <= 30, silent + " silent samples"); // a new track starts within a second of the last one's end
+        Assert.True(played.Distinct().Count() > 1);
+
+        FirstSteps();
+        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
+        DataManager.Instance.isNew = false;
+        Do("quit");
+        NewRun();
+        Do("wait 6", "click Menu_Setting", "click Menu_Settings", "click Setting_Mute");
+        Assert.True(SoundManager.instance.isBGMMute);
+        Assert.True(SoundManager.instance.BGmusicAudio.mute);
+        Do("quit");
+        NewRun();
+        Do("wait 6");
+        Assert.True(SoundManager.instance.BGmusicAudio.mute);
+    }
+
+    [Fact]
+    public void UnmutingIsSavedToo()
+    {
+        LoadedCompany();
+        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Mute", "quit");
+        NewRun();
+        Do("wait 6", "click Menu_Setting", "click Menu_Settings", "click Setting_Mute", "quit");
+        NewRun();
+        Do("wait 6");
+        Assert.False(SoundManager.instance.BGmusicAudio.mute);
+    }
+
+    [Fact]
+    public void CashAndAssetAreReportedToTheLeaderboardsAndSettingRankShowsThem()
+    {
+        Do("wait 3");
+        Assert.True(Social.localUser.authenticated);
+        FirstSteps(); // the 5000 reward
+        Do("slide Invest_Slider 0.8", "click Player_Invest");
+        var scores = PlayGamesPlatform.Instance.Scores;
+        Assert.Equal(5000, scores[SocialRankManager.Billionaires]); // the best cash so far
+        Assert.Equal((long)Player.MyCompany.CompanyAsset, scores[SocialRankManager.BestGameCompany]);
+        Assert.True(scores[SocialRankManager.BestGameCompany] > 0);
+
+        // The building finishes; a new run signs in again and the running company's asset is rescored once a minute.
+        Do("click Company_Close", "click Alarm15_Close");
+        DataManager.Instance.isNew = false;
+        Player.MyCompany.NextBuilding_ConstrucTime = 0.01f;
+        Do("wait 2", "quit");
+        NewRun();
+        Do("wait 66");
+        scores = PlayGamesPlatform.Instance.Scores;
+        Assert.True(scores[SocialRankManager.BestGameCompany] > 0);
+        string shown = Do("click Menu_Setting", "click Menu_Settings", "click Setting_Rank");
+        Assert.Contains("Leaderboards:\n  " + SocialRankManager.BestGameCompany + ": " + scores[SocialRankManager.BestGameCompany], shown);
+    }
+
+    [Fact]
+    public void SharingPaysWhileSharesRemainSharesThePictureAndLeavesCameraMode()
+    {
+        LoadedCompany();
+        int before = ShareSheet.Shared.Count;
+        Do("click Menu_Camera");
+        Assert.True(MenuManager.Instance.Camera.activeInHierarchy);
+        float cash = Player.PlayerCash;
+        Do("click Camera_Share");
+        Assert.Equal(cash + 1000f, Player.PlayerCash);
+        Assert.Equal(2, AdManager.Instance.TheNumberOfShare);
+        Assert.Equal(before + 1, ShareSheet.Shared.Count);
+        Assert.EndsWith("Alice | Alice Games | #GameStudioTycoon", ShareSheet.Shared.Last()); // the portrait: see below
+        Assert.False(MenuManager.Instance.Camera.activeSelf);
+
+        AdManager.Instance.TheNumberOfShare = 0;
+        Do("click Menu_Camera", "click Camera_Share");
+        Assert.Equal(cash + 1000f, Player.PlayerCash);
+        Assert.Equal(before + 2, ShareSheet.Shared.Count);
+    }
+
+    [Fact]
+    public void GoingToTheBackgroundSchedulesRemindersAndComingBackCancelsThem()
+    {
+        LoadedCompany();
+        Assert.True(Player.MyCompany.isOnConstruction);
+        Do("pause");
+        var pending = NotificationManager.Pending;
+        Assert.Equal((long)Player.MyCompany.NextBuilding_ConstrucTime, pending[0].DelaySeconds);
+        Assert.StartsWith("Completed construction", pending[0].Notification.Text);
+        int daily = DateTime.Now.Hour < 19 ? 1 : 4;
+        Assert.Equal(1 + daily, pending.Count);
+        Do("resume");
+        Assert.Empty(NotificationManager.Pending);
+    }
+
+    [Fact]
+    public void TheSharedPictureShowsThePortraitAfterARestart()
+    {
+        LoadedCompany();
+        Do("click Menu_Camera", "click Camera_Share");
+        Assert.Equal("Portrait2 | Alice | Alice Games | #GameStudioTycoon", ShareSheet.Shared.Last());
+    }
+
+    static GameObject Find(string name) { return EngineHost.AllObjects.First(g => g.name == name); }
+}

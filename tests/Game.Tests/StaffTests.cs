@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Issue 5: candidates, hiring, firing and training, played through the Player's typed commands.
+public class StaffTests : GameTest
+{
+    static List<UIObjectBar> Candidates { get { return MenuManager.Instance.StaffRecruitViewportManager.UIObject; } }
+    static List<UIObjectBar> StaffRows { get { return MenuManager.Instance.StaffViewportManager.UIObject; } }
+    static CompanyInformation Company { get { return Player.MyCompany; } }
+
+    // A founded company whose first building is done, past the tutorial, with the staff tab and its candidates open.
+    void RunningCompany()
+    {
+        Do("wait 3", "click Tutorial_Greeting", "click Top_Profile", "type Player_NameInput Alice", "click Player_ChangeName",
+            "click Player_ProfileOpen", "click Player_Portrait3", "click Player_Reward", "type Company_NameInput Alice Games",
+            "click Company_ChangeName", "click Company_LogoOpen", "click Company_Logo4", "click Player_InvestOpen",
+            "slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
+        DataManager.Instance.isNew = false; // the rest of the tutorial is not played here
+        Company.NextBuilding_ConstrucTime = 0.01f; // as the building's speed-up does
+        Do("wait 2", "click Top_Profile", "click Tab_Staff", "click Staff_RecruitOpen");
+        Assert.Equal(1, Company.BuildingNumber);
+    }
+
+    // Clicks a row's button as the Player lists it: by its own name if no other row shows one, else under the row's
+    // name, the person's (a row whose name is not shared).
+    StaffInformation ClickRow(List<UIObjectBar> rows, string button)
+    {
+        UIObjectBar row = rows.First(r => rows.Count(o => o.name == r.name) == 1);
+        string path = row.name + "/" + button;
+        Do("click " + (Do("buttons " + button).Contains(path) ? path : button));
+        return row.Staff;
+    }
+
+    [Fact]
+    public void CandidatesAreHiredUpToFourABuildingLevelAndPaidEverySecond()
+    {
+        RunningCompany();
+        Assert.Equal(4, Candidates.Count);
+        Assert.Contains(Candidates[0].Staff.StaffName, Do("show RecruitList"));
+        string drawn = string.Join(",", Candidates.Select(c => c.name + c.Staff.Salary));
+        Do("wait 30", "click Staff_Retry", "wait 0.1"); // a video is loaded after 30 s
+        Assert.Equal(4, Candidates.Count);
+        Assert.NotEqual(drawn, string.Join(",", Candidates.Select(c => c.name + c.Staff.Salary)));
+        Do("wait 30", "click Staff_Headhunter", "wait 0.1"); // better candidates, once
+        Assert.All(Candidates, c => Assert.InRange(c.Staff.Skill_Marketing, 40, 69));
+        Assert.False(AdManager.Instance.HeadHunterReady);
+
+        var hired = new List<StaffInformation>();
+        for (int i = 0; i < 3; i++) hired.Add(ClickRow(Candidates, "Staff_Hire"));
+        Assert.Equal(hired, Company.CompanyStaff.Skip(1));
+        Assert.Single(Candidates);
+        Assert.Contains("4 / 4", Do("show StaffNumber"));
+        ClickRow(Candidates, "Staff_Hire");
+        Assert.Equal(4, Company.CompanyStaff.Count);
+        Assert.Contains("No room for more staff", Do("show Alarm"));
+
+        float cost = Company.CompanyStaffCost;
+        Do("wait 10");
+        Assert.InRange(cost - Company.CompanyStaffCost, hired.Sum(s => s.Salary) / 86400 * 9, hired.Sum(s => s.Salary) / 86400 * 11);
+    }
+
+    [Fact]
+    public void AFiredPersonLeavesAndCostsNothingMore()
+    {
+        RunningCompany();
+        StaffInformation person = ClickRow(Candidates, "Staff_Hire");
+        Assert.DoesNotContain("Alice/Staff_Fire", Do("buttons Fire")); // the founder stays
+        ClickRow(StaffRows.Skip(1).ToList(), "Staff_Fire");
+        Do("click Staff_FireConfirm");
+        Assert.Single(Company.CompanyStaff);
+        Assert.DoesNotContain(person.StaffName, Do("show StaffList"));
+        float cost = Company.CompanyStaffCost;
+        Do("wait 5");
+        Assert.Equal(cost, Company.CompanyStaffCost);
+    }
+
+    [Fact]
+    public void TrainingRunsByTierShowsInTheListAndRaisesSkillAndSalary()
+    {
+        RunningCompany();
+        StaffInformation person = ClickRow(Candidates, "Staff_Hire");
+        person.Skill_Design = 100;
+        ClickRow(StaffRows.Skip(1).ToList(), "Staff_Train");
+        Do("click Staff_TrainDesign");
+        Assert.Contains("already at 100", Do("show Alarm"));
+        Assert.Empty(GroupManager.Instance.OnEducating);
+
+        float dev = person.Skill_Dev, salary = person.Salary;
+        Do("click Alarm12_Close", "click Staff_TrainDev");
+        Assert.Equal(person, GroupManager.Instance.OnEducating.Single());
+        Assert.Equal(900, person.EducationTime_Setting); // design 100: tier 3
+        Assert.Contains("training running", Do("show Staff_TrainingList"));
+        Do("click Staff_TrainingList");
+        Assert.Contains("00:14:5", Do("show OnEducatingList"));
+
+        IAPManager.Instance.isNoAdUser = true;
+        Do("click Staff_SpeedUp", "wait 2"); // the training counts down in whole seconds
+        Assert.Empty(GroupManager.Instance.OnEducating);
+        Assert.Equal(dev + 1, person.Skill_Dev);
+        Assert.InRange(person.Salary - salary, 21, 30);
+        Assert.Equal(1, Company.CompanyTotalEducation);
+        Assert.Contains("nobody in training", Do("show Staff_TrainingList"));
+    }
+}
