@@ -15,12 +15,36 @@ public static partial class GameScene
     // Tutorial steps in the order of TutorialManager.GuideImage (DESIGN.md, 'Scene facts').
     public static readonly float[] GuideSteps = { 1.1f, 1.2f, 1.3f, 2.1f, 2.2f, 3.1f, 3.2f, 3.3f, 3.4f, 4.1f, 4.2f, 5.1f, 5.2f, 5.3f, 5.4f, 5.5f,
         6.1f, 6.2f, 6.3f, 6.4f, 6.5f, 7.1f, 7.2f, 8.1f, 8.2f, 8.3f, 8.4f, 9.1f, 9.2f, 10.1f, 10.2f, 10.3f, 10.4f, 10.5f, 10.6f, 10.7f };
+    // Each guide's hint names what the player clicks (or types, or slides) at that step.
     static readonly Dictionary<float, string> Hints = new Dictionary<float, string> {
         { 1.1f, "Touch your profile (Top_Profile)" }, { 1.2f, "Type your name (Player_NameInput) and confirm (Player_ChangeName)" },
-        { 1.3f, "Choose your portrait (Player_ProfileOpen)" }, { 2.1f, "Name your company (Company_NameInput, Company_ChangeName)" },
-        { 2.2f, "Choose a logo (Company_LogoOpen)" }, { 3.1f, "Invest in your company (Player_InvestOpen)" },
-        { 3.2f, "Invest at least 4,000 fab (slide Invest_Slider)" }, { 3.3f, "Invest (Player_Invest)" }, { 3.4f, "Close the profile (Company_Close)" },
-        { 4.1f, "Touch your building under construction" }, { 4.2f, "Finish the building for free" } };
+        { 1.3f, "Choose your portrait (Player_ProfileOpen, then Player_Portrait1 to Player_Portrait8)" },
+        { 2.1f, "Name your company (Company_NameInput) and confirm (Company_ChangeName)" },
+        { 2.2f, "Choose a logo (Company_LogoOpen, then Company_Logo1 to Company_Logo8)" }, { 3.1f, "Invest in your company (Player_InvestOpen)" },
+        { 3.2f, "Invest at least 4,000 fab (slide Invest_Slider to 0.8 or more)" }, { 3.3f, "Invest (Player_Invest)" },
+        { 3.4f, "Close the profile (Company_Close)" },
+        { 4.1f, "Touch your building under construction (Player/Company(Clone))" }, { 4.2f, "Finish the building for free (Company_SpeedUp)" },
+        { 5.1f, "Open your staff (Tutorial5_Staff)" }, { 5.2f, "Open the staff page (Tab_Staff)" },
+        { 5.3f, "Look for candidates (Staff_RecruitOpen)" }, { 5.4f, "Hire three candidates (Staff_Hire on a candidate)" },
+        { 5.5f, "Close the candidates (Staff_RecruitClose)" },
+        { 6.1f, "Start a new game (Tutorial6_NewProject)" }, { 6.2f, "Open the new project page (Tab_NewProject)" },
+        { 6.3f, "Fill this page: the name (type Game_NameInput), the genre (Game_GenreOpen), the team (Game_AddDev1, Game_AddDesigner1, Game_AddPM1, Game_AddMarketer1, then Staff_Select)" },
+        { 6.4f, "Go to the next page (Game_PageNext)" }, { 6.5f, "Launch the game (Game_Launch)" },
+        { 7.1f, "Open the games in development (Game_DevelopingList)" }, { 7.2f, "Finish the game for free (Game_SpeedUp)" },
+        { 8.1f, "Open your games (Tutorial8_Games)" }, { 8.2f, "Open the games page (Tab_Games)" },
+        { 8.3f, "Advertise your game (Game_AdCampaign), set a budget (slide Ad_Slider) and add it (Ad_AddBudget)" },
+        { 8.4f, "Close the panel (Company_Close)" },
+        { 9.1f, "Get a free review (FreeReview_Request)" }, { 9.2f, "See the viewers come (FreeReview_GuideOK)" },
+        { 10.1f, "Open your staff (Tutorial10_Staff)" }, { 10.2f, "Open the staff page (Tab_Staff)" },
+        { 10.3f, "Train someone (Staff_Train on a person)" },
+        { 10.4f, "Choose the skill (Staff_TrainDev, Staff_TrainDesign, Staff_TrainProductManagement or Staff_TrainMarketing)" },
+        { 10.5f, "Close the panel (Company_Close)" }, { 10.6f, "Open the staff in training (Staff_TrainingList)" },
+        { 10.7f, "Finish the training for free (Staff_SpeedUp)" } };
+    // Each step's panel: its title, and for the steps that open a page of the company panel the button that does.
+    static readonly string[] TutorialTitles = { "Step 1 of 10: introduce yourself", "Step 2 of 10: found your company",
+        "Step 3 of 10: invest in your company", "Step 4 of 10: your first building", "Step 5 of 10: hire your staff",
+        "Step 6 of 10: make your first game", "Step 7 of 10: finish the development", "Step 8 of 10: advertise your game",
+        "Step 9 of 10: a free review", "Step 10 of 10: train your staff" };
 
     public static void Build()
     {
@@ -140,14 +164,23 @@ public static partial class GameScene
     {
         tut.TutorialNumber = 1;
         Transform panels = Obj("Tutorial", canvas).transform;
-        for (int i = 1; i <= 10; i++) tut.TutorialList.Add(Obj("Tutorial" + i, panels, false));
+        for (int i = 1; i <= 10; i++)
+        {
+            tut.TutorialList.Add(Obj("Tutorial" + i, panels, false));
+            Label("Text", tut.TutorialList[i - 1].transform, TutorialTitles[i - 1]);
+        }
+        // Steps 5, 6, 8 and 10 open the staff, new project and games pages; the bottom menu is hidden meanwhile.
+        BtnEvent("Tutorial5_Staff", tut.TutorialList[4].transform, "ButtonEvent_CompanyInformationUI", "Staff").CompanyInformation_Number = 7;
+        BtnEvent("Tutorial6_NewProject", tut.TutorialList[5].transform, "ButtonEvent_CompanyInformationUI", "New project").CompanyInformation_Number = 6;
+        BtnEvent("Tutorial8_Games", tut.TutorialList[7].transform, "ButtonEvent_CompanyInformationUI", "Games").CompanyInformation_Number = 8;
+        BtnEvent("Tutorial10_Staff", tut.TutorialList[9].transform, "ButtonEvent_CompanyInformationUI", "Staff").CompanyInformation_Number = 7;
         mm.TutorialProgressBar = Obj("TutorialProgressBar", canvas, false);
         for (int i = 2; i <= 10; i++) tut.ProgressList.Add(Obj("Progress" + i, mm.TutorialProgressBar.transform, false));
         tut.Greeting = Obj("Greeting", panels); // under the tutorial's panels: a resumed game hides them
         Label("Text", tut.Greeting.transform, "Welcome, new CEO! Found your game company and make it the biggest.");
         var next = BtnEvent("Tutorial_Greeting", tut.Greeting.transform, "Player_TutorialGreeting_Next", "Start");
         next.isGreetingFinished = true; next.OpenUI = tut.TutorialList[0]; next.Close = tut.Greeting;
-        tut.TutorialIntroduction = Obj("TutorialIntroduction", canvas, false);
+        tut.TutorialIntroduction = Obj("TutorialIntroduction", panels, false);
         tut.FinalGuide = Obj("FinalGuide", canvas, false);
         Transform guides = Obj("Guides", canvas).transform;
         tut.HideAfterTutorial.Add(guides.gameObject);
@@ -156,7 +189,7 @@ public static partial class GameScene
             var g = Add<TutorialGuideInformation>("Guide " + step.ToString("0.0#", System.Globalization.CultureInfo.InvariantCulture), guides, false);
             g.CurrentTutorialGuideNumber = step; g.isTutorialGuide = true;
             g.Guide = Add<Image>(g.gameObject);
-            Label("Hint", g.transform, Hints.TryGetValue(step, out string h) ? h : "Tutorial step " + g.name.Substring(6));
+            Label("Hint", g.transform, Hints[step]);
             tut.GuideImage.Add(g);
         }
         tut.HideDuringTutorial.Add(mm.BottomPanel);

@@ -24,10 +24,10 @@ public static partial class GameScene
             Find<ButtonEvent>("Company_Logo" + i).ButtonInteracitve = logo.GetComponent<Button>();
         }
 
-        // The panels slide in from the left edge of the screen.
         // A resumed game offers the free review and the subsidy after their full countdowns.
         AdManager ad = Find<AdManager>("AdManager");
         ad.FreeReviewAdTime = ad.FreeReviewAdTime_Reset; ad.SubsidyAdTime = ad.SubsidyAdTime_Reset;
+        // The panels slide in from the left edge of the screen.
         Ad_RewardedTrigger panels = ad.FreeReview;
         panels.FreeRevieworiginalPos = Spot("FreeReviewOriginalPos", panels.transform, new Vector3(-12, 4, 0));
         panels.FreeReviewtargetPos = Spot("FreeReviewTargetPos", panels.transform, new Vector3(-8, 4, 0));

@@ -44,6 +44,12 @@ public static partial class GameScene
             entry.GetComponent<Button>().onClick.AddPersistentListener(setting, "ButtonEvent_Close");
         }
 
+        // The confetti leaves from the lower corners; the star flies from the middle towards the Setting button.
+        goals.CelebrationLeft.position = new Vector3(-2f, -3f, 0f);
+        goals.CelebrationRight.position = new Vector3(2f, -3f, 0f);
+        setting.transform.position = new Vector3(0.5f, -0.6f, 0f);
+        Add<SpriteRenderer>(pool.Pools.Find(p => p.ItemName == "Star").Prefab);
+
         // Settings page: social links paying 1000 the first time, and the store's rating page.
         Transform page = pages.Setting.transform;
         BtnEvent("Setting_Facebook", page, "Setting_OpenFacebook", "Facebook");

@@ -58,11 +58,12 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb && !mb.destroyed && mb.awoken && !mb.started && mb.gameObject.activeInHierarchy)
                 {
                     mb.started = true;
+                    mb.update = FindMethod(mb.GetType(), "Update");
                     if (Send(mb, "Start", null) is IEnumerator e) mb.StartCoroutine(e);
                 }
             foreach (Component c in all)
-                if (c is MonoBehaviour mb && mb.started && !mb.destroyed && FindMethod(mb.GetType(), "Update") != null && mb.gameObject.activeInHierarchy)
-                    Send(mb, "Update", null);
+                if (c is MonoBehaviour mb && mb.started && !mb.destroyed && mb.update != null && mb.gameObject.activeInHierarchy)
+                    Invoke(mb, mb.update, null);
             foreach (PendingInvoke p in invokes.ToArray())
             {
                 if (time < p.due - Eps) continue;
@@ -110,7 +111,11 @@ namespace UnityEngine
         static object Send(MonoBehaviour mb, string message, object arg)
         {
             MethodInfo m = FindMethod(mb.GetType(), message);
-            if (m == null) return null;
+            return m == null ? null : Invoke(mb, m, arg);
+        }
+
+        static object Invoke(MonoBehaviour mb, MethodInfo m, object arg)
+        {
             try { return m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null); }
             catch (TargetInvocationException e) { LogException(e.InnerException); return null; }
         }

@@ -127,6 +127,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         internal bool awoken, started;
+        internal System.Reflection.MethodInfo update;
 
         public Transform transform { get { return gameObject.transform; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }

@@ -31,18 +31,21 @@ public class AdsTests : GameTest
             "click " + staff[2] + "/Staff_Select", "click Game_PageNext", "click Game_AddMarketer1", "click Staff_Select", "click Game_Launch");
     }
 
+    static int Logged(string appEvent) { return FB.LoggedEvents.Count(e => e == appEvent); }
+
     static bool Shown(string name) { return GameScene.Find<ButtonEvent>(name + "_Close").transform.parent.gameObject.activeSelf; }
 
     [Fact]
     public void ChangesGoThroughTheirAlarmAndAWatchedVideo()
     {
         PlayTutorial();
+        int videos = Logged("RV_UserNameChanged");
         Do("click Top_Profile", "type Player_NameInput Bob", "click Player_ChangeName");
         Assert.True(Shown("Alarm0"));
         Do("click Alarm0_Confirm");
         Assert.Equal("Bob", Player.PlayerName);
         Assert.False(Shown("Alarm0"));
-        Assert.Contains("RV_UserNameChanged", FB.LoggedEvents);
+        Assert.Equal(videos + 1, Logged("RV_UserNameChanged"));
 
         // The next video is still loading: alarm 4 waits behind the open alarm 2 and nothing changes.
         Do("type Company_NameInput Bob Games", "click Company_ChangeName", "click Alarm2_Confirm", "click Alarm2_Close");
@@ -78,19 +81,20 @@ public class AdsTests : GameTest
     public void SpeedUpsOfADevelopmentATrainingAndAConstructionAfterAWatchedVideo()
     {
         PlayTutorial();
+        int game0 = Logged("RV_GameDevelope"), training0 = Logged("RV_StaffEducation"), building0 = Logged("RV_Building");
         var staff = Player.MyCompany.CompanyStaff.Skip(1).Select(p => p.StaffName).ToList();
         NewProject("Comet", staff);
         GameInformation game = GroupManager.Instance.OnDeveloping.Single();
         Do("click Game_DevelopingList", "click Game_SpeedUp", "wait 2");
         Assert.Empty(GroupManager.Instance.OnDeveloping);
         Assert.Contains(game, GroupManager.Instance.RankGame);
-        Assert.Contains("RV_GameDevelope", FB.LoggedEvents);
+        Assert.Equal(game0 + 1, Logged("RV_GameDevelope"));
 
         StaffInformation person = Player.MyCompany.CompanyStaff[1];
         Do("click Top_Profile", "click Tab_Staff", "click " + person.StaffName + "/Staff_Train", "click Staff_TrainDesign",
             "click Company_Close", "click Staff_TrainingList", "wait 10", "click Staff_SpeedUp", "wait 2");
         Assert.Empty(GroupManager.Instance.OnEducating);
-        Assert.Contains("RV_StaffEducation", FB.LoggedEvents);
+        Assert.Equal(training0 + 1, Logged("RV_StaffEducation"));
 
         Player.PlayerCash = 30000; // the player's savings pay for the next level
         Do("click Top_Profile", "click Player_InvestOpen", "slide Invest_Slider 1", "click Player_Invest", "click Tab_Asset",
@@ -99,7 +103,7 @@ public class AdsTests : GameTest
         Do("wait 10", "click Company_SpeedUp", "wait 2");
         Assert.False(Player.MyCompany.isOnConstruction);
         Assert.Equal(2, Player.MyCompany.BuildingNumber);
-        Assert.Contains("RV_Building", FB.LoggedEvents);
+        Assert.Equal(building0 + 1, Logged("RV_Building"));
     }
 
     [Fact]
@@ -114,7 +118,7 @@ public class AdsTests : GameTest
         Assert.True(panels.FreeReview.activeSelf);
 
         GameInformation game = Player.MyCompany.CompanyGame.Single();
-        int downloads = game.Download;
+        int downloads = game.Download, boosts = Logged("RV_InfluenceMarketing");
         Do("click FreeReview_Request");
         Assert.True(AdManager.Instance.FreeReviewEffect_On);
         Assert.Same(game, AdManager.Instance.WhichGame);
@@ -130,7 +134,7 @@ public class AdsTests : GameTest
         Assert.False(AdManager.Instance.FreeReviewEffect_On);
         Assert.False(panels.FreeReview_On_GameObject.gameObject.activeSelf);
         Assert.True(game.Download - downloads >= viewers - 60); // a sixtieth of the viewers a second, rounded down
-        Assert.Contains("RV_InfluenceMarketing", FB.LoggedEvents);
+        Assert.Equal(boosts + 1, Logged("RV_InfluenceMarketing"));
     }
 
     [Fact]
@@ -144,12 +148,13 @@ public class AdsTests : GameTest
         Assert.Equal(panels.SubsidytargetPos.position, panels.Subsidy.transform.position);
 
         float cash = Player.MyCompany.CompanyCash;
+        int subsidies = Logged("RV_Subsidy");
         Do("click Subsidy_Request");
         Assert.True(panels.GetSubsidy.activeSelf);
         Do("click Subsidy_Claim");
         Assert.InRange(Player.MyCompany.CompanyCash - cash, 1990f, 2200f); // with the 0.4 s of running costs and game revenue
         Assert.Equal(2000f, Player.MyCompany.CompanySubsidy);
-        Assert.Contains("RV_Subsidy", FB.LoggedEvents);
+        Assert.Equal(subsidies + 1, Logged("RV_Subsidy"));
 
         Do("wait 2");
         Assert.False(panels.Subsidy.activeSelf);
@@ -166,13 +171,12 @@ public class AdsTests : GameTest
         Assert.False(AdNetwork.BannerShowing);
         PlayTutorial();
         Assert.True(AdNetwork.BannerShowing);
-        Do("wait 10");
-        int shown = FB.LoggedEvents.Count(e => e == "Interstitial");
+        int shown = Logged("Interstitial");
         for (int i = 0; i < AdManager.Instance.LetmeShowyou_Interstitial; i++)
             Do("click Top_Profile", "click Company_Close");
-        Assert.Equal(shown, FB.LoggedEvents.Count(e => e == "Interstitial"));
+        Assert.Equal(shown, Logged("Interstitial"));
         Do("click Top_Profile");
-        Assert.Equal(shown + 1, FB.LoggedEvents.Count(e => e == "Interstitial"));
+        Assert.Equal(shown + 1, Logged("Interstitial"));
         Assert.Equal(0, AdManager.Instance.LetMeShowyou);
         Assert.False(AdManager.Instance.isISReady);
 

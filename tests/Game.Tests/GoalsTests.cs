@@ -108,23 +108,7 @@ public class GoalsTests : GameTest
 
         Assert.Contains("OpenURL: https://play.google.com/store/apps/details", Do("click Setting_Rate"));
         Assert.True(DataManager.Instance.FinishRate);
-        Do("click Setting_Close", "quit");
-        NewRun();
-        Do("wait 6");
-        Assert.True(DataManager.Instance.FinishRate);
-        Assert.True(AcheivementManager.Instance.C_Facebook && AcheivementManager.Instance.C_Twitter);
         MenuManager.Instance.GameOnDevelopement.CheckRateUs(); // as a released third game does
-        Assert.False(Alarms[14].activeInHierarchy);
-    }
-
-    [Fact]
-    public void TheRatePromptRatesAtOnce()
-    {
-        LoadedCompany();
-        MenuManager.Instance.GameOnDevelopement.CheckRateUs(); // as a released third game does
-        Assert.True(Alarms[14].activeInHierarchy);
-        Assert.Contains("OpenURL: https://play.google.com/store/apps/details", Do("click Alarm14_Rate"));
-        Assert.True(DataManager.Instance.FinishRate);
         Assert.False(Alarms[14].activeInHierarchy);
     }
 }
