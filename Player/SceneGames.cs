@@ -109,10 +109,12 @@ public static partial class GameScene
         BtnEvent("Rank_Revenue", screen.Rank.transform, "Rank_Revenue", "Revenue");
         GamesRow("RankUI");
 
-        // The review card's title, line, half star and viewer picture.
+        // The review card's stars, title, line, half star and viewer picture.
         Animation_Reviewer card = Find<Animation_Reviewer>("Reviewer");
+        foreach (GameObject star in card.Rating) Label("Text", star.transform, "*");
         card.GameTitle = Label("GameTitle", card.transform, ""); card.Review = Label("Review", card.transform, "");
-        card.HalfRating = Obj("HalfStar", card.transform, false);
+        card.HalfRating = Label("HalfStar", card.transform, "half a star").gameObject;
+        card.HalfRating.SetActive(false);
         card.SubscriberImage = Img("Viewer", card.transform, new Color32(255, 255, 255, 255));
     }
 

@@ -17,6 +17,7 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
         EngineHost.Reset();
         PlayerPrefs.DeleteAll();
+        UnityEngine.Random.InitState(7); // the same draws every run
         NewRun();
     }
 
