@@ -8,7 +8,7 @@ public class CompanyTests : GameTest
     static CompanyInformation Company { get { return Player.MyCompany; } }
 
     // 4000 invested, the first building touched at step 4.1 and finished by the tutorial's free speed-up.
-    void Founded()
+    void FirstBuildingDone()
     {
         FirstSteps();
         Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
@@ -26,7 +26,7 @@ public class CompanyTests : GameTest
     [Fact]
     public void InvestingMovesTheSlidersShareOfThePlayersCashIntoTheCompany()
     {
-        Founded();
+        FirstBuildingDone();
         Do("click Top_Profile", "click Player_InvestOpen", "slide Invest_Slider 0.25");
         string panel = Do("show InvestPanel");
         Assert.Contains("\"Alice : 750 fab\"", panel);
@@ -46,7 +46,7 @@ public class CompanyTests : GameTest
     [Fact]
     public void AnUpgradeIsBoughtCountsDownAndRaisesTheBuildingButNotWithTooLittleCash()
     {
-        Founded();
+        FirstBuildingDone();
         Do("click Top_Profile", "click Tab_Asset", "click Company_ConstructOpen");
         Assert.Contains("NextPrice \"20,000\"", Do("show UpgradePanel"));
         float cash = Company.CompanyCash;
@@ -80,7 +80,7 @@ public class CompanyTests : GameTest
     [Fact]
     public void RunningCostsAreChargedAndNegativeCashWarnsThenRestartsTheCompany()
     {
-        Founded();
+        FirstBuildingDone();
         Do("click Top_Profile", "click Tab_Staff");
         Do("click " + Do("buttons Staff_Hire").Split(' ')[0]);
         StaffInformation person = Company.CompanyStaff.Last();

@@ -52,4 +52,22 @@ public abstract class GameTest : IDisposable
         Do("click Company_LogoOpen", "click Company_Logo4", "click Player_InvestOpen");
         Assert.Equal(3.2f, Step);
     }
+
+    // The first steps, 4000 invested, the reward's alarm closed, and the tutorial over (not played here).
+    protected void Founded()
+    {
+        FirstSteps();
+        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
+        DataManager.Instance.isNew = false;
+    }
+
+    // Founded, its first building finished (or still going up), saved and loaded again: the normal interface.
+    protected void LoadedCompany(bool built = true)
+    {
+        Founded();
+        if (built) { Player.MyCompany.NextBuilding_ConstrucTime = 0.01f; Do("wait 2"); } // as the building's speed-up does
+        Do("quit");
+        NewRun();
+        Do("wait 6");
+    }
 }

@@ -12,18 +12,6 @@ public class GoalsTests : GameTest
     static List<GameObject> Alarms { get { return AlarmManager.Instance.Alarms; } }
     static List<GameObject> Helps { get { return AlarmManager.Instance.Helps; } }
 
-    // A founded company with its first building, past the tutorial (not played here), saved and loaded again.
-    void LoadedCompany()
-    {
-        FirstSteps();
-        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
-        DataManager.Instance.isNew = false;
-        Player.MyCompany.NextBuilding_ConstrucTime = 0.01f; // as the building's speed-up does
-        Do("wait 2", "quit");
-        NewRun();
-        Do("wait 6");
-    }
-
     static int Confetti() { return EngineHost.AllObjects.Count(g => g.activeInHierarchy && g.GetComponent<CelebrationInformation>() != null); }
     static bool Star() { return MenuManager.Instance.StarAnimation.GetComponentInChildren<Animation_Star>() is Animation_Star s && s.gameObject.activeInHierarchy; }
 

@@ -9,14 +9,6 @@ public class MarketTests : GameTest
     static MenuManager Menu { get { return MenuManager.Instance; } }
     static UIAnimationManager Anim { get { return UIAnimationManager.Instance; } }
 
-    // The player founded a company (its first building going up), closed the reward's alarm, and the tutorial is over.
-    void Founded()
-    {
-        FirstSteps();
-        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
-        DataManager.Instance.isNew = false;
-    }
-
     static bool Shown(int alarm) { return GameScene.Find<ButtonEvent>("Alarm" + alarm + "_Close").transform.parent.gameObject.activeSelf; }
 
     [Fact]

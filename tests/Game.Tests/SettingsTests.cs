@@ -7,18 +7,6 @@ using Xunit;
 // Issue 12: language, music, leaderboards, sharing and notifications, played through the Player's typed commands.
 public class SettingsTests : GameTest
 {
-    // A founded company whose first building is still going up, past the tutorial (not played here), saved and
-    // loaded again: the normal interface, with the Setting menu and the camera at the bottom.
-    void LoadedCompany()
-    {
-        FirstSteps();
-        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
-        DataManager.Instance.isNew = false;
-        Do("quit");
-        NewRun();
-        Do("wait 6");
-    }
-
     static string[] Labels { get { return TranslateManager.Instance.Translation.Select(t => t.text).ToArray(); } }
     static string[] Row(int language) { return TranslateManager.Instance.Words[language].Skip(1).Select(w => w.TrimEnd('\r')).ToArray(); }
 
@@ -27,7 +15,7 @@ public class SettingsTests : GameTest
     {
         Do("wait 3");
         Assert.Equal(Row(0), Labels); // the device's language, English here
-        LoadedCompany();
+        LoadedCompany(false);
         Do("click Menu_Setting", "click Menu_Settings", "click Setting_Language", "click Language_Korean");
         Assert.Equal(Row(1), Labels);
         Assert.False(Find("LanguageList").activeSelf);
@@ -43,7 +31,7 @@ public class SettingsTests : GameTest
     [Fact]
     public void TheSavedLanguageTranslatesTheLabelsAfterARestart()
     {
-        LoadedCompany();
+        LoadedCompany(false);
         Do("click Menu_Setting", "click Menu_Settings", "click Setting_Language", "click Language_Korean", "quit");
         NewRun();
         Do("wait 6");
@@ -79,9 +67,7 @@ public class SettingsTests : GameTest
         Assert.True(silent <= 30, silent + " silent samples"); // a new track starts within a second of the last one's end
         Assert.True(played.Distinct().Count() > 1);
 
-        FirstSteps();
-        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
-        DataManager.Instance.isNew = false;
+        Founded();
         Do("quit");
         NewRun();
         Do("wait 6", "click Menu_Setting", "click Menu_Settings", "click Setting_Mute");
@@ -96,7 +82,7 @@ public class SettingsTests : GameTest
     [Fact]
     public void UnmutingIsSavedToo()
     {
-        LoadedCompany();
+        LoadedCompany(false);
         Do("click Menu_Setting", "click Menu_Settings", "click Setting_Mute", "quit");
         NewRun();
         Do("wait 6", "click Menu_Setting", "click Menu_Settings", "click Setting_Mute", "quit");
@@ -133,7 +119,7 @@ public class SettingsTests : GameTest
     [Fact]
     public void SharingPaysWhileSharesRemainSharesThePictureAndLeavesCameraMode()
     {
-        LoadedCompany();
+        LoadedCompany(false);
         int before = ShareSheet.Shared.Count;
         Do("click Menu_Camera");
         Assert.True(MenuManager.Instance.Camera.activeInHierarchy);
@@ -154,7 +140,7 @@ public class SettingsTests : GameTest
     [Fact]
     public void GoingToTheBackgroundSchedulesRemindersAndComingBackCancelsThem()
     {
-        LoadedCompany();
+        LoadedCompany(false);
         Assert.True(Player.MyCompany.isOnConstruction);
         Do("pause");
         var pending = NotificationManager.Pending;
@@ -169,7 +155,7 @@ public class SettingsTests : GameTest
     [Fact]
     public void TheSharedPictureShowsThePortraitAfterARestart()
     {
-        LoadedCompany();
+        LoadedCompany(false);
         Do("click Menu_Camera", "click Camera_Share");
         Assert.Equal("Portrait2 | Alice | Alice Games | #GameStudioTycoon", ShareSheet.Shared.Last());
     }

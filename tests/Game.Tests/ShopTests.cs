@@ -8,19 +8,6 @@ public class ShopTests : GameTest
 {
     static IAPManager Shop { get { return IAPManager.Instance; } }
 
-    // A founded company with its first building, past the tutorial (not played here), saved and loaded again:
-    // the normal interface, with the Setting menu at the bottom.
-    void LoadedCompany()
-    {
-        FirstSteps();
-        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
-        DataManager.Instance.isNew = false;
-        Player.MyCompany.NextBuilding_ConstrucTime = 0.01f; // as the building's speed-up does
-        Do("wait 2", "quit");
-        NewRun();
-        Do("wait 6");
-    }
-
     static int ShownGreeting()
     {
         List<GameObject> greetings = MenuManager.Instance.Greeting;
