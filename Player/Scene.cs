@@ -17,7 +17,7 @@ public static partial class GameScene
         6.1f, 6.2f, 6.3f, 6.4f, 6.5f, 7.1f, 7.2f, 8.1f, 8.2f, 8.3f, 8.4f, 9.1f, 9.2f, 10.1f, 10.2f, 10.3f, 10.4f, 10.5f, 10.6f, 10.7f };
     // Each guide's hint names what the player clicks (or types, or slides) at that step.
     static readonly Dictionary<float, string> Hints = new Dictionary<float, string> {
-        { 1.1f, "Touch your profile (Top_Profile)" }, { 1.2f, "Type your name (Player_NameInput) and confirm (Player_ChangeName)" },
+        { 1.1f, "Touch your profile to open your company (Top_Profile)" }, { 1.2f, "Type your name (Player_NameInput) and confirm (Player_ChangeName)" },
         { 1.3f, "Choose your portrait (Player_ProfileOpen, then Player_Portrait1 to Player_Portrait8)" },
         { 2.1f, "Name your company (Company_NameInput) and confirm (Company_ChangeName)" },
         { 2.2f, "Choose a logo (Company_LogoOpen, then Company_Logo1 to Company_Logo8)" }, { 3.1f, "Invest in your company (Player_InvestOpen)" },
@@ -28,7 +28,7 @@ public static partial class GameScene
         { 5.3f, "Look for candidates (Staff_RecruitOpen)" }, { 5.4f, "Hire three candidates (Staff_Hire on a candidate)" },
         { 5.5f, "Close the candidates (Staff_RecruitClose)" },
         { 6.1f, "Start a new game (Tutorial6_NewProject)" }, { 6.2f, "Open the new project page (Tab_NewProject)" },
-        { 6.3f, "Fill this page: the name (type Game_NameInput), the genre (Game_GenreOpen), the team (Game_AddDev1, Game_AddDesigner1, Game_AddPM1, Game_AddMarketer1, then Staff_Select)" },
+        { 6.3f, "Fill this page: name the game (type Game_NameInput), choose a genre (Game_GenreOpen) or add someone (Game_AddDev1, Game_AddDesigner1, Game_AddPM1 or Game_AddMarketer1, then Staff_Select)" },
         { 6.4f, "Go to the next page (Game_PageNext)" }, { 6.5f, "Launch the game (Game_Launch)" },
         { 7.1f, "Open the games in development (Game_DevelopingList)" }, { 7.2f, "Finish the game for free (Game_SpeedUp)" },
         { 8.1f, "Open your games (Tutorial8_Games)" }, { 8.2f, "Open the games page (Tab_Games)" },
@@ -37,7 +37,7 @@ public static partial class GameScene
         { 9.1f, "Get a free review (FreeReview_Request)" }, { 9.2f, "See the viewers come (FreeReview_GuideOK)" },
         { 10.1f, "Open your staff (Tutorial10_Staff)" }, { 10.2f, "Open the staff page (Tab_Staff)" },
         { 10.3f, "Train someone (Staff_Train on a person)" },
-        { 10.4f, "Choose the skill (Staff_TrainDev, Staff_TrainDesign, Staff_TrainProductManagement or Staff_TrainMarketing)" },
+        { 10.4f, "Choose the skill to train (Staff_TrainDev, Staff_TrainDesign, Staff_TrainProductManagement or Staff_TrainMarketing, in the panel Staff_Train opens)" },
         { 10.5f, "Close the panel (Company_Close)" }, { 10.6f, "Open the staff in training (Staff_TrainingList)" },
         { 10.7f, "Finish the training for free (Staff_SpeedUp)" } };
     // Each step's panel: its title, and for the steps that open a page of the company panel the button that does.

@@ -1796,7 +1796,7 @@ public class ButtonEvent : MonoBehaviour
             }   
             if (TutorialManager.Instance.TutorialNumber == 5.35f)
             {
-                TutorialManager.Instance.GuideImage[13].Active();
+                TutorialManager.Instance.TutorialNumber = 5.3f;
                 UIAnimationManager.Instance.CompanyInformationUI(7);
             }
             if (TutorialManager.Instance.TutorialNumber == 5.4f)

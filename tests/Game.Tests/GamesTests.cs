@@ -14,11 +14,9 @@ public class GamesTests : GameTest
     // product management 15, marketing 20) and three people put in directly.
     void RunningCompany()
     {
-        FirstSteps();
-        Do("slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close");
-        DataManager.Instance.isNew = false; // the rest of the tutorial is not played here
+        Founded();
         Company.NextBuilding_ConstrucTime = 0.01f; // as the building's speed-up does
-        Do("click Alarm15_Close", "wait 2");
+        Do("wait 2");
         Staff("Bob", 40, 30, 20, 10);
         Staff("Cleo", 10, 40, 30, 20);
         Staff("Dan", 20, 10, 40, 30);
