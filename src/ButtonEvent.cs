@@ -1627,7 +1627,6 @@ public class ButtonEvent : MonoBehaviour
             if(DataManager.Instance.isNew && TutorialManager.Instance.TutorialNumber == 10.6f)
             {
                 TutorialManager.Instance.TutorialNumber = 10.7f;
-                TutorialManager.Instance.GuideImage[35].InActive();
                 TutorialManager.Instance.GuideImage_Open();
             }
         }
@@ -1636,6 +1635,7 @@ public class ButtonEvent : MonoBehaviour
             if(DataManager.Instance.isNew && TutorialManager.Instance.TutorialNumber == 10.7f)
             {
                 TutorialManager.Instance.TutorialNumber = 10.6f;
+                TutorialManager.Instance.GuideImage[35].InActive();
                 TutorialManager.Instance.GuideImage_Open();
             }
             for (int i = 0; i < MenuManager.Instance.OnEducatingManager.MyStaff.Count; i++)
