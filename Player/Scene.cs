@@ -140,12 +140,12 @@ public static partial class GameScene
         var profile = BtnEvent("Top_Profile", top, "ButtonEvent_CompanyInformationUI");
         profile.CompanyInformation_Number = 1;
         mm.Profile = profile.gameObject;
-        Img("PlayerMainScreenProfile", profile.transform, new Color32(255, 255, 255, 255));
+        Add<Image>("PlayerMainScreenProfile", profile.transform);
         tm.Top_CorporateAssetNumber = Label("Asset", top, ""); tm.Top_CorporateValueNumber = Label("Value", top, "");
         tm.Top_GameNumber = Label("Games", top, ""); tm.Top_UserNumber = Label("Users", top, "");
         mm.Warning = Img("Warning", top, new Color32(17, 34, 45, 255));
         mm.WarningTime = Label("WarningTime", mm.Warning.transform, ""); mm.WarningTime.gameObject.SetActive(false);
-        market.Top_UI_MarketShare = Img("MarketShare", top, new Color32(255, 255, 255, 255));
+        market.Top_UI_MarketShare = Add<Image>("MarketShare", top);
         mm.FreeCash = Img("FreeCash", canvas, new Color32(21, 34, 44, 255)).gameObject; mm.FreeCash.SetActive(false);
         mm.BottomPanel = Obj("BottomPanel", canvas);
     }
@@ -154,7 +154,7 @@ public static partial class GameScene
     {
         dm.isNew = true;
         dm.LoadingScene = Obj("LoadingScene", canvas);
-        dm.LoadingBar = Img("LoadingBar", dm.LoadingScene.transform, new Color32(255, 255, 255, 255));
+        dm.LoadingBar = Add<Image>("LoadingBar", dm.LoadingScene.transform);
         dm.LoadingBar.fillAmount = 0;
         dm.PauseLoading = Add<EffectManager>("PauseLoading", canvas, false).gameObject;
         Label("Text", dm.PauseLoading.transform, "Loading...");
@@ -234,7 +234,7 @@ public static partial class GameScene
         for (int i = 0; i < 9; i++)
         {
             Transform row = Obj("Share" + (i + 1), screen.MarketShare.transform).transform;
-            ui.MS_CompanyBI.Add(Img("Colour", row, new Color32(255, 255, 255, 255)));
+            ui.MS_CompanyBI.Add(Add<Image>("Colour", row));
             ui.MS_CompanyName.Add(Label("Name", row, "")); ui.MS_CompanyMS.Add(Label("Share", row, ""));
         }
     }
@@ -248,7 +248,7 @@ public static partial class GameScene
         var nameInput = Input("Player_NameInput", page);
         var changeName = BtnEvent("Player_ChangeName", page, "Player_ChangeName", "OK");
         changeName.PlayerName = nameInput; changeName.AlarmNumber = 0;
-        Img("PlayerPortrait", page, new Color32(255, 255, 255, 255));
+        Add<Image>("PlayerPortrait", page);
 
         GameObject picker = Obj("PortraitPicker", canvas, false), reward = Obj("RewardPanel", canvas, false);
         var openPicker = BtnEvent("Player_ProfileOpen", page, "Player_ProfileOpen", "Portrait");
@@ -276,7 +276,7 @@ public static partial class GameScene
         var changeCompany = BtnEvent("Company_ChangeName", companyName.transform, "Company_ChangeName", "OK");
         changeCompany.PlayerName = companyInput; changeCompany.AlarmNumber = 2;
 
-        Img("CompanyLogo", logo.transform, new Color32(255, 255, 255, 255));
+        Add<Image>("CompanyLogo", logo.transform);
         GameObject logos = Obj("LogoPicker", canvas, false);
         BtnEvent("Company_LogoOpen", logo.transform, "ButtonEvent_Open", "Logo").OpenUI = logos;
         for (int i = 1; i <= 8; i++)
@@ -308,16 +308,13 @@ public static partial class GameScene
     static void BuildAlarms(AlarmManager alarms)
     {
         alarms.Alarm = Obj("Alarm", canvas);
-        var popups = new List<GameObject>();
         for (int i = 0; i < AlarmTexts.Length; i++)
         {
             GameObject popup = Obj("Alarm" + i, alarms.Alarm.transform, false);
             Label("Text", popup.transform, AlarmTexts[i]);
-            var close = BtnEvent("Alarm" + i + "_Close", popup.transform, "CancelAlarm", "Close");
-            close.AlarmNumber = i;
-            popups.Add(popup);
+            BtnEvent("Alarm" + i + "_Close", popup.transform, "CancelAlarm", "Close").AlarmNumber = i;
+            alarms.Alarms.Add(popup);
         }
-        Set(alarms, "Alarms", popups);
     }
 
     // Goals 1 to 12 (AcheivementManager): target, reward, a progress text and a claim button "GoalN_Claim" on the goal page;
@@ -328,20 +325,17 @@ public static partial class GameScene
     static void BuildGoals(AcheivementManager goals, MenuManager mm)
     {
         Transform page = mm.Resolution_Current.Goal.transform;
-        var texts = new List<Text>();
-        var buttons = new List<Button>();
+        goals.Target.AddRange(GoalTargets); goals.Reward.AddRange(GoalRewards);
         for (int i = 0; i < GoalTargets.Length; i++)
         {
             Transform row = Obj("Goal" + (i + 1), page).transform;
-            texts.Add(Label("Progress", row, ""));
+            goals.GoalText.Add(Label("Progress", row, ""));
             var claim = BtnEvent("Goal" + (i + 1) + "_Claim", row, "Acheivement_GetReward", "Claim");
             claim.CompanyInformation_Number = i + 1;
-            buttons.Add(claim.GetComponent<Button>());
+            goals.GoalButton.Add(claim.GetComponent<Button>());
         }
-        Set(goals, "Target", new List<int>(GoalTargets)); Set(goals, "Reward", new List<float>(GoalRewards));
-        Set(goals, "GoalText", texts); Set(goals, "GoalButton", buttons);
-        Set(goals, "CelebrationLeft", Obj("CelebrationLeft", canvas).transform);
-        Set(goals, "CelebrationRight", Obj("CelebrationRight", canvas).transform);
+        goals.CelebrationLeft = Obj("CelebrationLeft", canvas).transform;
+        goals.CelebrationRight = Obj("CelebrationRight", canvas).transform;
         mm.StarAnimation = Obj("StarAnimation", canvas);
     }
 
@@ -367,7 +361,7 @@ public static partial class GameScene
         company.CompanyName = ""; company.OwnerNameIfGlobal = ""; company.SocialRank = 60; company.BankruptinSec = 100;
         company.CompanyLogo = ui.CompanyLogo[0]; company.CompanyBI = ui.CompanyBI[0];
         for (int i = 0; i <= 10; i++) company.Building.Add(Obj(i == 0 ? "Construction" : "Building" + i, company.transform, false));
-        company.NextBuilding_ConstrucBar = Img("ConstructionBar", company.Building[0].transform, new Color32(255, 255, 255, 255));
+        company.NextBuilding_ConstrucBar = Add<Image>("ConstructionBar", company.Building[0].transform);
         company.UI_CompanyLogo = Add<SpriteRenderer>("Logo", company.transform);
         company.UI_CompanyLogo.sprite = ui.CompanyLogo[0];
         // Per level: price, seconds to build, maintenance a day. Level 1 costs less than the tutorial's 4000 and takes
@@ -382,7 +376,7 @@ public static partial class GameScene
 
         var reviewer = Prefab<Animation_Reviewer>("Reviewer");
         reviewer.isActive = true; reviewer.Speed = 0.01f;
-        reviewer.Background = Img("Background", reviewer.transform, new Color32(255, 255, 255, 255));
+        reviewer.Background = Add<Image>("Background", reviewer.transform);
         reviewer.RandomSubscriber = Sprites("Viewer", 4);
         for (int i = 1; i <= 5; i++) reviewer.Rating.Add(Obj("Star" + i, reviewer.transform, false));
         var sub = Prefab<Subscriber>("Subscriber");
@@ -390,8 +384,8 @@ public static partial class GameScene
         sub.SubscriberImage = Add<SpriteRenderer>(sub.gameObject);
 
         var staffRow = Prefab<UIObjectBar>("StaffUI");
-        Set(staffRow, "Fire", BtnEvent("Staff_Fire", staffRow.transform, "Staff_FireOpen", "Fire").gameObject);
-        Set(staffRow, "Education", BtnEvent("Staff_Train", staffRow.transform, "Staff_EducationOpen", "Train").gameObject);
+        staffRow.Fire = BtnEvent("Staff_Fire", staffRow.transform, "Staff_FireOpen", "Fire").gameObject;
+        staffRow.Education = BtnEvent("Staff_Train", staffRow.transform, "Staff_EducationOpen", "Train").gameObject;
         BtnEvent("Staff_Hire", Prefab<UIObjectBar>("RecruitUI").transform, "Staff_Hiring", "Hire").AlarmNumber = 5;
         var project = Prefab<UIObjectBar>("ProjectUI");
         BtnEvent("Staff_Select", project.transform, "Game_TeamSelect", "Select").MyStaff = project;
@@ -408,13 +402,6 @@ public static partial class GameScene
     }
 
     // ---- helpers (make object, add component, text, image, button, input, slider, prefab, assets) ----
-
-    // Sets a field by name if the script has one of that type, as a saved scene does (others are skipped).
-    public static void Set(object target, string field, object value)
-    {
-        FieldInfo f = target.GetType().GetField(field);
-        if (f != null && f.FieldType.IsInstanceOfType(value)) f.SetValue(target, value);
-    }
 
     public static GameObject Obj(string name, Transform parent, bool active = true)
     {
@@ -456,11 +443,18 @@ public static partial class GameScene
         return b;
     }
 
+    // A ButtonEvent on go, at rest in its original rotation (the shake returns to it).
+    public static ButtonEvent AddEvent(GameObject go)
+    {
+        var e = Add<ButtonEvent>(go);
+        e.originRotation = Quaternion.identity;
+        return e;
+    }
+
     // A button with its own ButtonEvent calling the handler; the caller sets the fields the handler reads.
     public static ButtonEvent BtnEvent(string name, Transform parent, string handler, string label = null)
     {
-        var e = Add<ButtonEvent>(name, parent);
-        e.originRotation = Quaternion.identity;
+        var e = AddEvent(Obj(name, parent));
         Btn(e.gameObject, e, handler, label);
         return e;
     }
@@ -469,8 +463,7 @@ public static partial class GameScene
     public static ButtonEvent SliderEvent(string name, Transform parent, string handler)
     {
         var s = Add<Slider>(name, parent);
-        var e = Add<ButtonEvent>(s.gameObject);
-        e.originRotation = Quaternion.identity;
+        var e = AddEvent(s.gameObject);
         e.ChangeAssetSlider = s;
         s.onValueChanged.AddPersistentListener(e, handler);
         return e;

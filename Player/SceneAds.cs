@@ -33,7 +33,7 @@ public static partial class GameScene
         panels.FreeReviewtargetPos = Spot("FreeReviewTargetPos", panels.transform, new Vector3(-8, 4, 0));
         panels.FreeReview.transform.position = panels.FreeRevieworiginalPos.position;
         Label("Text", panels.FreeReview.transform, "Free review: a famous streamer plays one of your games");
-        panels.FreeReview_Fillbar = Img("Time", panels.FreeReview.transform, new Color32(255, 255, 255, 255));
+        panels.FreeReview_Fillbar = Add<Image>("Time", panels.FreeReview.transform);
         Btn(Obj("FreeReview_Request", panels.FreeReview.transform), panels, "Request_FreeReview", "Watch");
         // The tutorial's free review (step 9.1) shows this guide; its button moves the tutorial on (9.2 to 10.1).
         panels.Guide = Obj("FreeReviewGuide", canvas, false);
@@ -42,14 +42,14 @@ public static partial class GameScene
 
         Ad_RewardedTrigger on = panels.FreeReview_On_GameObject;
         Label("Text", on.transform, "Viewers turning into downloads");
-        on.FreeReview_On_Fillbar = Img("Time", on.transform, new Color32(255, 255, 255, 255));
+        on.FreeReview_On_Fillbar = Add<Image>("Time", on.transform);
         on.Active = Obj("Active", on.transform);
 
         panels.SubsidyoriginalPos = Spot("SubsidyOriginalPos", panels.transform, new Vector3(-12, 2, 0));
         panels.SubsidytargetPos = Spot("SubsidyTargetPos", panels.transform, new Vector3(-8, 2, 0));
         panels.Subsidy.transform.position = panels.SubsidyoriginalPos.position;
         Label("Text", panels.Subsidy.transform, "Government subsidy: 2,000 fab for your company");
-        panels.Subsidy_Fillbar = Img("Time", panels.Subsidy.transform, new Color32(255, 255, 255, 255));
+        panels.Subsidy_Fillbar = Add<Image>("Time", panels.Subsidy.transform);
         Btn(Obj("Subsidy_Request", panels.Subsidy.transform), panels, "Request_Subsidy", "Watch");
         panels.GetSubsidy = Obj("GetSubsidy", canvas, false);
         Label("Text", panels.GetSubsidy.transform, "You received a subsidy of 2,000 fab");

@@ -21,7 +21,7 @@ public static partial class GameScene
         GameObject construction = Obj("ConstructionPanel", canvas, false);
         mm.Information_ConstructBuilding = construction;
         Label("Text", construction.transform, "Your building is under construction");
-        Find<TouchPanel>("TouchPanel").ConstructionBar = Img("ConstructionProgress", construction.transform, new Color32(255, 255, 255, 255));
+        Find<TouchPanel>("TouchPanel").ConstructionBar = Add<Image>("ConstructionProgress", construction.transform);
         var speedUp = BtnEvent("Company_SpeedUp", construction.transform, "AdManager_Company_CompleteBuilding", "Finish now");
         speedUp.Close = construction; speedUp.OpenUI = tut.TutorialList[4];
         BtnEvent("Construction_Close", construction.transform, "ButtonEvent_CloseUI", "Close").Close = construction;

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -28,8 +27,7 @@ public static partial class GameScene
         BtnEvent("Game_PageNext", page, "Game_DevelopementMove", ">").isRight = true;
 
         InputField nameInput = Input("Game_NameInput", mm.GameDevelopement[0].transform);
-        ButtonEvent nameEvent = Add<ButtonEvent>(nameInput.gameObject);
-        nameEvent.originRotation = Quaternion.identity;
+        ButtonEvent nameEvent = AddEvent(nameInput.gameObject);
         nameEvent.PlayerName = nameInput; nameEvent.GameOnDevelopement = project; nameEvent.Estimating = estimate;
         nameInput.onEndEdit.AddPersistentListener(nameEvent, "Game_ChangeName");
 
@@ -81,7 +79,7 @@ public static partial class GameScene
         mm.DevelopementActive.SetActive(false);
         UIObjectTimeBar bar = Find<UIObjectTimeBar>("GameDeveloping");
         bar.GameName = Label("GameName", bar.transform, ""); bar.TimeLeft = Label("TimeLeft", bar.transform, "");
-        bar.TimeBar = Img("TimeBar", bar.transform, new Color32(255, 255, 255, 255));
+        bar.TimeBar = Add<Image>("TimeBar", bar.transform);
 
         // The game list, its rows with the ad-campaign button, and the campaign panel.
         mm.ActiveCheck_GameTab = screen.Game;
@@ -89,10 +87,7 @@ public static partial class GameScene
         mm.AdCampaign = campaign;
         tm.Game_RemainingBudget = Label("RemainingBudget", campaign.transform, "");
         tm.Game_AddBudget = Label("AddBudget", campaign.transform, "");
-        Slider budget = Add<Slider>("Ad_Slider", campaign.transform);
-        ButtonEvent budgetEvent = Add<ButtonEvent>(budget.gameObject);
-        budgetEvent.originRotation = Quaternion.identity; budgetEvent.ChangeAssetSlider = budget;
-        budget.onValueChanged.AddPersistentListener(budgetEvent, "ButtonEvent_SetBudget");
+        Slider budget = SliderEvent("Ad_Slider", campaign.transform, "ButtonEvent_SetBudget").ChangeAssetSlider;
         BtnEvent("Ad_AddBudget", campaign.transform, "ButtonEvent_AddBudget", "Add budget").Close = campaign;
         mm.PauseAd = BtnEvent("Ad_Pause", campaign.transform, "ButtonEvent_StopAdCampaign", "Pause").gameObject;
         mm.ActiveAd = BtnEvent("Ad_Resume", campaign.transform, "ButtonEvent_ActiveAdCampaign", "Resume").gameObject;
@@ -115,7 +110,7 @@ public static partial class GameScene
         card.GameTitle = Label("GameTitle", card.transform, ""); card.Review = Label("Review", card.transform, "");
         card.HalfRating = Label("HalfStar", card.transform, "half a star").gameObject;
         card.HalfRating.SetActive(false);
-        card.SubscriberImage = Img("Viewer", card.transform, new Color32(255, 255, 255, 255));
+        card.SubscriberImage = Add<Image>("Viewer", card.transform);
     }
 
     static void GamesTab(MenuManager mm, int number, string name, string label)
@@ -131,7 +126,7 @@ public static partial class GameScene
         row.CompanyName = Label("Company", row.transform, ""); row.Genre = Label("Genre", row.transform, "");
         row.Review = Label("Review", row.transform, ""); row.Download = Label("Downloads", row.transform, "");
         row.Revenue = Label("Revenue", row.transform, ""); row.ActiveUser = Label("Users", row.transform, "");
-        row.Bar = Img("Bar", row.transform, new Color32(255, 255, 255, 255));
+        row.Bar = Add<Image>("Bar", row.transform);
         return row;
     }
 }

@@ -28,7 +28,7 @@ public static partial class GameScene
         mm.MA_GlobalViewportManager.gameObject.SetActive(false);
 
         var row = Prefab<UIObjectMA>("MAUI");
-        row.CompanyLogo = Img("Logo", row.transform, new Color32(255, 255, 255, 255));
+        row.CompanyLogo = Add<Image>("Logo", row.transform);
         row.CompanyName = Label("Name", row.transform, ""); row.OwnerName = Label("Owner", row.transform, "");
         row.SellingNumber = Label("Price", row.transform, "");
         row.Fan = Label("Fans", row.transform, ""); row.Game = Label("Games", row.transform, "");

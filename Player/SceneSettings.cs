@@ -35,13 +35,13 @@ public static partial class GameScene
         mm.Camera = Obj("CameraScreen", canvas, false);
         alarms.Alarms.Add(mm.Camera);
         mm.Photo = Obj("Photo", mm.Camera.transform);
-        Find<PlayerInformation>("Player").CameraProfile = Img("CameraProfile", mm.Photo.transform, new Color32(255, 255, 255, 255));
+        Find<PlayerInformation>("Player").CameraProfile = Add<Image>("CameraProfile", mm.Photo.transform);
         tm.Camera_PlayName = Label("PlayerName", mm.Photo.transform, "");
         tm.Camera_CompanyName = Label("CompanyName", mm.Photo.transform, "");
         mm.Hashtag = Label("Hashtag", mm.Camera.transform, "#GameStudioTycoon").gameObject;
         // The picture is taken first, while the screen still shows; then ButtonEvent_Share pays and ends camera mode.
-        var share = Add<ButtonEvent>("Camera_Share", mm.Camera.transform);
-        share.originRotation = Quaternion.identity; share.AlarmNumber = number;
+        var share = AddEvent(Obj("Camera_Share", mm.Camera.transform));
+        share.AlarmNumber = number;
         share.Camera = Add<NatShareSharingButton>(share.gameObject);
         Btn(share.gameObject, share.Camera, "Share", "Share (1,000 fab)").onClick.AddPersistentListener(share, "ButtonEvent_Share");
         BtnEvent("Camera_Close", mm.Camera.transform, "CancelAlarm", "Close").AlarmNumber = number;

@@ -31,7 +31,7 @@ public static partial class GameScene
         var bar = Find<UIObjectStaffEducationBar>("MyStaff");
         bar.StaffName = Label("Name", bar.transform, "");
         bar.TimeLeft = Label("TimeLeft", bar.transform, "");
-        bar.TimeBar = Img("TimeBar", bar.transform, new Color32(255, 255, 255, 255));
+        bar.TimeBar = Add<Image>("TimeBar", bar.transform);
 
         mm.Fire = Obj("FireDialog", canvas, false);
         Label("Text", mm.Fire.transform, "Let this person go?");
@@ -46,8 +46,8 @@ public static partial class GameScene
         for (int i = 0; i < skills.Length; i++)
         {
             GameObject button = Obj("Staff_Train" + skills[i], education.transform);
-            var team = Add<ButtonEvent>(button);
-            team.originRotation = Quaternion.identity; team.Close = mm.EducationObject;
+            var team = AddEvent(button);
+            team.Close = mm.EducationObject;
             int number = i + 1;
             Add<Button>(button).onClick.AddListener(() => team.Staff_EducationStart(number));
             Label("Text", button.transform, "Train " + skills[i]);
@@ -71,7 +71,7 @@ public static partial class GameScene
     // Portrait, name, the four skills and the salary of a staff row.
     static UIObjectBar StaffTexts(UIObjectBar row)
     {
-        row.StaffImage = Img("Portrait", row.transform, new Color32(255, 255, 255, 255));
+        row.StaffImage = Add<Image>("Portrait", row.transform);
         row.StaffName = Label("Name", row.transform, "");
         row.Skill_Dev = Label("Dev", row.transform, "");
         row.Skill_Design = Label("Design", row.transform, "");

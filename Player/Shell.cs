@@ -13,7 +13,8 @@ public class Shell
     public const string Help = "commands: buttons [text] | click NAME | type NAME TEXT | slide NAME VALUE | wait SECONDS | show [NAME] | pause | resume | quit";
     // Game time run after a tap, so the game reacts (a tab opens in 10 frames).
     const float Settle = 0.2f;
-    public bool Paused, Quit;
+    public bool Quit;
+    bool Paused;
 
     public string Execute(string line)
     {
@@ -22,7 +23,7 @@ public class Shell
         Console.SetOut(printed);
         string result;
         try { result = Run(line.Trim()); }
-        catch (Exception e) { result = "error: " + (e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e); }
+        catch (Exception e) { result = "error: " + e; }
         finally { Console.SetOut(console); }
         return printed + result + (result.EndsWith("\n") || result == "" ? "" : "\n");
     }

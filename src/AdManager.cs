@@ -4,10 +4,12 @@ using UnityEngine;
 
 public class AdManager : MonoBehaviour, IAdNetworkListener
 {
-    [Header("Ad state")]
-    public bool isRVReady;
-    public bool isISReady;
-    public bool isFindingIS;
+    // Read off the network: a shown video or interstitial is followed at once by the next one loading.
+    public bool isRVReady { get { return AdNetwork.IsRewardedVideoReady; } }
+    public bool isISReady { get { return AdNetwork.IsInterstitialReady; } }
+    public bool isFindingIS { get { return !AdNetwork.IsInterstitialReady; } }
+
+    [Header("Interstitial")]
     public int LetMeShowyou;
     public int LetmeShowyou_Interstitial;
 
@@ -49,22 +51,9 @@ public class AdManager : MonoBehaviour, IAdNetworkListener
         AdNetwork.Init(this);
     }
 
-    void Update()
-    {
-        FollowNetwork();
-    }
-
-    void FollowNetwork()
-    {
-        isRVReady = AdNetwork.IsRewardedVideoReady;
-        isISReady = AdNetwork.IsInterstitialReady;
-        isFindingIS = !isISReady;
-    }
-
     public void ShowRewardedVideo()
     {
         AdNetwork.ShowRewardedVideo();
-        FollowNetwork();
     }
 
     // The network calls this when a video was watched to the end: the pending reward is given and its flag cleared.
@@ -158,7 +147,6 @@ public class AdManager : MonoBehaviour, IAdNetworkListener
     public void ShowInterstitial()
     {
         AdNetwork.ShowInterstitial();
-        FollowNetwork();
         DataManager.Instance.Interstitial();
         LetMeShowyou = 0;
     }

@@ -115,39 +115,36 @@ public class Animation_Number : MonoBehaviour
     // Specialists by strong skill: 0 dev, 1 design, 2 product management, 3 marketing.
     public void Set_SpecialAll()
     {
-        Number.text = "";
-        for (int i = 0; i < 4; i++)
-        {
-            JoinSpecialist(i);
-        }
-        IAPManager.Instance.CheckButtonInterActive();
+        JoinSpecialists(0, 1, 2, 3);
     }
 
     public void Set_SpecialDev()
     {
-        Number.text = "";
-        JoinSpecialist(0);
-        IAPManager.Instance.CheckButtonInterActive();
+        JoinSpecialists(0);
     }
 
     public void Set_SpecialDes()
     {
-        Number.text = "";
-        JoinSpecialist(1);
-        IAPManager.Instance.CheckButtonInterActive();
+        JoinSpecialists(1);
     }
 
     public void Set_SpecialPm()
     {
-        Number.text = "";
-        JoinSpecialist(2);
-        IAPManager.Instance.CheckButtonInterActive();
+        JoinSpecialists(2);
     }
 
     public void Set_SpecialMarketer()
     {
+        JoinSpecialists(3);
+    }
+
+    void JoinSpecialists(params int[] Skills)
+    {
         Number.text = "";
-        JoinSpecialist(3);
+        for (int i = 0; i < Skills.Length; i++)
+        {
+            JoinSpecialist(Skills[i]);
+        }
         IAPManager.Instance.CheckButtonInterActive();
     }
 

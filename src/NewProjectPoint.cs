@@ -45,14 +45,8 @@ public class NewProjectPoint : MonoBehaviour
         Project.CPI_Marketer = (Gen4 / 25) * (Project.CPI_Design * 0.9f);
 
         // The player's team takes the genre's full base time; competitors take 40% of it.
-        Project.TimeToDevelpement = 0f;
-        for (int i = 0; i < Genre.Length; i++)
-        {
-            if (Genre[i] == Project.GameGenre)
-            {
-                Project.TimeToDevelpement = GroupManager.Instance.Genre_DevelopingTime[i];
-            }
-        }
+        int GenreNumber = System.Array.IndexOf(Genre, Project.GameGenre);
+        Project.TimeToDevelpement = GenreNumber >= 0 ? GroupManager.Instance.Genre_DevelopingTime[GenreNumber] : 0f;
         Project.TimeToDevelpement_Setting = Project.TimeToDevelpement;
 
         Review.text = string.Format("{0:0.0}", Project.Review);

@@ -4,23 +4,11 @@ using UnityEngine;
 
 public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 {
-    private static T instance;
-
-    // The scene's one T; a T destroyed with an earlier scene is not handed out.
-    public static T Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                instance = null;
-            }
-            return instance;
-        }
-    }
+    // The scene's one T, set when it wakes.
+    public static T Instance { get; private set; }
 
     protected virtual void Awake()
     {
-        instance = this as T;
+        Instance = this as T;
     }
 }

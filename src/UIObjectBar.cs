@@ -40,7 +40,7 @@ public class UIObjectBar : MonoBehaviour
         Skill_Design.text = string.Format("{0}", Staff.Skill_Design);
         Skill_ProductManagement.text = string.Format("{0}", Staff.Skill_ProductManagement);
         Skill_Marketing.text = string.Format("{0}", Staff.Skill_Marketing);
-        Salary.text = string.Format("{0:#,##0}", Staff.Salary) + " fab / day";
+        Salary.text = string.Format("{0:#,##0} fab / day", Staff.Salary);
 
         Fire.SetActive(isMyStaff && GroupManager.Instance.Player.MyCompany.CompanyStaff[0] != Staff && !Staff.isWorking && !Staff.isEducation);
         Education.SetActive(isMyStaff && !Staff.isEducation);

@@ -79,22 +79,15 @@ public class ViewportManager : MonoBehaviour
         List<GameInformation> Rank = RankBy(true);
 
         MenuManager.Instance.MaxDownload = 0;
-        MenuManager.Instance.MaxRevenue = 0f;
         for (int i = 0; i < MyGame.Count; i++)
         {
             if (MyGame[i].Download > MenuManager.Instance.MaxDownload) { MenuManager.Instance.MaxDownload = MyGame[i].Download; }
-            if (MyGame[i].Revenue > MenuManager.Instance.MaxRevenue) { MenuManager.Instance.MaxRevenue = MyGame[i].Revenue; }
         }
 
         for (int i = MyGame.Count - 1; i >= 0; i--)
         {
-            float Fill = 0f;
-            if (MenuManager.Instance.MaxDownload > 0)
-            {
-                Fill = (float)MyGame[i].Download / MenuManager.Instance.MaxDownload;
-            }
             // A game in development is not in the ranking yet, so IndexOf + 1 gives 0 (no place).
-            AddGameBar("GameUI", MenuManager.Instance.GameParent, MyGame[i], Rank.IndexOf(MyGame[i]) + 1, Fill);
+            AddGameBar("GameUI", MenuManager.Instance.GameParent, MyGame[i], Rank.IndexOf(MyGame[i]) + 1, Share(MyGame[i].Download, MenuManager.Instance.MaxDownload));
         }
     }
 
@@ -110,12 +103,7 @@ public class ViewportManager : MonoBehaviour
         MenuManager.Instance.Rank_MaxDownload = Rank.Count > 0 ? Rank[0].Download : 0;
         for (int i = 0; i < Rank.Count; i++)
         {
-            float Fill = 0f;
-            if (MenuManager.Instance.Rank_MaxDownload > 0)
-            {
-                Fill = (float)Rank[i].Download / MenuManager.Instance.Rank_MaxDownload;
-            }
-            AddGameBar("RankUI", MenuManager.Instance.Rank_DownloadParent, Rank[i], i + 1, Fill);
+            AddGameBar("RankUI", MenuManager.Instance.Rank_DownloadParent, Rank[i], i + 1, Share(Rank[i].Download, MenuManager.Instance.Rank_MaxDownload));
         }
         MenuManager.Instance.Rank_RevenueViewportManager.gameObject.SetActive(false);
         gameObject.SetActive(true);
@@ -132,12 +120,7 @@ public class ViewportManager : MonoBehaviour
         MenuManager.Instance.Rank_MaxRevenue = Rank.Count > 0 ? Rank[0].Revenue : 0f;
         for (int i = 0; i < Rank.Count; i++)
         {
-            float Fill = 0f;
-            if (MenuManager.Instance.Rank_MaxRevenue > 0)
-            {
-                Fill = Rank[i].Revenue / MenuManager.Instance.Rank_MaxRevenue;
-            }
-            AddGameBar("RankUI", MenuManager.Instance.Rank_RevenueParent, Rank[i], i + 1, Fill);
+            AddGameBar("RankUI", MenuManager.Instance.Rank_RevenueParent, Rank[i], i + 1, Share(Rank[i].Revenue, MenuManager.Instance.Rank_MaxRevenue));
         }
         MenuManager.Instance.Rank_DownloadViewportManager.gameObject.SetActive(false);
         gameObject.SetActive(true);
@@ -155,6 +138,12 @@ public class ViewportManager : MonoBehaviour
             Rank.Sort((a, b) => b.Revenue.CompareTo(a.Revenue));
         }
         return Rank;
+    }
+
+    // A bar's fill: its figure as a part of the list's top figure (none while the top is 0).
+    float Share(float Value, float Max)
+    {
+        return Max > 0 ? Value / Max : 0f;
     }
 
     void AddGameBar(string PoolName, Transform Parent, GameInformation Game, int RankNumber, float Fill)

@@ -10,7 +10,7 @@ public interface IAdNetworkListener
 public static class AdNetwork
 {
     // Game time a rewarded video or an interstitial takes to load; the next one starts loading as soon as one is shown.
-    public const float LoadSeconds = 10f;
+    private const float LoadSeconds = 10f;
 
     private static IAdNetworkListener listener;
     private static float rewardedVideoLoadedAt;

@@ -9,21 +9,18 @@ namespace Facebook.Unity
     public static class FB
     {
         public static bool IsInitialized { get; private set; }
-        public static int Activations { get; private set; }
         public static readonly List<string> LoggedEvents = new List<string>();
 
-        public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
+        public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity = null)
         {
             IsInitialized = true;
-            if (onInitComplete != null) onInitComplete();
+            onInitComplete();
         }
 
-        public static void ActivateApp()
-        {
-            Activations++;
-        }
+        // Tells Facebook the app was opened: nothing shows on the device.
+        public static void ActivateApp() { }
 
-        public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
+        public static void LogAppEvent(string logEvent, float? valueToSum, Dictionary<string, object> parameters)
         {
             LoggedEvents.Add(logEvent);
         }

@@ -9,30 +9,25 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform
     {
-        class PlayGamesUser : ILocalUser
-        {
-            public bool authenticated { get; private set; }
-            public void Authenticate(Action<bool> callback) { authenticated = true; callback?.Invoke(true); }
-        }
-
         public static PlayGamesPlatform Instance { get; private set; }
         public readonly Dictionary<string, long> Scores = new Dictionary<string, long>();
 
+        // The platform's user, not yet signed in, becomes Social.localUser.
         public static PlayGamesPlatform Activate()
         {
             Instance = new PlayGamesPlatform();
-            Social.localUser = new PlayGamesUser();
+            Social.localUser = new LocalUser();
             return Instance;
         }
 
+        // The scripts report only while signed in.
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            bool signedIn = Social.localUser.authenticated;
-            if (signedIn && (!Scores.TryGetValue(board, out long best) || score > best))
+            if (!Scores.TryGetValue(board, out long best) || score > best)
             {
                 Scores[board] = score;
             }
-            callback?.Invoke(signedIn);
+            callback(true);
         }
 
         public void ShowLeaderboardUI()

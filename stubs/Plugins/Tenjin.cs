@@ -1,29 +1,14 @@
-// Stand-in for the Tenjin attribution SDK: one instance per API key that counts its connects.
-using System.Collections.Generic;
-
+// Stand-in for the Tenjin attribution SDK: records each time the app reports its opening (Connect).
 public abstract class BaseTenjin
 {
-    public string ApiKey;
-    public int Connections;
     public abstract void Connect();
 }
 
 public class Tenjin : BaseTenjin
 {
-    private static readonly Dictionary<string, BaseTenjin> instances = new Dictionary<string, BaseTenjin>();
+    public static int Connections;
 
-    public static BaseTenjin getInstance(string apiKey)
-    {
-        if (!instances.TryGetValue(apiKey, out BaseTenjin instance))
-        {
-            instance = new Tenjin { ApiKey = apiKey };
-            instances[apiKey] = instance;
-        }
-        return instance;
-    }
+    public static BaseTenjin getInstance(string apiKey) { return new Tenjin(); }
 
-    public override void Connect()
-    {
-        Connections++;
-    }
+    public override void Connect() { Connections++; }
 }

@@ -11,14 +11,14 @@ namespace UnityEngine
         Vietnamese, Thai, Turkish, Italian, Czech, Indonesian, Portuguese
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
         public static string version { get { return "1.0"; } }
         public static int targetFrameRate { get; set; } = -1;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
     }
 
@@ -28,39 +28,31 @@ namespace UnityEngine
         public static int height { get; set; } = 1920;
     }
 
-    public interface ILogger
+    public class Logger
     {
-        bool logEnabled { get; set; }
+        public bool logEnabled = true;
     }
 
     public static class Debug
     {
-        class Logger : ILogger { public bool logEnabled { get; set; } = true; }
-
-        public static ILogger unityLogger { get; } = new Logger();
+        public static Logger unityLogger { get; } = new Logger();
         public static void Log(object message) { if (unityLogger.logEnabled) Console.WriteLine(message ?? "Null"); }
     }
 
     public static class Social
     {
-        // A platform plug-in (Google Play Games) may put its own user here.
-        public static ILocalUser localUser { get; set; } = new LocalUser();
+        // Google Play Games puts a new, signed-out user here when it is activated.
+        public static LocalUser localUser { get; set; } = new LocalUser();
     }
 }
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface ILocalUser
-    {
-        bool authenticated { get; }
-        void Authenticate(Action<bool> callback);
-    }
-
-    // The device's own user: signing in always succeeds.
-    public class LocalUser : ILocalUser
+    // The device's user: signing in always succeeds.
+    public class LocalUser
     {
         public bool authenticated { get; private set; }
-        public void Authenticate(Action<bool> callback) { authenticated = true; callback?.Invoke(true); }
+        public void Authenticate(Action<bool> callback) { authenticated = true; callback(true); }
     }
 }
 

@@ -7,7 +7,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text { get; }
-        public TextAsset() : this("") { }
         public TextAsset(string text) { this.text = text; }
     }
 
@@ -19,16 +18,11 @@ namespace UnityEngine
     // Plays a clip for its length of game time.
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public bool mute;
         double playingUntil = -1;
 
         public bool isPlaying { get { return EngineHost.time < playingUntil; } }
-        public void Play() { if (clip != null) playingUntil = EngineHost.time + clip.length; }
-        public void PlayOneShot(AudioClip clip)
-        {
-            if (clip != null && EngineHost.time + clip.length > playingUntil) playingUntil = EngineHost.time + clip.length;
-        }
+        public void PlayOneShot(AudioClip clip) { playingUntil = System.Math.Max(playingUntil, EngineHost.time + clip.length); }
     }
 
     public class SpriteRenderer : Component
@@ -37,18 +31,15 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Impulse }
 
     // No gravity or collisions: the velocity moves the body each frame.
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1f;
 
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
-        {
-            velocity += force * (mode == ForceMode2D.Impulse ? 1f : Time.deltaTime) / mass;
-        }
+        // An impulse on a body of mass 1 adds to its velocity.
+        public void AddForce(Vector2 force, ForceMode2D mode) { velocity += force; }
 
         internal void Step() { transform.position += (Vector3)(velocity * Time.deltaTime); }
     }

@@ -33,7 +33,6 @@ namespace UnityEngine
             time = 0; frame = 0; cloning = 0; inScene = false;
             Time.timeScale = 1f;
             Time.deltaTime = FrameTime;
-            Screen.width = 1080; Screen.height = 1920;
             PlayerPrefs.Reload();
         }
 

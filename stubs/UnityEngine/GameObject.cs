@@ -10,14 +10,11 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
             EngineHost.objects.Add(this);
-            Type tt = Array.Find(components, t => typeof(Transform).IsAssignableFrom(t)) ?? typeof(Transform);
-            transform = (Transform)CreateComponent(tt);
-            foreach (Type t in components) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
+            transform = (Transform)CreateComponent(typeof(Transform));
         }
 
         public bool activeSelf { get { return activeSelfValue; } }
@@ -111,10 +108,10 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T GetComponentInParent<T>(bool includeInactive = false)
+        public T GetComponentInParent<T>()
         {
             for (Transform p = transform; p is object; p = p.parent)
-                if (includeInactive || p.gameObject.activeInHierarchy)
+                if (p.gameObject.activeInHierarchy)
                 {
                     T t = p.gameObject.GetComponent<T>();
                     if (t != null) return t;

@@ -4,15 +4,13 @@ using System.Collections;
 
 namespace UnityEngine
 {
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal string name;
@@ -51,11 +49,6 @@ namespace UnityEngine
         {
             foreach (Coroutine c in EngineHost.coroutines) if (ReferenceEquals(c.owner, this) && c.name == methodName) c.done = true;
         }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in EngineHost.coroutines) if (ReferenceEquals(c.owner, this) && c.routine == routine) c.done = true;
-        }
-        public void StopCoroutine(Coroutine routine) { if (routine != null && ReferenceEquals(routine.owner, this)) routine.done = true; }
 
         public void StopAllCoroutines()
         {

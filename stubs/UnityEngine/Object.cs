@@ -28,61 +28,36 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && destroyed); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         // Destroyed at once (the engine waits for the end of the frame); a destroyed object then equals null.
-        public static void Destroy(Object obj)
-        {
-            if (obj is GameObject go) go.DestroyTree();
-            else if (obj is Component c && !(c is Transform) && !c.destroyed) c.Kill();
-        }
+        public static void Destroy(GameObject obj) { obj.DestroyTree(); }
 
         public static void DontDestroyOnLoad(Object target) { }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            if (!(original is Component) && !(original is GameObject)) return (T)original.MemberwiseClone();
-            Transform src = original is GameObject g ? g.transform : ((Component)(Object)original).transform;
-            return Clone(original, src, null, src.position, src.rotation, true);
-        }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return Instantiate(original, parent, false); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            Transform src = original is GameObject g ? g.transform : ((Component)(Object)original).transform;
-            return worldPositionStays ? Clone(original, src, parent, src.position, src.rotation, true)
-                                      : Clone(original, src, parent, src.localPosition, src.localRotation, false);
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return Instantiate(original, position, rotation, null); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            Transform src = original is GameObject g ? g.transform : ((Component)(Object)original).transform;
-            return Clone(original, src, parent, position, rotation, true);
-        }
-
-        // Deep clone of the original's GameObject tree: references inside the tree are remapped to the clone.
-        static T Clone<T>(T original, Transform src, Transform parent, Vector3 pos, Quaternion rot, bool world) where T : Object
+        // Deep clone of the original's tree, a root at the original's place: references inside the tree are remapped to the clone.
+        public static GameObject Instantiate(GameObject original)
         {
             var map = new Dictionary<Object, Object>();
             GameObject root;
             EngineHost.cloning++;
             try
             {
-                root = CloneTree(src.gameObject, map);
-                root.name = src.gameObject.name + "(Clone)";
+                root = CloneTree(original, map);
+                root.name = original.name + "(Clone)";
                 foreach (var pair in map)
                     if (pair.Key is Component oc && !(oc is Transform)) CopyFields(oc, (Component)pair.Value, map);
-                Transform t = root.transform;
-                t.SetParent(parent, false);
-                if (world) { t.position = pos; t.rotation = rot; } else { t.localPosition = pos; t.localRotation = rot; }
+                root.transform.localPosition = original.transform.position;
+                root.transform.localRotation = original.transform.rotation;
             }
             finally { EngineHost.cloning--; }
             root.AwakeTree();
-            return (T)map[original];
+            return root;
         }
 
         static GameObject CloneTree(GameObject o, Dictionary<Object, Object> map)
         {
-            var c = new GameObject(o.name, o.transform.GetType() == typeof(Transform) ? Type.EmptyTypes : new[] { o.transform.GetType() });
+            var c = new GameObject(o.name);
+            if (o.transform is RectTransform) c.AddComponent<RectTransform>();
             c.activeSelfValue = o.activeSelfValue;
             map[o] = c;
             map[o.transform] = c.transform;
@@ -131,7 +106,7 @@ namespace UnityEngine
 
         public Transform transform { get { return gameObject.transform; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public T GetComponentInParent<T>(bool includeInactive = false) { return gameObject.GetComponentInParent<T>(includeInactive); }
+        public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentInChildren<T>(includeInactive); }
 
         internal void Kill()
@@ -145,13 +120,9 @@ namespace UnityEngine
 
     public class Behaviour : Component { }
 
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Field)]
     public class HeaderAttribute : Attribute
     {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
 }

@@ -43,7 +43,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Values[key] = value; }
         public static void SetFloat(string key, float value) { Values[key] = value; }
         public static void SetString(string key, string value) { Values[key] = value ?? ""; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { Values.Remove(key); }
         // Also deletes the file, so a later run starts with no prefs.
         public static void DeleteAll() { values = new Dictionary<string, object>(); File.Delete(FilePath); }

@@ -36,16 +36,15 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
-        public float minValue = 0f, maxValue = 1f;
         float current;
 
-        // Clamped to minValue..maxValue; onValueChanged runs when the value changes.
+        // Clamped to 0..1; onValueChanged runs when the value changes.
         public float value
         {
             get { return current; }
             set
             {
-                float v = Math.Clamp(value, minValue, maxValue);
+                float v = Math.Clamp(value, 0f, 1f);
                 if (v == current) return;
                 current = v;
                 onValueChanged.Invoke(v);
@@ -56,22 +55,8 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public class SubmitEvent : UnityEvent<string> { }
-        public class OnChangeEvent : UnityEvent<string> { }
+        // The host sends onEndEdit when typing ends.
         public SubmitEvent onEndEdit = new SubmitEvent();
-        public OnChangeEvent onValueChanged = new OnChangeEvent();
-        string current = "";
-
-        // onValueChanged runs when the text changes; the host sends onEndEdit when typing ends.
-        public string text
-        {
-            get { return current; }
-            set
-            {
-                string v = value ?? "";
-                if (v == current) return;
-                current = v;
-                onValueChanged.Invoke(v);
-            }
-        }
+        public string text = "";
     }
 }

@@ -11,29 +11,18 @@ public class AdsTests : GameTest
         FirstSteps();
         Do("click Alarm15_Close", "slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Player/Company(Clone)",
             "click Company_SpeedUp", "wait 2", "click Top_Profile", "click Staff_RecruitOpen");
-        var names = MenuManager.Instance.StaffRecruitViewportManager.UIObject.Take(3).Select(c => c.Staff.StaffName).ToList();
+        string[] names = MenuManager.Instance.StaffRecruitViewportManager.UIObject.Take(3).Select(c => c.Staff.StaffName).ToArray();
         Do(names.Select(n => "click " + n + "/Staff_Hire").ToArray());
         Do("click Staff_RecruitClose");
         NewProject("Rocket", names);
-        Do("click Game_DevelopingList", "click Game_SpeedUp", "wait 3", "click Top_Profile", "click Game_AdCampaign", "slide Ad_Slider 0.1",
-            "click Ad_AddBudget", "click Company_Close", "wait 1", "click FreeReview_Request", "click FreeReview_GuideOK", "click Top_Profile",
-            "click " + names[0] + "/Staff_Train", "click Staff_TrainDev", "click Company_Close", "click Staff_TrainingList",
+        Do("click Game_Launch", "click Game_DevelopingList", "click Game_SpeedUp", "wait 3", "click Top_Profile", "click Game_AdCampaign",
+            "slide Ad_Slider 0.1", "click Ad_AddBudget", "click Company_Close", "wait 1", "click FreeReview_Request", "click FreeReview_GuideOK",
+            "click Top_Profile", "click " + names[0] + "/Staff_Train", "click Staff_TrainDev", "click Company_Close", "click Staff_TrainingList",
             "click Staff_SpeedUp", "wait 2", "click Tutorial_Finish");
         Assert.False(DataManager.Instance.isNew);
     }
 
-    // A project with the given three people and the founder, launched.
-    void NewProject(string name, System.Collections.Generic.List<string> staff)
-    {
-        Do("click Top_Profile", "click Tab_NewProject", "type Game_NameInput " + name, "click Game_PageNext", "click Game_GenreOpen",
-            "click Genre_Puzzle", "click Game_PageNext", "click Game_AddDev1", "click " + staff[0] + "/Staff_Select", "click Game_PageNext",
-            "click Game_AddDesigner1", "click " + staff[1] + "/Staff_Select", "click Game_PageNext", "click Game_AddPM1",
-            "click " + staff[2] + "/Staff_Select", "click Game_PageNext", "click Game_AddMarketer1", "click Staff_Select", "click Game_Launch");
-    }
-
     static int Logged(string appEvent) { return FB.LoggedEvents.Count(e => e == appEvent); }
-
-    static bool Shown(string name) { return GameScene.Find<ButtonEvent>(name + "_Close").transform.parent.gameObject.activeSelf; }
 
     [Fact]
     public void ChangesGoThroughTheirAlarmAndAWatchedVideo()
@@ -41,15 +30,15 @@ public class AdsTests : GameTest
         PlayTutorial();
         int videos = Logged("RV_UserNameChanged");
         Do("click Top_Profile", "type Player_NameInput Bob", "click Player_ChangeName");
-        Assert.True(Shown("Alarm0"));
+        Assert.True(AlarmShown(0));
         Do("click Alarm0_Confirm");
         Assert.Equal("Bob", Player.PlayerName);
-        Assert.False(Shown("Alarm0"));
+        Assert.False(AlarmShown(0));
         Assert.Equal(videos + 1, Logged("RV_UserNameChanged"));
 
         // The next video is still loading: alarm 4 waits behind the open alarm 2 and nothing changes.
         Do("type Company_NameInput Bob Games", "click Company_ChangeName", "click Alarm2_Confirm", "click Alarm2_Close");
-        Assert.True(Shown("Alarm4"));
+        Assert.True(AlarmShown(4));
         Assert.Equal("Alice Games", Player.MyCompany.CompanyName);
 
         Do("click Alarm4_Close", "wait 10", "type Company_NameInput Bob Games", "click Company_ChangeName", "click Alarm2_Confirm");
@@ -82,8 +71,8 @@ public class AdsTests : GameTest
     {
         PlayTutorial();
         int game0 = Logged("RV_GameDevelope"), training0 = Logged("RV_StaffEducation"), building0 = Logged("RV_Building");
-        var staff = Player.MyCompany.CompanyStaff.Skip(1).Select(p => p.StaffName).ToList();
-        NewProject("Comet", staff);
+        NewProject("Comet", Player.MyCompany.CompanyStaff.Skip(1).Select(p => p.StaffName).ToArray());
+        Do("click Game_Launch");
         GameInformation game = GroupManager.Instance.OnDeveloping.Single();
         Do("click Game_DevelopingList", "click Game_SpeedUp", "wait 2");
         Assert.Empty(GroupManager.Instance.OnDeveloping);

@@ -5,8 +5,6 @@ using Xunit;
 // Issue 4: investing, building and upgrading, running costs and bankruptcy, played through the Player's typed commands.
 public class CompanyTests : GameTest
 {
-    static CompanyInformation Company { get { return Player.MyCompany; } }
-
     // 4000 invested, the first building touched at step 4.1 and finished by the tutorial's free speed-up.
     void FirstBuildingDone()
     {

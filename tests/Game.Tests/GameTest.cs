@@ -34,7 +34,11 @@ public abstract class GameTest : IDisposable
     protected string Do(params string[] lines) { return string.Concat(lines.Select(l => shell.Execute(l))); }
 
     protected static PlayerInformation Player { get { return GroupManager.Instance.Player; } }
+    protected static CompanyInformation Company { get { return Player.MyCompany; } }
     protected static float Step { get { return TutorialManager.Instance.TutorialNumber; } }
+
+    protected static bool AlarmShown(int number) { return AlarmManager.Instance.Alarms[number].activeSelf; }
+    protected static int Confetti() { return EngineHost.AllObjects.Count(g => g.activeInHierarchy && g.GetComponent<CelebrationInformation>() != null); }
 
     // Greeting, name, portrait, reward, company name, logo; leaves the invest panel open at step 3.2.
     protected void FirstSteps()
@@ -61,13 +65,38 @@ public abstract class GameTest : IDisposable
         DataManager.Instance.isNew = false;
     }
 
+    // The building under construction finished, as its speed-up does.
+    protected void FinishBuilding()
+    {
+        Company.NextBuilding_ConstrucTime = 0.01f;
+        Do("wait 2");
+    }
+
+    // Saved, a new run, and the save loaded.
+    protected void Restart()
+    {
+        Do("quit");
+        NewRun();
+        Do("wait 6");
+    }
+
     // Founded, its first building finished (or still going up), saved and loaded again: the normal interface.
     protected void LoadedCompany(bool built = true)
     {
         Founded();
-        if (built) { Player.MyCompany.NextBuilding_ConstrucTime = 0.01f; Do("wait 2"); } // as the building's speed-up does
-        Do("quit");
-        NewRun();
-        Do("wait 6");
+        if (built) FinishBuilding();
+        Restart();
+    }
+
+    // Names the project, picks the puzzle genre and puts the three people into the first developer, designer and PM
+    // slots and the founder into the marketer's, page by page.
+    protected void NewProject(string name, params string[] staff)
+    {
+        Do("click Top_Profile", "click Tab_NewProject", "type Game_NameInput " + name, "click Game_PageNext", "click Game_GenreOpen",
+            "click Genre_Puzzle");
+        Do("click Game_PageNext", "click Game_AddDev1", "click " + staff[0] + "/Staff_Select");
+        Do("click Game_PageNext", "click Game_AddDesigner1", "click " + staff[1] + "/Staff_Select");
+        Do("click Game_PageNext", "click Game_AddPM1", "click " + staff[2] + "/Staff_Select");
+        Do("click Game_PageNext", "click Game_AddMarketer1", "click Staff_Select");
     }
 }

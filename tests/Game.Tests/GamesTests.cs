@@ -7,7 +7,6 @@ using Xunit;
 // typed commands.
 public class GamesTests : GameTest
 {
-    static CompanyInformation Company { get { return Player.MyCompany; } }
     static GameInformation Project { get { return MenuManager.Instance.GameOnDevelopement; } }
 
     // A founded company past the tutorial, its first building done, with the founder Alice (dev 25, design 10,
@@ -15,8 +14,7 @@ public class GamesTests : GameTest
     void RunningCompany()
     {
         Founded();
-        Company.NextBuilding_ConstrucTime = 0.01f; // as the building's speed-up does
-        Do("wait 2");
+        FinishBuilding();
         Staff("Bob", 40, 30, 20, 10);
         Staff("Cleo", 10, 40, 30, 20);
         Staff("Dan", 20, 10, 40, 30);
@@ -36,21 +34,10 @@ public class GamesTests : GameTest
 
     static StaffInformation Person(string name) { return Company.CompanyStaff.Single(s => s.StaffName == name); }
 
-    // Names the project, picks the genre and puts Bob, Cleo, Dan and Alice into the first slot of each role, page by page.
-    void NewProject(string name)
-    {
-        Do("click Top_Profile", "click Tab_NewProject", "type Game_NameInput " + name, "click Game_PageNext", "click Game_GenreOpen",
-            "click Genre_Puzzle");
-        Do("click Game_PageNext", "click Game_AddDev1", "click Bob/Staff_Select");
-        Do("click Game_PageNext", "click Game_AddDesigner1", "click Cleo/Staff_Select");
-        Do("click Game_PageNext", "click Game_AddPM1", "click Dan/Staff_Select");
-        Do("click Game_PageNext", "click Game_AddMarketer1", "click Staff_Select");
-    }
-
     GameInformation ReleasedGame()
     {
         RunningCompany();
-        NewProject("Rocket");
+        NewProject("Rocket", "Bob", "Cleo", "Dan");
         Do("click Game_Launch");
         GameInformation game = Company.CompanyGame.Single();
         IAPManager.Instance.isNoAdUser = true;
@@ -124,7 +111,7 @@ public class GamesTests : GameTest
     {
         RunningCompany();
         Company.TheNumber_Fan = 100000; // fans won by earlier games
-        NewProject("Rocket");
+        NewProject("Rocket", "Bob", "Cleo", "Dan");
         Do("click Game_Launch", "click Game_DevelopingList");
         GameInformation game = Company.CompanyGame.Single();
         Assert.Contains("development running", Do("show Game_DevelopingList"));

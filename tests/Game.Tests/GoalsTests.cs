@@ -12,7 +12,6 @@ public class GoalsTests : GameTest
     static List<GameObject> Alarms { get { return AlarmManager.Instance.Alarms; } }
     static List<GameObject> Helps { get { return AlarmManager.Instance.Helps; } }
 
-    static int Confetti() { return EngineHost.AllObjects.Count(g => g.activeInHierarchy && g.GetComponent<CelebrationInformation>() != null); }
     static bool Star() { return MenuManager.Instance.StarAnimation.GetComponentInChildren<Animation_Star>() is Animation_Star s && s.gameObject.activeInHierarchy; }
 
     [Fact]
@@ -45,9 +44,8 @@ public class GoalsTests : GameTest
         Assert.Equal(0, Confetti());
         Assert.False(Star());
 
-        Do("quit"); // the claim stays taken in the next run
-        NewRun();
-        Do("wait 6", "click Menu_Setting", "click Menu_Goal");
+        Restart(); // the claim stays taken in the next run
+        Do("click Menu_Setting", "click Menu_Goal");
         Assert.Equal(Goals.Target[0], Process[0]);
         Assert.DoesNotContain("Goal1_Claim", Do("buttons Claim"));
         Assert.False(Goals.RedAlarm.activeInHierarchy);

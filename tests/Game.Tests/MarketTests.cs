@@ -9,8 +9,6 @@ public class MarketTests : GameTest
     static MenuManager Menu { get { return MenuManager.Instance; } }
     static UIAnimationManager Anim { get { return UIAnimationManager.Instance; } }
 
-    static bool Shown(int alarm) { return GameScene.Find<ButtonEvent>("Alarm" + alarm + "_Close").transform.parent.gameObject.activeSelf; }
-
     [Fact]
     public void MarketSharePieAndListShowEachCompanysShareOfAllRevenue()
     {
@@ -52,7 +50,7 @@ public class MarketTests : GameTest
         Do("click Top_Profile", "click Tab_MA");
         Assert.Single(Menu.MA_LocalViewportManager.MARow);
         Do("click MA_Buy");
-        Assert.True(Shown(13));
+        Assert.True(AlarmShown(13));
         Assert.Contains(bought, Market.MALocalMarket);
 
         mine.CompanyCash = 100000;
@@ -100,12 +98,12 @@ public class MarketTests : GameTest
         Assert.Equal(1, mine.BuildingNumber);
 
         Do("click MA_IPO"); // worth its 1,000 cash and its building
-        Assert.True(Shown(7));
+        Assert.True(AlarmShown(7));
         Assert.DoesNotContain(mine, Market.MALocalMarket);
 
         mine.CompanyCash = 2000000;
         Do("click Alarm7_Close", "wait 1", "click MA_IPO");
-        Assert.True(Shown(8));
+        Assert.True(AlarmShown(8));
         Assert.InRange(mine.CompanySellingNumber, 2000000f, 2003000f);
         Assert.Equal(mine.CompanyAsset, mine.CompanySellingNumber);
         Assert.Contains(mine, Market.MALocalMarket);

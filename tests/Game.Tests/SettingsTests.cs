@@ -11,42 +11,24 @@ public class SettingsTests : GameTest
     static string[] Row(int language) { return TranslateManager.Instance.Words[language].Skip(1).Select(w => w.TrimEnd('\r')).ToArray(); }
 
     [Fact]
-    public void TheChosenLanguageTranslatesTheLabelsAndIsSaved()
-    {
-        Do("wait 3");
-        Assert.Equal(Row(0), Labels); // the device's language, English here
-        LoadedCompany(false);
-        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Language", "click Language_Korean");
-        Assert.Equal(Row(1), Labels);
-        Assert.False(Find("LanguageList").activeSelf);
-        Do("click Setting_Close", "click Top_Profile");
-        Assert.Equal("프로필", TranslateManager.Instance.CompanyTab_Text.text);
-
-        Do("quit");
-        NewRun();
-        Do("wait 6");
-        Assert.Equal("Korean", TranslateManager.Instance.MyLanguage);
-    }
-
-    [Fact]
-    public void TheSavedLanguageTranslatesTheLabelsAfterARestart()
-    {
-        LoadedCompany(false);
-        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Language", "click Language_Korean", "quit");
-        NewRun();
-        Do("wait 6");
-        Assert.Equal(Row(1), Labels);
-    }
-
-    [Fact]
-    public void WithNoChoiceSavedTheDeviceLanguageIsUsed()
+    public void TheDeviceLanguageTranslatesTheLabelsUntilOneIsChosenAndTheChoiceIsSaved()
     {
         Application.systemLanguage = SystemLanguage.German;
         try
         {
             NewRun();
             Do("wait 3");
-            Assert.Equal(Row(3), Labels);
+            Assert.Equal(Row(3), Labels); // no choice saved: the device's language
+            LoadedCompany(false);
+            Do("click Menu_Setting", "click Menu_Settings", "click Setting_Language", "click Language_Korean");
+            Assert.Equal(Row(1), Labels);
+            Assert.False(Find("LanguageList").activeSelf);
+            Do("click Setting_Close", "click Top_Profile");
+            Assert.Equal("프로필", TranslateManager.Instance.CompanyTab_Text.text);
+
+            Restart();
+            Assert.Equal("Korean", TranslateManager.Instance.MyLanguage);
+            Assert.Equal(Row(1), Labels);
         }
         finally { Application.systemLanguage = SystemLanguage.English; }
     }
@@ -67,27 +49,14 @@ public class SettingsTests : GameTest
         Assert.True(silent <= 30, silent + " silent samples"); // a new track starts within a second of the last one's end
         Assert.True(played.Distinct().Count() > 1);
 
-        Founded();
-        Do("quit");
-        NewRun();
-        Do("wait 6", "click Menu_Setting", "click Menu_Settings", "click Setting_Mute");
+        LoadedCompany(false);
+        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Mute");
         Assert.True(SoundManager.instance.isBGMMute);
         Assert.True(SoundManager.instance.BGmusicAudio.mute);
-        Do("quit");
-        NewRun();
-        Do("wait 6");
+        Restart();
         Assert.True(SoundManager.instance.BGmusicAudio.mute);
-    }
-
-    [Fact]
-    public void UnmutingIsSavedToo()
-    {
-        LoadedCompany(false);
-        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Mute", "quit");
-        NewRun();
-        Do("wait 6", "click Menu_Setting", "click Menu_Settings", "click Setting_Mute", "quit");
-        NewRun();
-        Do("wait 6");
+        Do("click Menu_Setting", "click Menu_Settings", "click Setting_Mute"); // unmuted, and saved too
+        Restart();
         Assert.False(SoundManager.instance.BGmusicAudio.mute);
     }
 
@@ -106,10 +75,9 @@ public class SettingsTests : GameTest
         // The building finishes; a new run signs in again and the running company's asset is rescored once a minute.
         Do("click Company_Close", "click Alarm15_Close");
         DataManager.Instance.isNew = false;
-        Player.MyCompany.NextBuilding_ConstrucTime = 0.01f;
-        Do("wait 2", "quit");
-        NewRun();
-        Do("wait 66");
+        FinishBuilding();
+        Restart();
+        Do("wait 60");
         scores = PlayGamesPlatform.Instance.Scores;
         Assert.True(scores[SocialRankManager.BestGameCompany] > 0);
         string shown = Do("click Menu_Setting", "click Menu_Settings", "click Setting_Rank");
@@ -128,7 +96,7 @@ public class SettingsTests : GameTest
         Assert.Equal(cash + 1000f, Player.PlayerCash);
         Assert.Equal(2, AdManager.Instance.TheNumberOfShare);
         Assert.Equal(before + 1, ShareSheet.Shared.Count);
-        Assert.EndsWith("Alice | Alice Games | #GameStudioTycoon", ShareSheet.Shared.Last()); // the portrait: see below
+        Assert.Equal("Portrait2 | Alice | Alice Games | #GameStudioTycoon", ShareSheet.Shared.Last()); // loaded after a restart
         Assert.False(MenuManager.Instance.Camera.activeSelf);
 
         AdManager.Instance.TheNumberOfShare = 0;
@@ -150,14 +118,6 @@ public class SettingsTests : GameTest
         Assert.Equal(1 + daily, pending.Count);
         Do("resume");
         Assert.Empty(NotificationManager.Pending);
-    }
-
-    [Fact]
-    public void TheSharedPictureShowsThePortraitAfterARestart()
-    {
-        LoadedCompany(false);
-        Do("click Menu_Camera", "click Camera_Share");
-        Assert.Equal("Portrait2 | Alice | Alice Games | #GameStudioTycoon", ShareSheet.Shared.Last());
     }
 
     static GameObject Find(string name) { return EngineHost.AllObjects.First(g => g.name == name); }

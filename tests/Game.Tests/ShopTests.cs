@@ -75,10 +75,9 @@ public class ShopTests : GameTest
             Assert.True(specialist.isSpecialist && specialist.Skill_Dev >= 80);
             Assert.Contains(specialist.StaffName, Do("show IAPSuccess"));
             Assert.False(Shop.NoAdsButton.interactable || Shop.SkilldevButton.interactable || Shop.SpecialistdevButton.interactable);
-            Do("click IAPSuccess_Close", "click Setting_Close", "quit");
+            Do("click IAPSuccess_Close", "click Setting_Close");
 
-            NewRun();
-            Do("wait 6");
+            Restart();
             Assert.True(Shop.isNoAdUser && Shop.Fab3 && Shop.Skilldev && Shop.Specialistdev);
             Assert.False(AdNetwork.BannerShowing);
             Assert.Equal(cash + 30000f, Player.PlayerCash);

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 // Issue 5: candidates, hiring, firing and training, played through the Player's typed commands.
@@ -8,18 +7,13 @@ public class StaffTests : GameTest
 {
     static List<UIObjectBar> Candidates { get { return MenuManager.Instance.StaffRecruitViewportManager.UIObject; } }
     static List<UIObjectBar> StaffRows { get { return MenuManager.Instance.StaffViewportManager.UIObject; } }
-    static CompanyInformation Company { get { return Player.MyCompany; } }
 
     // A founded company whose first building is done, past the tutorial, with the staff tab and its candidates open.
     void RunningCompany()
     {
-        Do("wait 3", "click Tutorial_Greeting", "click Top_Profile", "type Player_NameInput Alice", "click Player_ChangeName",
-            "click Player_ProfileOpen", "click Player_Portrait3", "click Player_Reward", "type Company_NameInput Alice Games",
-            "click Company_ChangeName", "click Company_LogoOpen", "click Company_Logo4", "click Player_InvestOpen",
-            "slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Alarm15_Close");
-        DataManager.Instance.isNew = false; // the rest of the tutorial is not played here
-        Company.NextBuilding_ConstrucTime = 0.01f; // as the building's speed-up does
-        Do("wait 2", "click Top_Profile", "click Tab_Staff", "click Staff_RecruitOpen");
+        Founded();
+        FinishBuilding();
+        Do("click Top_Profile", "click Tab_Staff", "click Staff_RecruitOpen");
         Assert.Equal(1, Company.BuildingNumber);
     }
 

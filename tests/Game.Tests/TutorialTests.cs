@@ -1,5 +1,4 @@
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 // Issue 13: the whole tutorial, played by clicking what each guide names, to its end and a restart.
@@ -7,8 +6,6 @@ public class TutorialTests : GameTest
 {
     // The steps of the guides on screen.
     static float[] Shown() { return TutorialManager.Instance.GuideImage.Where(g => g.gameObject.activeSelf).Select(g => g.CurrentTutorialGuideNumber).ToArray(); }
-
-    static int Confetti() { return EngineHost.AllObjects.Count(o => o.activeInHierarchy && o.GetComponent<CelebrationInformation>() != null); }
 
     // At this step its guide alone is shown and names what the first command touches; then the commands run.
     void Guided(float step, params string[] commands)
@@ -21,9 +18,8 @@ public class TutorialTests : GameTest
     }
 
     // Closing a panel leaves one guide, the one to open it again; opening it brings back the guide shown before.
-    void Reopen(bool reopen, string close, string open)
+    void Reopen(string close, string open)
     {
-        if (!reopen) return;
         float[] before = Shown();
         Do(close);
         Assert.Single(Shown());
@@ -39,35 +35,37 @@ public class TutorialTests : GameTest
         return "click " + name;
     }
 
-    void Play(bool reopen)
+    // Along the way, each panel that can be closed is closed and opened again, which must keep the step.
+    [Fact]
+    public void ANewPlayerClicksWhatTheGuidesNameToTheEndAndARestartResumesTheGame()
     {
         FirstSteps();
         Do("click Alarm15_Close");
-        Reopen(reopen, "click Company_Close", "click Top_Profile");
+        Reopen("click Company_Close", "click Top_Profile");
         Guided(3.2f, "slide Invest_Slider 0.8");
         Guided(3.3f, "click Player_Invest");
         Guided(3.4f, "click Company_Close");
         Guided(4.1f, "click Player/Company(Clone)");
-        Reopen(reopen, "click Construction_Close", "click Player/Company(Clone)");
+        Reopen("click Construction_Close", "click Player/Company(Clone)");
         Guided(4.2f, "click Company_SpeedUp", "wait 2.5");
         Assert.Equal(1, Player.MyCompany.BuildingNumber);
 
         Guided(5.1f, "click Tutorial5_Staff");
-        Reopen(reopen, "click Company_Close", "click Tutorial5_Staff");
+        Reopen("click Company_Close", "click Tutorial5_Staff");
         Guided(5.3f, "click Staff_RecruitOpen");
         Guided(5.4f, First("Staff_Hire"));
-        Reopen(reopen, "click Staff_RecruitClose", "click Staff_RecruitOpen");
+        Reopen("click Staff_RecruitClose", "click Staff_RecruitOpen");
         Guided(5.4f, First("Staff_Hire"));
-        if (reopen) Do("click Staff_RecruitClose");
-        Reopen(reopen, "click Company_Close", "click Top_Profile");
-        if (reopen) Guided(5.3f, "click Staff_RecruitOpen");
+        Do("click Staff_RecruitClose");
+        Reopen("click Company_Close", "click Top_Profile");
+        Guided(5.3f, "click Staff_RecruitOpen");
         Guided(5.4f, First("Staff_Hire"));
         Guided(5.5f, "click Staff_RecruitClose");
 
         Guided(6.2f, "click Tab_NewProject");
         Guided(6.3f, "type Game_NameInput Rocket");
         Guided(6.4f, "click Game_PageNext");
-        Reopen(reopen, "click Company_Close", "click Tutorial6_NewProject");
+        Reopen("click Company_Close", "click Tutorial6_NewProject");
         Guided(6.3f, "click Game_GenreOpen", "click Genre_Puzzle");
         foreach (string role in new[] { "Dev1", "Designer1", "PM1", "Marketer1" })
         {
@@ -77,13 +75,13 @@ public class TutorialTests : GameTest
         }
         Guided(6.5f, "click Game_Launch");
         Guided(7.1f, "click Game_DevelopingList");
-        Reopen(reopen, "click Game_DevelopingList", "click Game_DevelopingList");
+        Reopen("click Game_DevelopingList", "click Game_DevelopingList");
         Guided(7.2f, "click Game_SpeedUp", "wait 2.5");
         GameInformation game = Player.MyCompany.CompanyGame.Single();
         Assert.False(game.isOnDevelopement);
 
         Guided(8.1f, "click Tutorial8_Games");
-        Reopen(reopen, "click Company_Close", "click Tutorial8_Games");
+        Reopen("click Company_Close", "click Tutorial8_Games");
         Guided(8.3f, "click Game_AdCampaign", "slide Ad_Slider 0.1", "click Ad_AddBudget");
         Assert.True(game.AdBudget + game.TotalCost > 0);
         Guided(8.4f, "click Company_Close", "wait 1");
@@ -93,12 +91,12 @@ public class TutorialTests : GameTest
 
         Guided(10.1f, "click Tutorial10_Staff");
         Guided(10.3f, First("Staff_Train"));
-        Reopen(reopen, "click Company_Close", "click Top_Profile");
+        Reopen("click Company_Close", "click Top_Profile");
         Guided(10.4f, "click Staff_TrainDev");
         StaffInformation trained = GroupManager.Instance.OnEducating.Single();
         Guided(10.5f, "click Company_Close");
         Guided(10.6f, "click Staff_TrainingList");
-        Reopen(reopen, "click Staff_TrainingList", "click Staff_TrainingList");
+        Reopen("click Staff_TrainingList", "click Staff_TrainingList");
         Guided(10.7f, "click Staff_SpeedUp", "wait 2.5");
         Assert.Empty(GroupManager.Instance.OnEducating);
         Assert.Equal(1, Player.MyCompany.CompanyTotalEducation);
@@ -110,12 +108,6 @@ public class TutorialTests : GameTest
         Assert.False(AdNetwork.BannerShowing);
         Assert.Equal(0, Confetti());
         Do("click Tutorial_Finish");
-    }
-
-    [Fact]
-    public void ANewPlayerClicksWhatTheGuidesNameToTheEndAndARestartResumesTheGame()
-    {
-        Play(false);
         Assert.False(DataManager.Instance.isNew);
         Assert.Equal(20, Confetti());
         Assert.True(AdNetwork.BannerShowing);
@@ -125,9 +117,7 @@ public class TutorialTests : GameTest
         Assert.False(TutorialManager.Instance.FinalGuide.activeSelf);
         Assert.Equal(4, Player.MyCompany.CompanyStaff.Count);
 
-        Do("quit");
-        NewRun();
-        Do("wait 6");
+        Restart();
         Assert.True(DataManager.Instance.DataLoadFinished);
         Assert.False(DataManager.Instance.isNew);
         Assert.Equal(11.1f, Step);
@@ -138,12 +128,5 @@ public class TutorialTests : GameTest
         Assert.Equal("Alice Games", Player.MyCompany.CompanyName);
         Assert.Equal(4, Player.MyCompany.CompanyStaff.Count);
         Assert.Equal("Rocket", Player.MyCompany.CompanyGame.Single().GameName);
-    }
-
-    [Fact]
-    public void ClosingAPanelAtAStepAndOpeningItAgainKeepsTheStep()
-    {
-        Play(true);
-        Assert.False(DataManager.Instance.isNew);
     }
 }
