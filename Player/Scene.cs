@@ -308,12 +308,18 @@ public static partial class GameScene
     static void BuildAlarms(AlarmManager alarms)
     {
         alarms.Alarm = Obj("Alarm", canvas);
-        for (int i = 0; i < AlarmTexts.Length; i++)
+        Popups(alarms.Alarm, AlarmTexts, "CancelAlarm", alarms.Alarms);
+    }
+
+    // Hidden popups "<root>N" under root, one a text, each closed by "<root>N_Close" (its ButtonEvent's AlarmNumber is N).
+    static void Popups(GameObject root, string[] texts, string closeHandler, List<GameObject> popups)
+    {
+        for (int i = 0; i < texts.Length; i++)
         {
-            GameObject popup = Obj("Alarm" + i, alarms.Alarm.transform, false);
-            Label("Text", popup.transform, AlarmTexts[i]);
-            BtnEvent("Alarm" + i + "_Close", popup.transform, "CancelAlarm", "Close").AlarmNumber = i;
-            alarms.Alarms.Add(popup);
+            GameObject popup = Obj(root.name + i, root.transform, false);
+            Label("Text", popup.transform, texts[i]);
+            BtnEvent(root.name + i + "_Close", popup.transform, closeHandler, "Close").AlarmNumber = i;
+            popups.Add(popup);
         }
     }
 

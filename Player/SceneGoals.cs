@@ -63,13 +63,7 @@ public static partial class GameScene
 
         // One help page per company tab (help number = tab - 1), opened by the tab's help button.
         alarms.Help = Obj("Help", canvas);
-        for (int i = 0; i < HelpTexts.Length; i++)
-        {
-            GameObject help = Obj("Help" + i, alarms.Help.transform, false);
-            Label("Text", help.transform, HelpTexts[i]);
-            BtnEvent("Help" + i + "_Close", help.transform, "CancelHelp", "Close").AlarmNumber = i;
-            alarms.Helps.Add(help);
-        }
+        Popups(alarms.Help, HelpTexts, "CancelHelp", alarms.Helps);
         mm.Help = BtnEvent("Company_Help", mm.InformationTab_Company.transform, "CheckHelp", "?");
     }
 }
