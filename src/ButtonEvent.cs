@@ -870,7 +870,7 @@ public class ButtonEvent : MonoBehaviour
 
                 // Assets and games move to the buyer before ResetAll clears the bought company.
                 WhichMA.TradingCompany.MA_AssetMove(GroupManager.Instance.Player.MyCompany);
-                WhichMA.TradingCompany.MA_GameMove(true);
+                WhichMA.TradingCompany.MA_GameMove(GroupManager.Instance.Player.MyCompany, true);
                 WhichMA.TradingCompany.ResetAll();
 
                 MenuManager.Instance.MA_LocalViewportManager.MA_LocalMarket();
@@ -878,7 +878,7 @@ public class ButtonEvent : MonoBehaviour
             else
             {
                 WhichMA.TradingCompany.MA_AssetMove(GroupManager.Instance.Player.MyCompany);
-                WhichMA.TradingCompany.MA_GameMove(true);
+                WhichMA.TradingCompany.MA_GameMove(GroupManager.Instance.Player.MyCompany, true);
                 WhichMA.TradingCompany.ResetAll();
 
                 MenuManager.Instance.MA_GlobalViewportManager.MA_GlobalMarket();
@@ -919,7 +919,10 @@ public class ButtonEvent : MonoBehaviour
     }
     public void MA_CancelCompany()
     {
-        // Taking the company off both markets undoes a listing made by Initial_IPO.
+        // Taking the company off both markets undoes a listing made by Initial_IPO, and the
+        // global buyer's countdown stops.
+        MarketManager.Instance.ReadyToBuy = false;
+        MarketManager.Instance.StopCoroutine("SellingSuccess");
         if (MarketManager.Instance.MALocalMarket.Contains(GroupManager.Instance.Player.MyCompany))
         {
             MarketManager.Instance.MALocalMarket.Remove(GroupManager.Instance.Player.MyCompany);

@@ -314,10 +314,9 @@ public partial class CompanyInformation : MonoBehaviour
 			// the other cost fields that only ever decrease.
 			CompanyProfit = CompanyRevenue + CompanyAdCost;
 
-			if(CompanyProfit >= 0)
+			if(CompanyProfit >= 0 && CompanyTotalDownload > 0)
 			{
-				// Value scales active users by profit per download. A total download of zero gives
-				// a float division by zero, not an exception.
+				// Value scales active users by profit per download; with no downloads it is 0.
 				CompanyValue = TheNumber_ActiveUser * (CompanyProfit / CompanyTotalDownload);
 			}
 			else
@@ -409,7 +408,7 @@ public partial class CompanyInformation : MonoBehaviour
 										MarketManager.Instance.MALocalMarket[Getnumber].Owner.PlayerCash += MarketManager.Instance.MALocalMarket[Getnumber].CompanySellingNumber;
 
 										MarketManager.Instance.MALocalMarket[Getnumber].MA_AssetMove(this);
-										MarketManager.Instance.MALocalMarket[Getnumber].MA_GameMove(false);
+										MarketManager.Instance.MALocalMarket[Getnumber].MA_GameMove(this, false);
 
 										MarketManager.Instance.MALocalMarket[Getnumber].ResetAll();
 										if(MenuManager.Instance.MA_LocalViewportManager.gameObject.activeSelf == true)
@@ -689,13 +688,13 @@ public partial class CompanyInformation : MonoBehaviour
 		UIAnimationManager.Instance.PlusFanNumber = TheNumber_Fan;
 
 	}
-	public void MA_GameMove(bool isPlayer)
+	public void MA_GameMove(CompanyInformation WhichCompany, bool isPlayer)
 	{
 		UIAnimationManager.Instance.PlusGameNumber = CompanyGame.Count;
 		UIAnimationManager.Instance.PlusAssetNumber = CompanyValue;
 		for(int i = 0; i < CompanyGame.Count; i++)
 		{
-			CompanyGame[i].MA_GameMove(isPlayer);
+			CompanyGame[i].MA_GameMove(WhichCompany, isPlayer);
 		}
 	}
 

@@ -414,26 +414,34 @@ public class GameInformation : MonoBehaviour
     }
 
     /// <summary>
-    /// Moves the game into the player's company. The isPlayer argument only decides whether an ad
-    /// campaign is restarted.
+    /// Moves the game into the buying company; only the player's list of games in development
+    /// takes a game the player bought. The isPlayer argument also decides whether an ad campaign
+    /// is restarted.
     /// </summary>
-    public void MA_GameMove (bool isPlayer)
+    public void MA_GameMove (CompanyInformation WhichCompany, bool isPlayer)
     {
-        MyCompany = GroupManager.Instance.Player.MyCompany;
-        GroupManager.Instance.Player.MyCompany.CompanyGame.Add(this);
+        MyCompany = WhichCompany;
+        WhichCompany.CompanyGame.Add(this);
         if (isOnDevelopement)
         {
-            GroupManager.Instance.OnDeveloping.Add(this);
-            GroupManager.Instance.CheckList();
+            if (isPlayer)
+            {
+                GroupManager.Instance.OnDeveloping.Add(this);
+                GroupManager.Instance.CheckList();
+            }
         }
         else
         {
-            GroupManager.Instance.RankGame.Add(this);
-            // A released game brings its earlier totals into the player's company, and its running
+            // A local company's released game is ranked already; a global one joins the ranking.
+            if (isGlobal)
+            {
+                GroupManager.Instance.RankGame.Add(this);
+            }
+            // A released game brings its earlier totals into the buying company, and its running
             // campaign and budget are dropped.
             MyCompany.CompanyTotalDownload += Download;
             MyCompany.CompanyRevenue += Revenue;
-            MyCompany.CompanyAdCost += TotalCost;
+            MyCompany.CompanyAdCost -= TotalCost;
             MyCompany.TheNumber_ActiveUser += TheNumber_ActiveUser;
 
             isGlobal = false;

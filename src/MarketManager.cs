@@ -129,9 +129,8 @@ public class MarketManager : MonoBehaviour
             yield return Delay;
         }
 
-        ResetGlobalTime = 300f;
-
-        for (int i = 0; i < MAGlobalMarket.Count; i++)
+        // ResetAll takes the company off the list, so the list is walked from its end.
+        for (int i = MAGlobalMarket.Count - 1; i >= 0; i--)
         {
             if (MAGlobalMarket[i].Owner == null)
             {
@@ -143,6 +142,8 @@ public class MarketManager : MonoBehaviour
             }
         }
 
+        // Set after the renewal, as emptying the list sets it to 0.1.
+        ResetGlobalTime = 300f;
         LoginToGlobalMarket();
     }
 

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 10: market share, buying companies, listing and selling the player's company, competitors on their own.
+// Market share, buying companies, listing and selling the player's company, competitors on their own.
 public class MarketTests : GameTest
 {
     static MarketManager Market { get { return MarketManager.Instance; } }
@@ -61,6 +61,7 @@ public class MarketTests : GameTest
         Assert.Equal(staffCost - 500f, mine.CompanyStaffCost);
         Assert.Contains(game, mine.CompanyGame);
         Assert.Same(mine, game.MyCompany);
+        Assert.Contains(game, GroupManager.Instance.OnDeveloping); // in development for the player
         Assert.DoesNotContain(bought, Market.MALocalMarket);
         Assert.Empty(Menu.MA_LocalViewportManager.MARow);
         Assert.NotSame(bought, rival.MyCompany); // the seller's owner starts a new company
@@ -77,12 +78,16 @@ public class MarketTests : GameTest
         Do("click MA_Global");
         int games = mine.CompanyGame.Count;
         CompanyInformation global = Menu.MA_GlobalViewportManager.MARow[0].TradingCompany;
-        int globalGames = global.CompanyGame.Count;
+        var globalGames = global.CompanyGame.ToList();
+        float spent = globalGames.Sum(g => g.TotalCost), adCost = mine.CompanyAdCost;
+        Assert.True(spent > 0);
         mine.CompanyCash = 2000000000f;
         float price = global.CompanySellingNumber;
         Do("click Company1/MA_Buy");
         Assert.InRange(mine.CompanyCash, 2000000000f - price - 1000, 2000000000f - price + 1000);
-        Assert.Equal(games + globalGames, mine.CompanyGame.Count);
+        Assert.Equal(games + globalGames.Count, mine.CompanyGame.Count);
+        Assert.Equal(adCost - spent, mine.CompanyAdCost, 0); // the games' ad spending is a cost
+        Assert.All(globalGames, g => Assert.Single(GroupManager.Instance.RankGame, g)); // ranked, once each
         Assert.DoesNotContain(global, Market.MAGlobalMarket);
         Assert.Equal(Market.MAGlobalMarket, Menu.MA_GlobalViewportManager.MARow.Select(r => r.TradingCompany));
     }
@@ -93,7 +98,6 @@ public class MarketTests : GameTest
         Founded();
         CompanyInformation mine = Player.MyCompany;
         mine.NextBuilding_ConstrucTime = 1;
-        mine.CompanyTotalDownload = 1; // with no downloads at all the value is 0 users * 0/0 profit a download, NaN
         Do("wait 2", "click Top_Profile", "click Tab_MA");
         Assert.Equal(1, mine.BuildingNumber);
 
@@ -130,6 +134,7 @@ public class MarketTests : GameTest
         cash = Player.PlayerCash;
         Do("slide BuildNext_Slider 0.5", "click MA_BuildNext");
         Assert.False(Market.BuildNext.activeSelf);
+        Assert.Equal("0 fab", TranslateManager.Instance.Top_CorporateValueNumber.text); // no downloads: no value
         Assert.InRange(Player.PlayerCash, cash / 2 - 1, cash / 2 + 1);
         Assert.InRange(mine.CompanyCash, cash / 2 - 3001, cash / 2 - 2999); // less the first building's 3000
         Assert.True(mine.isOnConstruction);
@@ -143,6 +148,33 @@ public class MarketTests : GameTest
         Assert.DoesNotContain(mine, Menu.MA_GlobalViewportManager.MARow.Select(r => r.TradingCompany));
         Assert.True(Menu.MA_GlobalViewportManager.gameObject.activeSelf);
         Assert.False(Menu.MA_LocalViewportManager.gameObject.activeSelf);
+
+        cash = Player.PlayerCash; // a cancelled listing is not sold
+        Do("wait 305");
+        Assert.Equal(cash, Player.PlayerCash);
+        Assert.False(Anim.MASellSuccess.activeSelf);
+        Assert.True(mine.CompanyCash > 1000000);
+    }
+
+    [Fact]
+    public void ACompetitorBuyingThePlayersListedCompanyTakesItsGames()
+    {
+        Founded();
+        CompanyInformation mine = Company, buyer = GroupManager.Instance.Competitor[1].MyCompany;
+        buyer.NextBuilding_ConstrucTime = 0.01f;
+        FinishBuilding();
+        mine.DevelopCompetitiorGame(false);
+        GameInformation game = mine.CompanyGame.Single();
+        mine.CompanyCash = 2000000;
+        Do("wait 1", "click Top_Profile", "click Tab_MA", "click MA_IPO");
+        Assert.Contains(mine, Market.MALocalMarket);
+
+        buyer.CompanyCash = 1000000000f;
+        Do("wait 2");
+        Assert.NotSame(mine, Company);
+        Assert.Same(buyer, game.MyCompany);
+        Assert.Contains(game, buyer.CompanyGame);
+        Assert.Empty(Company.CompanyGame);
     }
 
     [Fact]
@@ -174,11 +206,16 @@ public class MarketTests : GameTest
         Assert.DoesNotContain(seller, Market.MALocalMarket);
         Assert.NotSame(seller, GroupManager.Instance.Competitor[0].MyCompany);
         Assert.True(buyer.CompanyMACost < -1000000);
+        Assert.Same(buyer, game.MyCompany); // the bought games go to the buyer, ranked once
+        Assert.Contains(game, buyer.CompanyGame);
+        Assert.DoesNotContain(game, Company.CompanyGame);
+        Assert.Single(GroupManager.Instance.RankGame, game);
+        Assert.Empty(GroupManager.Instance.OnDeveloping); // the seller's next game is not the player's
 
         var before = Market.MAGlobalMarket.Select(c => c.CompanyName + "/" + c.OwnerNameIfGlobal).ToList();
         Market.ResetGlobalTime = 1;
-        Do("wait 3");
-        Assert.True(Market.MAGlobalMarket.Select(c => c.CompanyName + "/" + c.OwnerNameIfGlobal).Except(before).Count() >= 5);
+        Do("wait 3"); // every company is renewed, and the next renewal is 300 s away
+        Assert.Empty(Market.MAGlobalMarket.Select(c => c.CompanyName + "/" + c.OwnerNameIfGlobal).Intersect(before));
         Assert.InRange(Market.ResetGlobalTime, 296f, 300f);
     }
 }
