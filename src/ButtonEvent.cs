@@ -1463,6 +1463,7 @@ public class ButtonEvent : MonoBehaviour
                             NewGame.GetComponent<GameInformation>().TimeToDevelpement = GameOnDevelopement.TimeToDevelpement;
                             NewGame.GetComponent<GameInformation>().TimeToDevelpement_Setting = GameOnDevelopement.TimeToDevelpement_Setting;
                             NewGame.GetComponent<GameInformation>().Review = GameOnDevelopement.Review;
+                            NewGame.GetComponent<GameInformation>().Retention = GameOnDevelopement.Retention;
                             NewGame.GetComponent<GameInformation>().ARPU = GameOnDevelopement.ARPU;
                             NewGame.GetComponent<GameInformation>().CPI_Design = GameOnDevelopement.CPI_Design;
                             NewGame.GetComponent<GameInformation>().CPI_Marketer = GameOnDevelopement.CPI_Marketer;

@@ -1621,6 +1621,7 @@ public class DataManager : MonoBehaviour
 
                                             AdManager.Instance.FreeReviewEffect_On = true;
 
+                                            AdManager.Instance.WhichGame = GI;
                                             GI.InfluenceMarketing();
                                         }
                                         else
@@ -1781,14 +1782,6 @@ public class DataManager : MonoBehaviour
         for (int i = 0; i < GroupManager.Instance.OnEducating.Count; i++)
         {
             GroupManager.Instance.OnEducating[i].EducationTime -= UpdateTime;
-        }
-        #endregion
-
-        #region 게임 개발
-        //Game Developement
-        for (int i = 0; i < GroupManager.Instance.OnDeveloping.Count; i++)
-        {
-            GroupManager.Instance.OnDeveloping[i].TimeToDevelpement -= UpdateTime;
         }
         #endregion
 

@@ -216,10 +216,12 @@ public class GameInformation : MonoBehaviour
         // tick, and it is recalculated each time the campaign is topped up.
         DailyAdBudget = AdBudget / 30;
         // The flag keeps a second AdCampaign coroutine from starting while one is running; later
-        // calls only refresh DailyAdBudget.
+        // calls only refresh DailyAdBudget. A paused loop that still waits for its round is
+        // stopped before the new one starts.
         if (isOnAdCampaign == false)
         {
             isOnAdCampaign = true;
+            StopCoroutine("AdCampaign");
             StartCoroutine("AdCampaign");
         }
     }

@@ -34,11 +34,13 @@ public class NewProjectPoint : MonoBehaviour
         float Gen4 = RolePoint(Project.Marketer1, Project.Marketer2, 3);
 
         Project.Review = Gen1 / 5;
+        Project.Retention = Project.Review / 8;
         Project.ARPU = (Gen3 / 25) * 10;
 
-        // With no designer an install costs 25, the most; a full design team brings it down to 1.
+        // With no designer, or one whose point is under 1, an install costs 25, the most; a full
+        // design team brings it down to 1.
         Project.CPI_Design = 25;
-        if (Gen2 > 0)
+        if (Gen2 > 1)
         {
             Project.CPI_Design = 25 / Gen2;
         }

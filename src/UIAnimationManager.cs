@@ -76,15 +76,15 @@ public class UIAnimationManager : MonoBehaviour
     }
     public void CompanyInformation_NumberCheck(int CompanyInformation_Number)
     {
+        // An open list closes as its own button closes it, its bars going back to the pool; any
+        // ButtonEvent runs that close.
         if (MenuManager.Instance.OnDevelopingNumber == 1)
         {
-            MenuManager.Instance.OnDevelopingNumber = 0;
-            MenuManager.Instance.OnDevelopingList.SetActive(false);
+            MenuManager.Instance.Help.ButtonEvent_OnDevelopingOpenClose();
         }
         if(MenuManager.Instance.OnEducatingNumber == 1)
         {
-            MenuManager.Instance.OnEducatingNumber = 0;
-            MenuManager.Instance.OnEducatingList.SetActive(false);
+            MenuManager.Instance.Help.ButtonEvent_OnEducatingOpenClose();
         }
 
         MenuManager.Instance.Information_ConstructBuilding.SetActive(false);
@@ -175,14 +175,12 @@ public class UIAnimationManager : MonoBehaviour
     {
         if (MenuManager.Instance.OnDevelopingNumber == 1)
         {
-            MenuManager.Instance.OnDevelopingNumber = 0;
-            MenuManager.Instance.OnDevelopingList.SetActive(false);
+            MenuManager.Instance.Help.ButtonEvent_OnDevelopingOpenClose();
         }
 
         if (MenuManager.Instance.OnEducatingNumber == 1)
         {
-            MenuManager.Instance.OnEducatingNumber = 0;
-            MenuManager.Instance.OnEducatingList.SetActive(false);
+            MenuManager.Instance.Help.ButtonEvent_OnEducatingOpenClose();
         }
 
         MenuManager.Instance.Information_ConstructBuilding.SetActive(false);

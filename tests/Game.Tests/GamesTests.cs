@@ -74,7 +74,10 @@ public class GamesTests : GameTest
         Assert.False(Person("Alice").isWorking);
         Assert.Equal(1.6f, Project.Review, 3);
 
+        // A designer's point under 1 saves nothing: an install costs 25 at the most.
+        Person("Cleo").Skill_Design = 4;
         Do("click Game_PageNext", "click Game_AddDesigner1", "click Cleo/Staff_Select");
+        Assert.Equal(25f, Project.CPI_Design);
         Do("click Game_PageNext", "click Game_AddPM1", "click Dan/Staff_Select");
         Do("click Game_Launch");
         Assert.Contains("someone for every role", Do("show Alarm"));
@@ -88,6 +91,7 @@ public class GamesTests : GameTest
         Assert.Equal("Rocket Run", game.GameName);
         Assert.Equal("Role Playing", game.GameGenre);
         Assert.Equal(review, game.Review);
+        Assert.Equal(review / 8, game.Retention); // as a competitor's game of the same review keeps its users
         Assert.Equal(arpu, game.ARPU);
         Assert.Equal(cpi, game.CPI_Design - game.CPI_Marketer);
         Assert.Equal(480f, game.TimeToDevelpement_Setting);
@@ -112,7 +116,8 @@ public class GamesTests : GameTest
         RunningCompany();
         Company.TheNumber_Fan = 100000; // fans won by earlier games
         NewProject("Rocket", "Bob", "Cleo", "Dan");
-        Do("click Game_Launch", "click Game_DevelopingList");
+        Do("click Game_Launch", "click Game_DevelopingList", "click Top_Profile", "click Game_DevelopingList"); // a menu click closes the list
+        Assert.Single(MenuManager.Instance.OnDevelopingManager.GameDeveloping);
         GameInformation game = Company.CompanyGame.Single();
         Assert.Contains("development running", Do("show Game_DevelopingList"));
         float left = game.TimeToDevelpement;
@@ -171,6 +176,17 @@ public class GamesTests : GameTest
         Assert.True(game.AdBudget < budget);
         Assert.True(game.Download > download);
 
+        // Paused and resumed within a round: one campaign loop goes on, a round every 5 s.
+        Do("wait 2", "click Game_AdCampaign", "click Ad_Pause", "click Game_AdCampaign", "click Ad_Resume");
+        int rounds = 0;
+        for (int i = 0; i < 7; i++)
+        {
+            budget = game.AdBudget;
+            Do("wait 1");
+            if (game.AdBudget < budget) rounds++;
+        }
+        Assert.Equal(1, rounds);
+
         Do("click Game_AdCampaign", "click Ad_Pause", "wait 6");
         Assert.False(game.isOnAdCampaign);
         budget = game.AdBudget;
@@ -186,6 +202,29 @@ public class GamesTests : GameTest
         Do("wait 11");
         Assert.Equal(0f, game.AdBudget);
         Assert.False(game.isOnAdCampaign);
+    }
+
+    [Fact]
+    public void ResumeAfterAReloadTakesTheTimeAwayOnceAndPaysTheRunningFreeReview()
+    {
+        GameInformation released = ReleasedGame();
+        AdManager.Instance.FreeReviewAdTime = 0.1f;
+        Do("wait 11", "click FreeReview_Request"); // once a video has loaded
+        Assert.True(released.isInfluenceMarketing);
+        NewProject("Comet", "Bob", "Cleo", "Dan");
+        Do("click Game_Launch");
+        Restart();
+
+        GameInformation developing = Company.CompanyGame.Single(g => g.isOnDevelopement);
+        GameInformation reviewed = Company.CompanyGame.Single(g => g.GameName == "Rocket");
+        float left = developing.TimeToDevelpement;
+        int downloads = reviewed.Download;
+        Do("pause");
+        PlayerPrefs.SetInt("BeforeQuitDate", PlayerPrefs.GetInt("BeforeQuitDate") - 10); // 10 s in the background
+        Assert.Equal("resumed", Do("resume").Trim());
+        Assert.InRange(developing.TimeToDevelpement, left - 12, left - 10);
+        Assert.True(reviewed.Download > downloads);
+        Assert.True(DataManager.Instance.PauseLoading.activeSelf);
     }
 
     [Fact]

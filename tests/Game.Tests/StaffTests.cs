@@ -86,7 +86,8 @@ public class StaffTests : GameTest
         Assert.Equal(person, GroupManager.Instance.OnEducating.Single());
         Assert.Equal(900, person.EducationTime_Setting); // design 100: tier 3
         Assert.Contains("training running", Do("show Staff_TrainingList"));
-        Do("click Staff_TrainingList");
+        Do("click Staff_TrainingList", "click Tab_Staff", "click Staff_TrainingList"); // a menu click closes the list
+        Assert.Single(MenuManager.Instance.OnEducatingManager.MyStaff);
         Assert.Contains("00:14:5", Do("show OnEducatingList"));
 
         IAPManager.Instance.isNoAdUser = true;
