@@ -30,7 +30,7 @@ public static partial class GameScene
         BtnEvent("Setting_LostInSpace", page, "Setting_OpenLostInSpace", "Our other game");
 
         // The camera screen: the photo (portrait, player and company names) and the hashtag. It is the next alarm
-        // popup, so other popups wait while it shows; sharing and closing end it.
+        // popup; sharing and closing end it.
         int number = alarms.Alarms.Count;
         mm.Camera = Obj("CameraScreen", canvas, false);
         alarms.Alarms.Add(mm.Camera);

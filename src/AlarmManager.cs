@@ -12,11 +12,6 @@ public class AlarmManager : MonoBehaviour
     public List<GameObject> Alarms = new List<GameObject>();
     public List<GameObject> Helps = new List<GameObject>();
 
-    private int OpenAlarm = -1;
-    private int OpenHelp = -1;
-    private List<int> WaitingAlarm = new List<int>();
-    private List<int> WaitingHelp = new List<int>();
-
     public static AlarmManager Instance;
 
     void Awake()
@@ -24,55 +19,25 @@ public class AlarmManager : MonoBehaviour
         Instance = this;
     }
 
-    // Shows popup n, or keeps it waiting while another popup is showing.
+    // Shows popup n at once, over any other that is showing.
     public void CheckAlarm(int alarmNumber)
     {
-        Check(Alarms, WaitingAlarm, ref OpenAlarm, alarmNumber);
+        Alarms[alarmNumber].SetActive(true);
     }
 
-    // Closes popup n and shows the next waiting one, if any.
+    // Closes popup n; the others stay as they are.
     public void CancelCheckIfThereAreOthers(int alarmNumber)
     {
-        Cancel(Alarms, WaitingAlarm, ref OpenAlarm, alarmNumber);
+        Alarms[alarmNumber].SetActive(false);
     }
 
     public void CheckHelp(int helpNumber)
     {
-        Check(Helps, WaitingHelp, ref OpenHelp, helpNumber);
+        Helps[helpNumber].SetActive(true);
     }
 
     public void CancelHelpIfThereAreOthers(int helpNumber)
     {
-        Cancel(Helps, WaitingHelp, ref OpenHelp, helpNumber);
-    }
-
-    void Check(List<GameObject> Pages, List<int> Waiting, ref int Open, int number)
-    {
-        if (Open == -1)
-        {
-            Open = number;
-            Pages[number].SetActive(true);
-        }
-        else if (Open != number && !Waiting.Contains(number))
-        {
-            Waiting.Add(number);
-        }
-    }
-
-    void Cancel(List<GameObject> Pages, List<int> Waiting, ref int Open, int number)
-    {
-        Pages[number].SetActive(false);
-        Waiting.Remove(number);
-
-        if (Open == number)
-        {
-            Open = -1;
-            if (Waiting.Count > 0)
-            {
-                Open = Waiting[0];
-                Waiting.RemoveAt(0);
-                Pages[Open].SetActive(true);
-            }
-        }
+        Helps[helpNumber].SetActive(false);
     }
 }

@@ -36,13 +36,14 @@ public class AdsTests : GameTest
         Assert.False(AlarmShown(0));
         Assert.Equal(videos + 1, Logged("RV_UserNameChanged"));
 
-        // The next video is still loading: alarm 4 waits behind the open alarm 2 and nothing changes.
-        Do("type Company_NameInput Bob Games", "click Company_ChangeName", "click Alarm2_Confirm", "click Alarm2_Close");
-        Assert.True(AlarmShown(4));
+        // The next video is still loading: alarm 4 shows at once over alarm 2, and nothing changes.
+        Do("type Company_NameInput Bob Games", "click Company_ChangeName", "click Alarm2_Confirm");
+        Assert.True(AlarmShown(4) && AlarmShown(2));
         Assert.Equal("Alice Games", Player.MyCompany.CompanyName);
 
-        Do("click Alarm4_Close", "wait 10", "type Company_NameInput Bob Games", "click Company_ChangeName", "click Alarm2_Confirm");
+        Do("click Alarm4_Close", "wait 10", "click Alarm2_Confirm");
         Assert.Equal("Bob Games", Player.MyCompany.CompanyName);
+        Assert.DoesNotContain(AlarmManager.Instance.Alarms, a => a.activeSelf); // no stale alarm after the video
         Do("wait 10", "click Player_ProfileOpen", "click Player_Portrait5", "click Alarm1_Confirm");
         Assert.Equal(5, Player.PlayerProfile);
         Do("wait 10", "click Company_LogoOpen", "click Company_Logo6", "click Alarm3_Confirm");

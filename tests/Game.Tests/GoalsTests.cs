@@ -52,27 +52,21 @@ public class GoalsTests : GameTest
     }
 
     [Fact]
-    public void AlarmsAndHelpPagesOpenOneAfterTheOther()
+    public void AnAlarmOrHelpPageShowsAtOnceOverOthersAndClosesAlone()
     {
         LoadedCompany();
-        Do("click Top_Profile", "type Player_NameInput Bob", "click Player_ChangeName");
-        Assert.True(Alarms[0].activeInHierarchy); // rename: asks first
-        Do("type Company_NameInput Bob Games", "click Company_ChangeName");
-        Assert.False(Alarms[2].activeInHierarchy); // waits behind the first
+        Do("click Top_Profile", "type Player_NameInput Bob", "click Player_ChangeName", "type Company_NameInput Bob Games",
+            "click Company_ChangeName");
+        Assert.True(Alarms[0].activeInHierarchy && Alarms[2].activeInHierarchy);
         Do("click Alarm0_Close");
         Assert.False(Alarms[0].activeInHierarchy);
         Assert.True(Alarms[2].activeInHierarchy);
-        Do("click Alarm2_Close");
-        Assert.DoesNotContain(Alarms, a => a.activeInHierarchy);
 
-        Do("click Company_Help");
-        Assert.True(Helps[0].activeInHierarchy); // the profile tab's page
-        Do("click Tab_Staff", "click Company_Help");
-        Assert.False(Helps[6].activeInHierarchy);
+        Do("click Company_Help", "click Tab_Staff", "click Company_Help");
+        Assert.True(Helps[0].activeInHierarchy && Helps[6].activeInHierarchy); // the profile and staff tabs' pages
         Do("click Help0_Close");
+        Assert.False(Helps[0].activeInHierarchy);
         Assert.True(Helps[6].activeInHierarchy);
-        Do("click Help6_Close");
-        Assert.DoesNotContain(Helps, h => h.activeInHierarchy);
     }
 
     [Fact]
