@@ -16,6 +16,12 @@ public static partial class GameScene
         companyName.PlayerName = Find<InputField>("Company_NameInput"); companyName.AlarmNumber = 2;
         var logo = BtnEvent("Alarm3_Confirm", AlarmPopup(3), "Admanager_ChangingCompanyLogo", "Watch and change");
         logo.Close = Find<ButtonEvent>("Company_Logo1").Close; logo.AlarmNumber = 3;
+        // Each alarm's close (CancelAlarm) puts back the same input or hides the same picker as its confirm.
+        foreach (ButtonEvent confirm in new[] { userName, profile, companyName, logo })
+        {
+            var close = Find<ButtonEvent>("Alarm" + confirm.AlarmNumber + "_Close");
+            close.PlayerName = confirm.PlayerName; close.Close = confirm.Close;
+        }
         for (int i = 1; i <= 8; i++)
         {
             var portrait = Find<ButtonEvent>("Player_Portrait" + i);

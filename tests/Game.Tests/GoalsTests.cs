@@ -70,6 +70,16 @@ public class GoalsTests : GameTest
     }
 
     [Fact]
+    public void ClosingAChangesAlarmPutsBackTheNameAndHidesThePicker()
+    {
+        LoadedCompany();
+        Do("click Top_Profile", "type Player_NameInput Dan", "click Player_ChangeName", "click Alarm0_Close");
+        Assert.Contains("Player_NameInput input=\"Alice\"", Do("show Profile"));
+        Do("click Player_ProfileOpen", "click Player_Portrait5", "click Alarm1_Close");
+        Assert.Equal("PortraitPicker is not shown now", Do("show PortraitPicker").Trim());
+    }
+
+    [Fact]
     public void SocialLinksPayOnceAndRatingStopsTheRatePrompt()
     {
         LoadedCompany();
