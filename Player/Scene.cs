@@ -46,6 +46,11 @@ public static partial class GameScene
         "Step 6 of 10: make your first game", "Step 7 of 10: finish the development", "Step 8 of 10: advertise your game",
         "Step 9 of 10: a free review", "Step 10 of 10: train your staff" };
 
+    // The buttons whose labels TranslateManager.Translation holds: what the interface table's words name, in its column order.
+    static readonly string[] Translated = { "Top_Profile", "Menu_Settings", "Menu_Shop", "Menu_Goal", "Company_Help", "Player_InvestOpen",
+        "Company_Construct", "Staff_RecruitOpen", "Company_Close", "Tab_Profile", "Tab_Value", "Tab_Asset", "Tab_MarketShare", "Tab_MA",
+        "Tab_NewProject", "Tab_Staff", "Tab_Games", "Tab_Ranking", "Tab_Users" };
+
     public static void Build()
     {
         made.Clear();
@@ -77,9 +82,6 @@ public static partial class GameScene
         tm.TotalGameName = Math.Min(Cells(names, 0), Cells(names, 1));
         tm.TotalWorkername = Cells(names, 2); tm.TotalAICompanyName = Cells(names, 3);
         tm.TotalGlobalCompanyName = Cells(names, 4); tm.TotalGlobalOwnerName = Cells(names, 5);
-        Transform labels = Obj("Labels", tm.transform, false).transform;
-        string[][] words = Rows(tm.Language.text);
-        for (int i = 1; words.Length > 0 && i < words[0].Length; i++) tm.Translation.Add(Label("Label " + words[0][i], labels, ""));
 
         gm.Genre_DevelopingTime.AddRange(new float[] { 300, 360, 240, 240, 240, 300, 180, 300, 270, 270, 240, 330, 480, 420, 330, 420, 210, 210 });
         market.AvailableIPOValue = 1000000; market.ResetGlobalTime = 300;
@@ -129,6 +131,7 @@ public static partial class GameScene
         BuildGames();
         BuildShop();
         BuildSettings();
+        foreach (string button in Translated) tm.Translation.Add(Find<Button>(button).GetComponentInChildren<Text>(true));
 
         FillPlaceholders();
         EngineHost.EndScene();
@@ -137,7 +140,7 @@ public static partial class GameScene
     static void BuildTop(MenuManager mm, TranslateManager tm, MarketManager market)
     {
         Transform top = Obj("Top", canvas).transform;
-        var profile = BtnEvent("Top_Profile", top, "ButtonEvent_CompanyInformationUI");
+        var profile = BtnEvent("Top_Profile", top, "ButtonEvent_CompanyInformationUI", "Company");
         profile.CompanyInformation_Number = 1;
         mm.Profile = profile.gameObject;
         Add<Image>("PlayerMainScreenProfile", profile.transform);

@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// Issue 4's part of the scene: the companies on the map as buttons, the construction panel with its bar and speed-up
-// button, the asset page with its menu buttons, the building panel and the upgrade panel.
+// The companies on the map as buttons, the construction panel with its bar and speed-up button, the asset page with
+// its menu buttons, the profile, value and users tabs with their pages, the building panel and the upgrade panel.
 public static partial class GameScene
 {
     static void BuildCompany()
@@ -30,13 +30,23 @@ public static partial class GameScene
         var top = BtnEvent("Top_Asset", mm.Profile.transform.parent, "ButtonEvent_CompanyInformationUI", "Asset");
         top.CompanyInformation_Number = 3;
         mm.Asset = top.gameObject;
-        BtnEvent("Tab_Asset", mm.InformationTab_Company.transform, "ButtonEvent_CompanyInformationUI_Inside", "Asset").CompanyInformation_Number = 3;
+        Tab(mm, 3, "Asset", "Asset");
         Transform page = mm.Resolution_Current.Asset.transform;
         tm.Asset_Asset = Label("TotalAsset", page, ""); tm.Asset_Capital = Label("Capital", page, ""); tm.Asset_Cash = Label("Cash", page, "");
         tm.Asset_Revenue_Game = Label("RevenueGames", page, ""); tm.Asset_Revenue_Subsidy = Label("RevenueSubsidy", page, "");
         tm.Asset_Cost_Ad = Label("CostAds", page, ""); tm.Asset_Cost_Staff = Label("CostStaff", page, "");
         tm.Asset_Cost_Maintenance = Label("CostMaintenance", page, ""); tm.Asset_Cost_BuildingUp = Label("CostBuilding", page, "");
         tm.Asset_Cost_MA = Label("CostMA", page, ""); tm.Asset_Building = Label("BuildingValue", page, "");
+
+        // The profile tab, and the value and users pages with theirs: what the company is worth, its users and fans.
+        Tab(mm, 1, "Profile", "Profile");
+        Tab(mm, 2, "Value", "Value");
+        Transform value = mm.Resolution_Current.Value.transform;
+        tm.Value_CompanyValueNumber = Label("CompanyValue", value, ""); tm.Value_CompanyActiveUser = Label("ActiveUsers", value, "");
+        tm.Value_CompanyProfitperDownload = Label("ProfitPerDownload", value, ""); tm.Value_SellingPrice = Label("SellingPrice", value, "");
+        Tab(mm, 10, "Users", "Users");
+        tm.Users_ActiveUser = Label("ActiveUsers", mm.Resolution_Current.User.transform, "");
+        tm.Users_Fan = Label("Fans", mm.Resolution_Current.User.transform, "");
 
         // The building as built, and the upgrade to the next level. Picture k is level k + 1: the building panel
         // shows the built level, the upgrade panel the next one.

@@ -116,6 +116,12 @@ public static partial class GameScene
     static void GamesTab(MenuManager mm, int number, string name, string label)
     {
         BtnEvent("Menu_" + name, mm.BottomPanel.transform, "ButtonEvent_CompanyInformationUI", label).CompanyInformation_Number = number;
+        Tab(mm, number, name, label);
+    }
+
+    // A tab of the company panel, "Tab_<name>", opening its page number.
+    static void Tab(MenuManager mm, int number, string name, string label)
+    {
         BtnEvent("Tab_" + name, mm.InformationTab_Company.transform, "ButtonEvent_CompanyInformationUI_Inside", label).CompanyInformation_Number = number;
     }
 

@@ -11,14 +11,14 @@ public static partial class GameScene
         var ui = Find<UIAnimationManager>("UIAnimationManager");
         var market = Find<MarketManager>("MarketManager");
         var tm = Find<TranslateManager>("TranslateManager");
-        Transform tab = mm.InformationTab_Company.transform, page = mm.Resolution_Current.MA.transform;
+        Transform page = mm.Resolution_Current.MA.transform;
 
         var share = BtnEvent("Top_MarketShare", mm.Profile.transform.parent, "ButtonEvent_CompanyInformationUI", "Market share");
         share.CompanyInformation_Number = 4;
         mm.MarketShare = share.gameObject;
         BtnEvent("Menu_MA", mm.BottomPanel.transform, "ButtonEvent_CompanyInformationUI", "M&A").CompanyInformation_Number = 5;
-        BtnEvent("Tab_MarketShare", tab, "ButtonEvent_CompanyInformationUI_Inside", "Market share").CompanyInformation_Number = 4;
-        BtnEvent("Tab_MA", tab, "ButtonEvent_CompanyInformationUI_Inside", "M&A").CompanyInformation_Number = 5;
+        Tab(mm, 4, "MarketShare", "Market share");
+        Tab(mm, 5, "MA", "M&A");
 
         // The M&A page: local and global lists (the global one with the time to its renewal) and listing the company.
         BtnEvent("MA_Local", page, "MA_Local", "Local market");

@@ -25,6 +25,7 @@ public class SettingsTests : GameTest
             Assert.False(Find("LanguageList").activeSelf);
             Do("click Setting_Close", "click Top_Profile");
             Assert.Equal("프로필", TranslateManager.Instance.CompanyTab_Text.text);
+            Assert.Contains("Tab_Staff  \"직원\"", Do("buttons Tab_Staff"));
 
             Restart();
             Assert.Equal("Korean", TranslateManager.Instance.MyLanguage);
