@@ -32,16 +32,18 @@ public class Shell
     {
         string[] w = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         string cmd = w.Length > 0 ? w[0] : "", arg = w.Length > 1 ? w[1] : null, rest = w.Length > 2 ? w[2] : "";
+        // click, show and buttons take the rest of the line as the name: a person's name may hold a space.
+        string name = line.Substring(cmd.Length).Trim();
         switch (cmd)
         {
-            case "buttons": return Buttons(line.Length > 7 ? line.Substring(7).Trim() : "");
+            case "buttons": return Buttons(name);
             case "click":
                 {
-                    Button b = Find<Button>(arg, out string why);
+                    Button b = Find<Button>(name, out string why);
                     if (b == null) return why;
-                    if (!b.interactable) return arg + " is not interactable now";
+                    if (!b.interactable) return name + " is not interactable now";
                     b.onClick.Invoke();
-                    return Settled("clicked " + arg);
+                    return Settled("clicked " + name);
                 }
             case "type":
                 {
@@ -69,7 +71,7 @@ public class Shell
                     EngineHost.Run(t);
                     return "waited " + arg + " s (game time " + Time.time.ToString("0.0", CultureInfo.InvariantCulture) + " s)";
                 }
-            case "show": return Show(arg);
+            case "show": return Show(name == "" ? null : name);
             case "pause": EngineHost.SendApplicationPause(true); Paused = true; return "paused";
             case "resume": EngineHost.SendApplicationPause(false); Paused = false; return Settled("resumed");
             case "quit": EngineHost.SendApplicationQuit(); Quit = true; return "quit (saved)";

@@ -97,4 +97,17 @@ public class StaffTests : GameTest
         Assert.Equal(1, Company.CompanyTotalEducation);
         Assert.Contains("nobody in training", Do("show Staff_TrainingList"));
     }
+
+    [Fact]
+    public void ARowIsListedShownAndClickedByANameWithASpace()
+    {
+        RunningCompany();
+        ClickRow(Candidates, "Staff_Hire");
+        Company.CompanyStaff[0].StaffName = "Ada Lovelace"; // the founder's name of two words
+        Do("click Tab_Staff");
+        Assert.Contains("Ada Lovelace/Staff_Train", Do("buttons Ada Lovelace"));
+        Assert.Contains("Staff_Train", Do("show Ada Lovelace"));
+        Do("click Ada Lovelace/Staff_Train");
+        Assert.Same(Company.CompanyStaff[0], MenuManager.Instance.EducationObject.GetComponent<Education_Staff>().Staff);
+    }
 }
