@@ -170,6 +170,7 @@ public class Shell
         if (g.GetComponent<Image>() is Image i && i.fillAmount < 1) d.Append(" fill=").Append(i.fillAmount.ToString("0.000", CultureInfo.InvariantCulture));
         if (g.GetComponent<InputField>() is InputField f) d.Append(" input=\"").Append(f.text).Append('"');
         if (g.GetComponent<Slider>() is Slider s) d.Append(" slider=").Append(s.value.ToString("0.###", CultureInfo.InvariantCulture));
+        if (g.GetComponent<AudioSource>() is AudioSource a) d.Append(a.isPlaying ? " plays " + a.clip.name : " silent").Append(a.mute ? ", muted" : "");
         if (g.GetComponent<Button>() is Button b) d.Append(b.interactable ? " [button]" : " [button, off]");
         if (g.GetComponent<SpriteRenderer>() != null) d.Append(" at (").Append(g.transform.position.x.ToString("0.#", CultureInfo.InvariantCulture)).Append(", ").Append(g.transform.position.y.ToString("0.#", CultureInfo.InvariantCulture)).Append(')');
         return d.ToString();

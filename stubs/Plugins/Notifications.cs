@@ -1,16 +1,14 @@
-// Stand-in for the local-notification plug-in: keeps the list of scheduled notifications as a device would.
+// Stand-in for the local-notification plug-in: keeps the list of scheduled notifications as a device would, and prints
+// each one scheduled (its delay and text) and each one cancelled.
+using System;
 using System.Collections.Generic;
 
 public class Notification
 {
-    public string Channel;
-    public string Title;
     public string Text;
 
     public Notification(string smallIconOrChannelId, string title, string text)
     {
-        Channel = smallIconOrChannelId;
-        Title = title;
         Text = text;
     }
 }
@@ -30,10 +28,12 @@ public static class NotificationManager
     {
         Pending.RemoveAll(s => s.Id == id);
         Pending.Add(new Scheduled { Id = id, Notification = notification, DelaySeconds = delaySeconds });
+        Console.WriteLine("[Notification] in " + delaySeconds + " s: " + notification.Text);
     }
 
     public static void CancelAll()
     {
+        foreach (Scheduled s in Pending) Console.WriteLine("[Notification] cancelled: " + s.Notification.Text);
         Pending.Clear();
     }
 }

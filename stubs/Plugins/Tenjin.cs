@@ -1,4 +1,4 @@
-// Stand-in for the Tenjin attribution SDK: records each time the app reports its opening (Connect).
+// Stand-in for the Tenjin attribution SDK: takes the app's report of its opening (Connect), which a device does not show.
 public abstract class BaseTenjin
 {
     public abstract void Connect();
@@ -6,9 +6,7 @@ public abstract class BaseTenjin
 
 public class Tenjin : BaseTenjin
 {
-    public static int Connections;
-
     public static BaseTenjin getInstance(string apiKey) { return new Tenjin(); }
 
-    public override void Connect() { Connections++; }
+    public override void Connect() { }
 }

@@ -15,14 +15,15 @@ namespace UnityEngine
         public float length;
     }
 
-    // Plays a clip for its length of game time.
+    // Plays a clip for its length of game time and keeps the clip it plays.
     public class AudioSource : Behaviour
     {
         public bool mute;
+        public AudioClip clip;
         double playingUntil = -1;
 
         public bool isPlaying { get { return EngineHost.time < playingUntil; } }
-        public void PlayOneShot(AudioClip clip) { playingUntil = System.Math.Max(playingUntil, EngineHost.time + clip.length); }
+        public void PlayOneShot(AudioClip clip) { this.clip = clip; playingUntil = System.Math.Max(playingUntil, EngineHost.time + clip.length); }
     }
 
     public class SpriteRenderer : Component

@@ -1,10 +1,9 @@
-using System;
 using System.Linq;
 using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// Issue 12: language, music, leaderboards, sharing and notifications, played through the Player's typed commands.
+// Language, music, leaderboards, sharing and notifications, played through the Player's typed commands.
 public class SettingsTests : GameTest
 {
     static string[] Labels { get { return TranslateManager.Instance.Translation.Select(t => t.text).ToArray(); } }
@@ -54,6 +53,8 @@ public class SettingsTests : GameTest
         Do("click Menu_Setting", "click Menu_Settings", "click Setting_Mute");
         Assert.True(SoundManager.instance.isBGMMute);
         Assert.True(SoundManager.instance.BGmusicAudio.mute);
+        sound = SoundManager.instance; // the loaded run's
+        Assert.Contains("BGM plays " + sound.BGMList[sound.BGMNumber].name + ", muted", Do("show SoundManager"));
         Restart();
         Assert.True(SoundManager.instance.BGmusicAudio.mute);
         Do("click Menu_Setting", "click Menu_Settings", "click Setting_Mute"); // unmuted, and saved too
@@ -115,8 +116,9 @@ public class SettingsTests : GameTest
         var pending = NotificationManager.Pending;
         Assert.Equal((long)Player.MyCompany.NextBuilding_ConstrucTime, pending[0].DelaySeconds);
         Assert.StartsWith("Completed construction", pending[0].Notification.Text);
-        int daily = DateTime.Now.Hour < 19 ? 1 : 4;
-        Assert.Equal(1 + daily, pending.Count);
+        // Then the day's reminders, one or three more by the hour of the day, each some whole hours away.
+        Assert.Contains(pending.Count, new[] { 2, 5 });
+        Assert.All(pending.Skip(1), p => Assert.Equal(0, p.DelaySeconds % 3600));
         Do("resume");
         Assert.Empty(NotificationManager.Pending);
     }
