@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// Games (issue 6): the new-project pages with their estimate, the development list, the game list with its ad
+// Games: the new-project pages with their estimate, the development list, the game list with its ad
 // campaign, the two rankings, and the prefabs of their rows.
 public static partial class GameScene
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// Issue 9's part of the scene: the settings tab (shop, goal and settings pages) opened from the Setting button with
+// The settings tab (shop, goal and settings pages) opened from the Setting button with
 // its red badge, the social-link and rate buttons, the rate prompt's buttons, and the help pages with their buttons.
 public static partial class GameScene
 {

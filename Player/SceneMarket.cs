@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// Issue 10's part of the scene: the market-share and M&A pages with their menu buttons, the M&A rows, the listing (IPO)
+// The market-share and M&A pages with their menu buttons, the M&A rows, the listing (IPO)
 // button, the bought and sold panels with their counting figures, and the build-next panel.
 public static partial class GameScene
 {

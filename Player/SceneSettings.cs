@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// Issue 12's part of the scene: the rest of the settings page (language, music, leaderboards, bug report, survey, the
+// The rest of the settings page (language, music, leaderboards, bug report, survey, the
 // other game's link) and the camera screen, a popup opened from the bottom panel, whose photo can be shared.
 public static partial class GameScene
 {
@@ -38,7 +38,7 @@ public static partial class GameScene
         Find<PlayerInformation>("Player").CameraProfile = Add<Image>("CameraProfile", mm.Photo.transform);
         tm.Camera_PlayName = Label("PlayerName", mm.Photo.transform, "");
         tm.Camera_CompanyName = Label("CompanyName", mm.Photo.transform, "");
-        mm.Hashtag = Label("Hashtag", mm.Camera.transform, "#GameStudioTycoon").gameObject;
+        mm.Hashtag = Label("Hashtag", mm.Camera.transform, "#GameStudio").gameObject;
         // The picture is taken first, while the screen still shows; then ButtonEvent_Share pays and ends camera mode.
         var share = AddEvent(Obj("Camera_Share", mm.Camera.transform));
         share.AlarmNumber = number;

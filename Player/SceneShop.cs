@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-// Issue 8's part of the scene: the shop page (settings tab page 11) with its three tabs, the shopkeeper's greetings,
+// The shop page (settings tab page 11) with its three tabs, the shopkeeper's greetings,
 // one purchase button per item, and the purchase-success panel whose items fly in and grant what was bought.
 public static partial class GameScene
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using Facebook.Unity;
 using Xunit;
 
-// Issue 7: rewarded videos, interstitials, the banner, the free review and the subsidy.
+// Rewarded videos, interstitials, the banner, the free review and the subsidy.
 public class AdsTests : GameTest
 {
     // The whole tutorial as a new player plays it: company, staff, a game, its ad campaign, the free review, a training.

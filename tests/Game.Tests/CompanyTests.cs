@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 4: investing, building and upgrading, running costs and bankruptcy, played through the Player's typed commands.
+// Investing, building and upgrading, running costs and bankruptcy, played through the Player's typed commands.
 public class CompanyTests : GameTest
 {
     // 4000 invested, the first building touched at step 4.1 and finished by the tutorial's free speed-up.

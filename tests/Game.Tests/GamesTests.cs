@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 6: a new project, its development and release, ad campaigns and the rankings, played through the Player's
+// A new project, its development and release, ad campaigns and the rankings, played through the Player's
 // typed commands.
 public class GamesTests : GameTest
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 9: goals and their rewards with the celebration, alarms and help pages, and the settings' links,
+// Goals and their rewards with the celebration, alarms and help pages, and the settings' links,
 // played through the Player's typed commands.
 public class GoalsTests : GameTest
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 10: market share, buying companies, listing and selling the player's company, competitors on their own.
+// Market share, buying companies, listing and selling the player's company, competitors on their own.
 public class MarketTests : GameTest
 {
     static MarketManager Market { get { return MarketManager.Instance; } }

@@ -98,7 +98,7 @@ public class SettingsTests : GameTest
         Assert.Equal(cash + 1000f, Player.PlayerCash);
         Assert.Equal(2, AdManager.Instance.TheNumberOfShare);
         Assert.Equal(before + 1, ShareSheet.Shared.Count);
-        Assert.Equal("Portrait2 | Alice | Alice Games | #GameStudioTycoon", ShareSheet.Shared.Last()); // loaded after a restart
+        Assert.Equal("Portrait2 | Alice | Alice Games | #GameStudio", ShareSheet.Shared.Last()); // loaded after a restart
         Assert.False(MenuManager.Instance.Camera.activeSelf);
 
         AdManager.Instance.TheNumberOfShare = 0;

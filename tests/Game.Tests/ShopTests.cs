@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 8: the shop's tabs and greetings, purchases refused by the store, and (in a test only) paid purchases.
+// The shop's tabs and greetings, purchases refused by the store, and (in a test only) paid purchases.
 public class ShopTests : GameTest
 {
     static IAPManager Shop { get { return IAPManager.Instance; } }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// Issue 5: candidates, hiring, firing and training, played through the Player's typed commands.
+// Candidates, hiring, firing and training, played through the Player's typed commands.
 public class StaffTests : GameTest
 {
     static List<UIObjectBar> Candidates { get { return MenuManager.Instance.StaffRecruitViewportManager.UIObject; } }

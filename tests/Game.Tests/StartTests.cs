@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 3: a new game's first tutorial steps, and save and resume, played through the Player's typed commands.
+// A new game's first tutorial steps, and save and resume, played through the Player's typed commands.
 public class StartTests : GameTest
 {
     [Fact]

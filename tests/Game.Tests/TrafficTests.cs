@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// Issue 11: the car and the person walk the road nodes.
+// The car and the person walk the road nodes.
 public class TrafficTests : GameTest
 {
     [Fact]

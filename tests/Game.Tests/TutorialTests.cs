@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Issue 13: the whole tutorial, played by clicking what each guide names, to its end and a restart.
+// The whole tutorial, played by clicking what each guide names, to its end and a restart.
 public class TutorialTests : GameTest
 {
     // The steps of the guides on screen.
