@@ -117,10 +117,10 @@ public class GamesTests : GameTest
         Assert.Contains("development running", Do("show Game_DevelopingList"));
         float left = game.TimeToDevelpement;
         Assert.InRange(left, 238f, 240f);
-        Assert.Contains(NewProjectPoint.TimeText(left), Do("show OnDevelopingList"));
+        Assert.Contains("TimeLeft \"00:03:59\"", Do("show OnDevelopingList"));
         Do("wait 10");
         Assert.InRange(game.TimeToDevelpement, left - 11, left - 9);
-        Assert.Contains(NewProjectPoint.TimeText(game.TimeToDevelpement), Do("show OnDevelopingList"));
+        Assert.Contains("TimeLeft \"00:03:49\"", Do("show OnDevelopingList"));
 
         // Finishing now, as a no-ads player does: the game is released at the next tick.
         IAPManager.Instance.isNoAdUser = true;

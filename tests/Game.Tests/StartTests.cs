@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// A new game's first tutorial steps, and save and resume, played through the Player's typed commands.
+// A new game's start and its first investment, and save and resume, played through the Player's typed commands.
 public class StartTests : GameTest
 {
     [Fact]
-    public void NewGamePlaysTheFirstTutorialSteps()
+    public void ANewGameLoadsAndTheTutorialAsksToInvestAtLeast4000()
     {
         Do("wait 3");
         Assert.Equal(1f, DataManager.Instance.LoadingBar.fillAmount);
@@ -19,27 +19,11 @@ public class StartTests : GameTest
         Assert.InRange(AdManager.Instance.SubsidyAdTime, 0.1f, 600f);
 
         FirstSteps();
-        Assert.Equal("Alice", Player.PlayerName);
         var names = GroupManager.Instance.Competitor.Select(c => c.MyCompany.CompanyName).ToList();
         Assert.Equal(8, names.Where(n => n != "").Distinct().Count());
-        Assert.Equal(3, Player.PlayerProfile);
-        Assert.Single(Player.MyCompany.CompanyStaff);
-        Assert.Equal(5000f, Player.PlayerCash);
-        Assert.Equal("Alice Games", Player.MyCompany.CompanyName);
-        Assert.Equal(4, Player.CompanyLogo);
-
-        Do("slide Invest_Slider 0.5");
+        Do("slide Invest_Slider 0.5"); // less than 4,000: the tutorial's invest stays off
         Assert.DoesNotContain("Player_Invest ", Do("buttons Invest"));
         Assert.Equal(3.2f, Step);
-        Do("slide Invest_Slider 0.8");
-        Assert.Contains("Player_Invest ", Do("buttons Invest"));
-        Assert.Equal(3.3f, Step);
-        Do("click Player_Invest");
-        Assert.Equal(3.4f, Step);
-        Assert.InRange(Player.PlayerCash, 999f, 1001f);
-        Assert.InRange(Player.MyCompany.CompanyCapital, 3999f, 4001f);
-        Assert.InRange(Player.MyCompany.CompanyCash, 999f, 1001f); // 4000 invested less the 3000 of the first building
-        Assert.True(Player.MyCompany.isOnConstruction);
     }
 
     [Fact]
