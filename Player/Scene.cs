@@ -47,7 +47,7 @@ public static partial class GameScene
         "Step 9 of 10: a free review", "Step 10 of 10: train your staff" };
 
     // The buttons whose labels TranslateManager.Translation holds: what the interface table's words name, in its column order.
-    static readonly string[] Translated = { "Top_Profile", "Menu_Settings", "Menu_Shop", "Menu_Goal", "Company_Help", "Player_InvestOpen",
+    static readonly string[] Translated = { "Top_Profile", "Menu_Setting", "Menu_Shop", "Menu_Goal", "Company_Help", "Player_InvestOpen",
         "Company_Construct", "Staff_RecruitOpen", "Company_Close", "Tab_Profile", "Tab_Value", "Tab_Asset", "Tab_MarketShare", "Tab_MA",
         "Tab_NewProject", "Tab_Staff", "Tab_Games", "Tab_Ranking", "Tab_Users" };
 
