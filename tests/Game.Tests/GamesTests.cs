@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 6: a new project, its development and release, ad campaigns and the rankings, played through the Player's
+// A new project, its development and release, ad campaigns and the rankings, played through the Player's
 // typed commands.
 public class GamesTests : GameTest
 {
@@ -122,10 +122,10 @@ public class GamesTests : GameTest
         Assert.Contains("development running", Do("show Game_DevelopingList"));
         float left = game.TimeToDevelpement;
         Assert.InRange(left, 238f, 240f);
-        Assert.Contains(NewProjectPoint.TimeText(left), Do("show OnDevelopingList"));
+        Assert.Contains("TimeLeft \"00:03:59\"", Do("show OnDevelopingList"));
         Do("wait 10");
         Assert.InRange(game.TimeToDevelpement, left - 11, left - 9);
-        Assert.Contains(NewProjectPoint.TimeText(game.TimeToDevelpement), Do("show OnDevelopingList"));
+        Assert.Contains("TimeLeft \"00:03:49\"", Do("show OnDevelopingList"));
 
         // Finishing now, as a no-ads player does: the game is released at the next tick.
         IAPManager.Instance.isNoAdUser = true;
@@ -139,6 +139,10 @@ public class GamesTests : GameTest
         Assert.True(game.Download > 0);
         Assert.InRange(game.Revenue, game.Download * game.ARPU * 0.999f, game.Download * game.ARPU * 1.001f);
         Assert.True(Company.CompanyCash > cash);
+        string users = Do("click Top_Profile", "click Tab_Users", "show Pages"), value = Do("click Tab_Value", "show Pages");
+        Assert.Contains(string.Format("Fans \"{0:#,##0}\"", Company.TheNumber_Fan), users);
+        Assert.Contains(string.Format("ActiveUsers \"{0:#,##0}\"", Company.TheNumber_ActiveUser), users);
+        Assert.Contains(string.Format("CompanyValue \"{0:#,##0} fab\"", Company.CompanyValue), value);
 
         // Users leave by the game's retention; a hundred or more leaving at once brings a reviewer card.
         string card = "";

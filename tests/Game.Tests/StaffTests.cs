@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// Issue 5: candidates, hiring, firing and training, played through the Player's typed commands.
+// Candidates, hiring, firing and training, played through the Player's typed commands.
 public class StaffTests : GameTest
 {
     static List<UIObjectBar> Candidates { get { return MenuManager.Instance.StaffRecruitViewportManager.UIObject; } }
@@ -97,5 +97,18 @@ public class StaffTests : GameTest
         Assert.InRange(person.Salary - salary, 21, 30);
         Assert.Equal(1, Company.CompanyTotalEducation);
         Assert.Contains("nobody in training", Do("show Staff_TrainingList"));
+    }
+
+    [Fact]
+    public void ARowIsListedShownAndClickedByANameWithASpace()
+    {
+        RunningCompany();
+        ClickRow(Candidates, "Staff_Hire");
+        Company.CompanyStaff[0].StaffName = "Ada Lovelace"; // the founder's name of two words
+        Do("click Tab_Staff");
+        Assert.Contains("Ada Lovelace/Staff_Train", Do("buttons Ada Lovelace"));
+        Assert.Contains("Staff_Train", Do("show Ada Lovelace"));
+        Do("click Ada Lovelace/Staff_Train");
+        Assert.Same(Company.CompanyStaff[0], MenuManager.Instance.EducationObject.GetComponent<Education_Staff>().Staff);
     }
 }
