@@ -101,8 +101,8 @@ public class BlockCarWayPoints : MonoBehaviour
                 Car.PrevPoint = Car.Road;
                 Car.Road = NextRoad;
 
-                // Throws if every neighbour was filtered out and NextRoad stayed null.
-                if (NextRoad.isCross)
+                // With every neighbour filtered out NextRoad stays null and the car stops here.
+                if (NextRoad != null && NextRoad.isCross)
                 {
                     NextRoad.isCarPassing = true;
                 }

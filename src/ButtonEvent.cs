@@ -595,8 +595,7 @@ public class ButtonEvent : MonoBehaviour
         }
         else
         {
-            // The free first pick checks PlayerProfile, the player portrait, not the company logo.
-            if (GroupManager.Instance.Player.PlayerProfile == 0)
+            if (GroupManager.Instance.Player.CompanyLogo == 0)
             {
                 GroupManager.Instance.Player.Check_CompanyLogo(PlayerProfileNumber);
                 Close.SetActive(false);

@@ -202,6 +202,7 @@ public class MenuManager : MonoBehaviour
         WaitForSeconds Delay = new WaitForSeconds(0.1f);
 
         Image FreeCashImage = FreeCash.GetComponent<Image>();
+        FreeCashImage.color = new Color32(21, 34, 44, 255);
 
 
         while (FreeCash.activeSelf)

@@ -65,7 +65,7 @@ public class SocialRankManager : MonoBehaviour
 
     public void ScoreBillionaires()
     {
-        int Score_Billionaires = (int)GroupManager.Instance.Player.PlayerCash;
+        long Score_Billionaires = (long)GroupManager.Instance.Player.PlayerCash;
 
         if (Social.localUser.authenticated)
         {
@@ -86,7 +86,7 @@ public class SocialRankManager : MonoBehaviour
 
     public void ScoreBestGameCompany()
     {
-        int Score_BestGameCompany = (int)GroupManager.Instance.Player.MyCompany.CompanyAsset;
+        long Score_BestGameCompany = (long)GroupManager.Instance.Player.MyCompany.CompanyAsset;
 
         if (Social.localUser.authenticated)
         {

@@ -84,6 +84,14 @@ public class SettingsTests : GameTest
         Assert.True(scores[SocialRankManager.BestGameCompany] > 0);
         string shown = Do("click Menu_Setting", "click Menu_Settings", "click Setting_Rank");
         Assert.Contains("Leaderboards:\n  " + SocialRankManager.BestGameCompany + ": " + scores[SocialRankManager.BestGameCompany], shown);
+
+        // Billions are scored whole, past the range of an int.
+        Player.PlayerCash = 3000000000f;
+        Company.CompanyCash = 3000000000f;
+        Do("click Setting_Close", "click Top_Profile", "click Player_InvestOpen", "slide Invest_Slider 0.001", "click Player_Invest");
+        Assert.InRange(scores[SocialRankManager.Billionaires], 2996000000L, 2997000000L);
+        Assert.Equal((long)Company.CompanyAsset, scores[SocialRankManager.BestGameCompany]);
+        Assert.True(scores[SocialRankManager.BestGameCompany] > 3000000000L);
     }
 
     [Fact]

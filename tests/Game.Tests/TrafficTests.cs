@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 // The car and the person walk the road nodes.
@@ -28,5 +30,24 @@ public class TrafficTests : GameTest
             if (i > 1 && personPath[i - 1].PossibleRoute.Count > 1)
                 Assert.NotEqual(personPath[i - 2], personPath[i]);
         }
+    }
+
+    [Fact]
+    public void ACarThatReachesADeadEndStopsThere()
+    {
+        var car = GameScene.Find<Controller_Car>("Car");
+        var deadEnd = new UnityEngine.GameObject("RoadE").AddComponent<BlockCarWayPoints>();
+        deadEnd.transform.position = new UnityEngine.Vector3(8, 0, 0);
+        car.Road.PossibleRoute.Add(deadEnd);
+        car.Target = deadEnd;
+        var errors = new StringWriter();
+        TextWriter console = Console.Error;
+        Console.SetError(errors);
+        try { Do("wait 5"); }
+        finally { Console.SetError(console); }
+
+        Assert.Equal("", errors.ToString());
+        Assert.Null(car.Road);
+        Assert.Equal(deadEnd.transform.position, car.transform.position);
     }
 }
