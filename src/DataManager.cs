@@ -693,11 +693,11 @@ public class DataManager : MonoBehaviour
                 PlayerPrefs.SetFloat(Company_PlayerCash, GroupManager.Instance.DataCompany[i].PlayerCash);
                 PlayerPrefs.SetInt(Company_PlayerProfile, GroupManager.Instance.DataCompany[i].PlayerProfile);
                 PlayerPrefs.SetInt(Company_PlayerCompanyLogo, GroupManager.Instance.DataCompany[i].CompanyLogo);
-                PlayerPrefs.SetInt(Company_CompanyStaffNumber, GroupManager.Instance.DataCompany[i].MyCompany.CompanyStaff.Count);
-                PlayerPrefs.SetInt(Company_CompanyGameNumber, GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame.Count);
 
                 if (GroupManager.Instance.DataCompany[i].MyCompany != null)
                 {
+                    PlayerPrefs.SetInt(Company_CompanyStaffNumber, GroupManager.Instance.DataCompany[i].MyCompany.CompanyStaff.Count);
+                    PlayerPrefs.SetInt(Company_CompanyGameNumber, GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame.Count);
                     PlayerPrefs.SetInt(Company_DoIHaveCompany, 1);
 
                     PlayerPrefs.SetString(Company_CompanyName, GroupManager.Instance.DataCompany[i].MyCompany.CompanyName);
@@ -1599,7 +1599,7 @@ public class DataManager : MonoBehaviour
                                     {
                                         if (AdManager.Instance.FreeReview.FreeReview_On_GameObject.FreeReview_On > UpdateTime)
                                         {
-                                            int UpdateTime_SubscriberData = (int)(AdManager.Instance.Subscriber / AdManager.Instance.FreeReview.GetComponent<Ad_RewardedTrigger>().FreeReview_On_GameObject.FreeReview_On) * UpdateTime;
+                                            int UpdateTime_SubscriberData = (int)(AdManager.Instance.Subscriber / AdManager.Instance.FreeReview.GetComponent<Ad_RewardedTrigger>().FreeReview_On_GameObject.FreeReview_On * UpdateTime);
 
                                             GI.Download += UpdateTime_SubscriberData;
 
@@ -1760,6 +1760,10 @@ public class DataManager : MonoBehaviour
         #region 회사 건설
         for (int i = 0; i < GroupManager.Instance.DataCompany.Count; i++)
         {
+            if (GroupManager.Instance.DataCompany[i].MyCompany == null)
+            {
+                continue;
+            }
             if (GroupManager.Instance.DataCompany[i].MyCompany.isOnConstruction)
             {
                 GroupManager.Instance.DataCompany[i].MyCompany.NextBuilding_ConstrucTime -= UpdateTime;
@@ -1767,9 +1771,10 @@ public class DataManager : MonoBehaviour
             #endregion
 
             #region 게임 개발
+            // The player's games in development are in OnDeveloping, counted down below.
             for (int j = 0; j < GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame.Count; j++)
             {
-                if (GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame[j].isOnDevelopement)
+                if (GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame[j].isOnDevelopement && !GroupManager.Instance.DataCompany[i].isPlayer)
                 {
                     GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame[j].TimeToDevelpement -= UpdateTime;
                 }
@@ -1785,12 +1790,20 @@ public class DataManager : MonoBehaviour
         }
         #endregion
 
+        #region 게임 개발
+        //Game Developement
+        for (int i = 0; i < GroupManager.Instance.OnDeveloping.Count; i++)
+        {
+            GroupManager.Instance.OnDeveloping[i].TimeToDevelpement -= UpdateTime;
+        }
+        #endregion
+
         #region 전단지 구독자 지급
         if (AdManager.Instance.FreeReviewEffect_On)
         {
             if (AdManager.Instance.FreeReview.FreeReview_On_GameObject.FreeReview_On > UpdateTime)
             {
-                int UpdateTime_SubscriberData = (int)(AdManager.Instance.Subscriber / AdManager.Instance.FreeReview.GetComponent<Ad_RewardedTrigger>().FreeReview_On_GameObject.FreeReview_On) * UpdateTime;
+                int UpdateTime_SubscriberData = (int)(AdManager.Instance.Subscriber / AdManager.Instance.FreeReview.GetComponent<Ad_RewardedTrigger>().FreeReview_On_GameObject.FreeReview_On * UpdateTime);
 
                 AdManager.Instance.WhichGame.Download += UpdateTime_SubscriberData;
 
@@ -1827,6 +1840,9 @@ public class DataManager : MonoBehaviour
                 TranslateManager.Instance.Player_User_Fan();
 
                 AdManager.Instance.WhichGame.isInfluenceMarketing = false;
+
+                AdManager.Instance.Subscriber = 0;
+                AdManager.Instance.FreeReviewEffect_On = false;
 
                 AdManager.Instance.FreeReview.GetComponent<Ad_RewardedTrigger>().FreeReview_On_GameObject.FreeReview_On -= UpdateTime;
             }
