@@ -744,6 +744,8 @@ public partial class CompanyInformation : MonoBehaviour
 		CompanyAdCost = 0;
 		CompanyStaffCost = 0;
 		CompanyMaintenanceCost = 0;
+		CompanyBuildingUpCost = 0;
+		CompanyMACost = 0;
 		CompanyProfit = 0;
 		// Sub Information
 		CompanyTotalEducation = 0;
@@ -752,6 +754,7 @@ public partial class CompanyInformation : MonoBehaviour
 		Current_Building_Price = 0;
 		NextBuilding_ConstrucTime = 0;
 		NextBuilding_ResetTime = 0;
+		isOnConstruction = false;
 
 		// Remove on All Staff
 		CompanyStaff.Clear();
@@ -834,7 +837,7 @@ public partial class CompanyInformation : MonoBehaviour
 			if(DataManager.Instance.isNew == false)
 			{
 				// Same Owner Name Checking
-				if(MarketManager.Instance.MAGlobalMarket[i].OwnerNameIfGlobal == GroupManager.Instance.Player.PlayerName)
+				if(TranslateManager.Instance.NameWords[5][NameLength] == GroupManager.Instance.Player.PlayerName)
 				{
 					NameLengthCheck = false;
 				}

@@ -178,9 +178,9 @@ public class GameInformation : MonoBehaviour
         WaitForSeconds Delay = new WaitForSeconds(1); //1초마다
         while (OutofFan > 0)
         {
-            // The upper bound of Random.Range is excluded, so with OutofFan = 1 the roll is always
-            // 0 and the loop keeps running until the counter drops to 0.
-            int GetValue = Random.Range(0, OutofFan);
+            // The upper bound of Random.Range is excluded, so OutofFan + 1 lets a roll take every
+            // fan left and the loop ends.
+            int GetValue = Random.Range(0, OutofFan + 1);
             Download += GetValue; //다운로드를 추가로 하고
             MyCompany.CompanyTotalDownload += GetValue;
             Revenue += GetValue * ARPU; //수익도 발생시키지?
@@ -417,8 +417,8 @@ public class GameInformation : MonoBehaviour
 
     /// <summary>
     /// Moves the game into the buying company; only the player's list of games in development
-    /// takes a game the player bought. The isPlayer argument also decides whether an ad campaign
-    /// is restarted.
+    /// takes a game the player bought, and a game the player sold leaves it. The isPlayer argument
+    /// also decides whether an ad campaign is restarted.
     /// </summary>
     public void MA_GameMove (CompanyInformation WhichCompany, bool isPlayer)
     {
@@ -429,8 +429,12 @@ public class GameInformation : MonoBehaviour
             if (isPlayer)
             {
                 GroupManager.Instance.OnDeveloping.Add(this);
-                GroupManager.Instance.CheckList();
             }
+            else
+            {
+                GroupManager.Instance.OnDeveloping.Remove(this);
+            }
+            GroupManager.Instance.CheckList();
         }
         else
         {

@@ -155,17 +155,17 @@ public class PlayerInformation : MonoBehaviour
                 CameraProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[7];
             }
      
-            // Removes the value found at index PlayerProfile, not the value PlayerProfile, and
-            // then competitors redraw their profiles from what is left.
-            UIAnimationManager.Instance.PlayerImageCount.Remove(UIAnimationManager.Instance.PlayerImageCount[PlayerProfile]); //예비 이미지 리스트에서 해당 프로필 사진을 지우고
+            // Removes the value PlayerProfile, and then competitors redraw their profiles from what
+            // is left.
+            UIAnimationManager.Instance.PlayerImageCount.Remove(PlayerProfile); //예비 이미지 리스트에서 해당 프로필 사진을 지우고
 
             for (int i = 0; i < GroupManager.Instance.Competitor.Count; i++)
             {
                 GroupManager.Instance.Competitor[i].CompetitorProfileSetting();
             }
 
-            // Refills 0 to 8 after the competitors have drawn, and values that were never drawn
-            // stay in the list alongside the new ones.
+            // Refills 0 to 8 after the competitors have drawn, in place of the values never drawn.
+            UIAnimationManager.Instance.PlayerImageCount.Clear();
             UIAnimationManager.Instance.PlayerImageCount.Add(0); //예비 이미지 리스트도 재정비해주자
             UIAnimationManager.Instance.PlayerImageCount.Add(1);
             UIAnimationManager.Instance.PlayerImageCount.Add(2);
@@ -194,15 +194,16 @@ public class PlayerInformation : MonoBehaviour
         {
             CompanyProfileScreenLogo.GetComponent<Image>().sprite = UIAnimationManager.Instance.CompanyLogo[CompanyLogo];
 
-            // Works like the profile pool: the entry at index CompanyLogo is removed, competitors
-            // redraw their logos, and then 0 to 8 are added back.
-            UIAnimationManager.Instance.CompanyLogoCount.Remove(UIAnimationManager.Instance.CompanyLogoCount[CompanyLogo]); //예비 로고 리스트에서 해당 로고를 지우고
+            // Works like the profile pool: the value CompanyLogo is removed, competitors redraw
+            // their logos, and then the list is 0 to 8 again.
+            UIAnimationManager.Instance.CompanyLogoCount.Remove(CompanyLogo); //예비 로고 리스트에서 해당 로고를 지우고
 
             for (int i = 0; i < GroupManager.Instance.Competitor.Count; i++)
             {
                 GroupManager.Instance.Competitor[i].CompetitorLogoSetting();
             }
 
+            UIAnimationManager.Instance.CompanyLogoCount.Clear();
             UIAnimationManager.Instance.CompanyLogoCount.Add(0); //예비 이미지 리스트도 재정비해주자
             UIAnimationManager.Instance.CompanyLogoCount.Add(1);
             UIAnimationManager.Instance.CompanyLogoCount.Add(2);

@@ -155,6 +155,11 @@ public class GamesTests : GameTest
         Assert.Contains("\"Rocket\"", card);
         Assert.Equal((int)game.Review, MenuManager.Instance.Reviewer[0].Rating.Count(s => s.activeSelf));
         Assert.True(game.TheNumber_ActiveUser < game.Download);
+
+        // The fans come in until none is left.
+        Do("wait 60");
+        Assert.Equal(0, game.OutofFan);
+        Assert.False(game.isActiveFan);
     }
 
     [Fact]

@@ -65,6 +65,8 @@ public class MarketTests : GameTest
         Assert.DoesNotContain(bought, Market.MALocalMarket);
         Assert.Empty(Menu.MA_LocalViewportManager.MARow);
         Assert.NotSame(bought, rival.MyCompany); // the seller's owner starts a new company
+        Assert.False(bought.isOnConstruction); // back in the pool, bought while it was being built
+        Assert.Equal(0f, bought.CompanyBuildingUpCost);
         Assert.Equal(1f, mine.CompanyTotalMA);
 
         Assert.True(Anim.MASuccess.activeSelf);
@@ -165,6 +167,7 @@ public class MarketTests : GameTest
         FinishBuilding();
         mine.DevelopCompetitiorGame(false);
         GameInformation game = mine.CompanyGame.Single();
+        GroupManager.Instance.OnDeveloping.Add(game); // in development, as a launched project is
         mine.CompanyCash = 2000000;
         Do("wait 1", "click Top_Profile", "click Tab_MA", "click MA_IPO");
         Assert.Contains(mine, Market.MALocalMarket);
@@ -175,6 +178,7 @@ public class MarketTests : GameTest
         Assert.Same(buyer, game.MyCompany);
         Assert.Contains(game, buyer.CompanyGame);
         Assert.Empty(Company.CompanyGame);
+        Assert.Empty(GroupManager.Instance.OnDeveloping);
     }
 
     [Fact]
