@@ -365,13 +365,13 @@ public class ButtonEvent : MonoBehaviour
     }
     public void Player_ChangeName()
     {
-        // A new player is one whose name is still empty; only the first naming during the tutorial
+        // A new player is one who has no company yet; only the first naming during the tutorial
         // sets up the player and the competitors.
         bool isNewPlayer = true;
 
         if (DataManager.Instance.isNew)
         {
-            if(GroupManager.Instance.Player.PlayerName == "")
+            if(GroupManager.Instance.Player.MyCompany == null)
             {
                 isNewPlayer = true;
             }
@@ -1581,6 +1581,11 @@ public class ButtonEvent : MonoBehaviour
             if (DataManager.Instance.isNew && TutorialManager.Instance.TutorialNumber == 7.1f)
             {
                 TutorialManager.Instance.TutorialNumber = 7.2f;
+                // A game that already came out leaves nothing to finish: the tutorial goes on.
+                if (GroupManager.Instance.OnDeveloping.Count == 0)
+                {
+                    TutorialManager.Instance.TutorialNumber = 8.1f;
+                }
                 TutorialManager.Instance.GuideImage_Open();
             }
         }
@@ -1630,6 +1635,12 @@ public class ButtonEvent : MonoBehaviour
             if(DataManager.Instance.isNew && TutorialManager.Instance.TutorialNumber == 10.6f)
             {
                 TutorialManager.Instance.TutorialNumber = 10.7f;
+                // A training that already ended leaves nothing to finish: the tutorial ends.
+                if (GroupManager.Instance.OnEducating.Count == 0)
+                {
+                    TutorialManager.Instance.TutorialNumber = 11.1f;
+                    TutorialManager.Instance.FinalGuide.SetActive(true);
+                }
                 TutorialManager.Instance.GuideImage_Open();
             }
         }

@@ -27,6 +27,14 @@ public class StartTests : GameTest
     }
 
     [Fact]
+    public void ANameFirstLeftBlankFoundsTheCompaniesOnce()
+    {
+        Do("wait 3", "click Tutorial_Greeting", "click Top_Profile", "click Player_ChangeName", "type Player_NameInput Alice", "click Player_ChangeName");
+        Assert.Equal("Alice", Player.PlayerName);
+        Assert.Equal(9, GroupManager.Instance.CarPersonAnimation.Count);
+    }
+
+    [Fact]
     public void QuitSavesANewRunLoadsAndResumeTakesTheTimeAway()
     {
         FirstSteps();
