@@ -838,6 +838,15 @@ public class DataManager : MonoBehaviour
 
                                 if (GroupManager.Instance.DataCompany[i].isPlayer)
                                 {
+                                    // A slot left empty must not keep the person of an earlier game at this number.
+                                    PlayerPrefs.DeleteKey(Company_GameDev1);
+                                    PlayerPrefs.DeleteKey(Company_GameDev2);
+                                    PlayerPrefs.DeleteKey(Company_GameDes1);
+                                    PlayerPrefs.DeleteKey(Company_GameDes2);
+                                    PlayerPrefs.DeleteKey(Company_GamePm1);
+                                    PlayerPrefs.DeleteKey(Company_GamePm2);
+                                    PlayerPrefs.DeleteKey(Company_GameMarketer1);
+                                    PlayerPrefs.DeleteKey(Company_GameMarketer2);
                                     if (GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame[g].Dev1 != null)
                                         PlayerPrefs.SetInt(Company_GameDev1, GroupManager.Instance.DataCompany[i].MyCompany.CompanyStaff.IndexOf(GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame[g].Dev1));
                                     if (GroupManager.Instance.DataCompany[i].MyCompany.CompanyGame[g].Dev2 != null)
@@ -1667,6 +1676,21 @@ public class DataManager : MonoBehaviour
 
 
                 #endregion
+
+                // A project that was not launched is not saved, so only the teams of the games in
+                // development are working.
+                for (int i = 0; i < GroupManager.Instance.Player.MyCompany.CompanyStaff.Count; i++)
+                {
+                    GroupManager.Instance.Player.MyCompany.CompanyStaff[i].isWorking = false;
+                }
+                for (int i = 0; i < GroupManager.Instance.OnDeveloping.Count; i++)
+                {
+                    GameInformation Developing = GroupManager.Instance.OnDeveloping[i];
+                    foreach (StaffInformation Member in new[] { Developing.Dev1, Developing.Dev2, Developing.Designer1, Developing.Designer2, Developing.PM1, Developing.PM2, Developing.Marketer1, Developing.Marketer2 })
+                    {
+                        if (Member != null) { Member.isWorking = true; }
+                    }
+                }
 
                 LoadingFloat = 0.85f;
                 LoadingBar.fillAmount = LoadingFloat / 1f;
