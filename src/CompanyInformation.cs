@@ -704,6 +704,27 @@ public partial class CompanyInformation : MonoBehaviour
 		{
 			// Reset Information
 			Owner.PlayerSetting(true);
+			// The player's listed company is sold: no global buyer waits for it any more, and the
+			// specialists go on, free, with the player's new company, as a sale keeps them.
+			if(Owner.isPlayer)
+			{
+				MarketManager.Instance.ReadyToBuy = false;
+				MarketManager.Instance.StopCoroutine("SellingSuccess");
+				for(int i = 0; i < CompanyStaff.Count; i++)
+				{
+					if(CompanyStaff[i].isSpecialist)
+					{
+						CompanyStaff[i].isWorking = false;
+						CompanyStaff[i].transform.SetParent(Owner.MyCompany.transform, false);
+						Owner.MyCompany.CompanyStaff.Add(CompanyStaff[i]);
+					}
+					else
+					{
+						GroupManager.Instance.OnEducating.Remove(CompanyStaff[i]);
+					}
+				}
+				GroupManager.Instance.CheckList();
+			}
 			// PlayerSetting runs before Owner is cleared, because it is called through this
 			// reference.
 			Owner = null;
@@ -943,16 +964,18 @@ public partial class CompanyInformation : MonoBehaviour
 		NextBuilding_ResetTime = 0;
 
 		// i advances only when nothing is removed, because Remove shifts the next staff member
-		// into slot i. Specialists are kept.
+		// into slot i. Specialists are kept, free of the games stopped below.
 		for(int i = 0; i < CompanyStaff.Count;)
 		{
 			if(CompanyStaff[i].isSpecialist == false)
 			{
+				GroupManager.Instance.OnEducating.Remove(CompanyStaff[i]);
 				CompanyStaff[i].StopAll();
 				CompanyStaff.Remove(CompanyStaff[i]);
 			}
 			else
 			{
+				CompanyStaff[i].isWorking = false;
 				i++;
 			}
 		}
@@ -970,6 +993,7 @@ public partial class CompanyInformation : MonoBehaviour
 			CompanyGame[i].StopAll();
 		}
 		CompanyGame.Clear();
+		GroupManager.Instance.CheckList();
 		TheNumber_ActiveUser = 0;
 		TheNumber_Fan = 0;
 

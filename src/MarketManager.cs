@@ -233,11 +233,13 @@ public class MarketManager : MonoBehaviour
                 {
                     if (!MyCompany.CompanyStaff[pn].isSpecialist)
                     {
+                        GroupManager.Instance.OnEducating.Remove(MyCompany.CompanyStaff[pn]);
                         MyCompany.CompanyStaff[pn].StopAll();
                         MyCompany.CompanyStaff.Remove(MyCompany.CompanyStaff[pn]);
                     }
                     else
                     {
+                        MyCompany.CompanyStaff[pn].isWorking = false;
                         pn++;
                     }
                 }
@@ -256,6 +258,7 @@ public class MarketManager : MonoBehaviour
                 }
 
                 MyCompany.CompanyGame.Clear();
+                GroupManager.Instance.CheckList();
                 MyCompany.TheNumber_ActiveUser = 0;
                 MyCompany.TheNumber_Fan = 0;
                 MyCompany.BuildingNumber = 0;

@@ -100,9 +100,16 @@ public class CompanyTests : GameTest
         Assert.DoesNotContain("WarningTime", Do("show Top"));
         Assert.True(MenuManager.Instance.Warning.color == new Color32(17, 34, 45, 255));
 
-        // At the end of the countdown the company starts again at level 0 with fresh capital, keeping its founder.
+        // At the end of the countdown the company starts again at level 0 with fresh capital, keeping its founder; the
+        // one in training leaves with the others.
+        Do("click Company_Close", "click Top_Profile", "click Tab_Staff", "click Staff_RecruitOpen");
+        string hired = MenuManager.Instance.StaffRecruitViewportManager.UIObject[0].Staff.StaffName;
+        Do("click " + hired + "/Staff_Hire", "click Staff_RecruitClose", "click " + hired + "/Staff_Train", "click Staff_TrainDev");
+        Assert.Single(GroupManager.Instance.OnEducating);
         Company.CompanyCash = 0.05f;
         Do("wait 6", "click Alarm11_Close", "wait 100");
+        Assert.Empty(GroupManager.Instance.OnEducating);
+        Assert.Contains("nobody in training", Do("show Staff_TrainingList"));
         Assert.False(Company.isBankrupt);
         Assert.Equal(0, Company.BuildingNumber);
         Assert.True(Company.isOnConstruction);

@@ -28,6 +28,7 @@ public class GamesTests : GameTest
         StaffInformation person = card.GetComponent<StaffInformation>();
         person.StaffName = name;
         person.Skill_Dev = dev; person.Skill_Design = design; person.Skill_ProductManagement = pm; person.Skill_Marketing = marketing;
+        person.isWorking = false; // a card back from the pool starts free, as a drawn candidate does
         Company.CompanyStaff.Add(person);
         card.SetActive(true);
     }
@@ -235,6 +236,45 @@ public class GamesTests : GameTest
         Assert.InRange(developing.TimeToDevelpement, left - 12, left - 10);
         Assert.True(reviewed.Download > downloads);
         Assert.True(DataManager.Instance.PauseLoading.activeSelf);
+    }
+
+    [Fact]
+    public void PeoplePutIntoAProjectThatWasNotLaunchedAreFreeAfterARestart()
+    {
+        RunningCompany();
+        Do("click Top_Profile", "click Tab_NewProject", "type Game_NameInput Rocket", "click Game_PageNext", "click Game_GenreOpen", "click Genre_Puzzle",
+            "click Game_PageNext", "click Game_AddDev1", "click Bob/Staff_Select");
+        Assert.True(Person("Bob").isWorking);
+        Restart();
+        Assert.False(Person("Bob").isWorking);
+        Assert.Contains("Bob/Staff_Select", Do("click Top_Profile", "click Tab_NewProject", "click Game_PageNext", "click Game_PageNext", "click Game_AddDev1",
+            "buttons Staff_Select"));
+    }
+
+    [Fact]
+    public void AfterABankruptcyTheFounderWorksAgainAndTheNextGameLoadsWithItsOwnTeam()
+    {
+        RunningCompany();
+        Staff("Eve", 30, 30, 30, 30);
+        Do("click Top_Profile", "click Tab_NewProject", "type Game_NameInput Rocket", "click Game_PageNext", "click Game_GenreOpen", "click Genre_Puzzle",
+            "click Game_PageNext", "click Game_AddDev1", "click Bob/Staff_Select", "click Game_AddDev2", "click Eve/Staff_Select");
+        Do("click Game_PageNext", "click Game_AddDesigner1", "click Cleo/Staff_Select", "click Game_PageNext", "click Game_AddPM1", "click Dan/Staff_Select",
+            "click Game_PageNext", "click Game_AddMarketer1", "click Staff_Select", "click Game_Launch");
+        Restart(); // saved with Eve, the fifth person, as the second developer of game 0
+
+        Company.CompanyCash = -100;
+        Do("wait 6", "click Alarm11_Close", "wait 100");
+        Assert.Empty(Company.CompanyGame);
+        Assert.False(Person("Alice").isWorking);
+        FinishBuilding();
+        Staff("Fay", 40, 30, 20, 10);
+        Staff("Gus", 10, 40, 30, 20);
+        Staff("Hal", 20, 10, 40, 30);
+        NewProject("Comet", "Fay", "Gus", "Hal");
+        Do("click Game_Launch");
+        Restart();
+        Assert.True(DataManager.Instance.DataLoadFinished);
+        Assert.Null(Company.CompanyGame.Single().Dev2);
     }
 
     [Fact]

@@ -179,6 +179,8 @@ public class MarketTests : GameTest
         Assert.Contains(game, buyer.CompanyGame);
         Assert.Empty(Company.CompanyGame);
         Assert.Empty(GroupManager.Instance.OnDeveloping);
+        Assert.False(Market.ReadyToBuy); // sold: no global buyer comes any more
+        Assert.Equal(new[] { "Alice" }, Company.CompanyStaff.Select(s => s.StaffName)); // the founder goes on with the player
     }
 
     [Fact]
