@@ -8,14 +8,8 @@ public class AdsTests : GameTest
     // The whole tutorial as a new player plays it: company, staff, a game, its ad campaign, the free review, a training.
     void PlayTutorial()
     {
-        FirstSteps();
-        Do("click Alarm15_Close", "slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Player/Company(Clone)",
-            "click Company_SpeedUp", "wait 2", "click Top_Profile", "click Staff_RecruitOpen");
-        string[] names = MenuManager.Instance.StaffRecruitViewportManager.UIObject.Take(3).Select(c => c.Staff.StaffName).ToArray();
-        Do(names.Select(n => "click " + n + "/Staff_Hire").ToArray());
-        Do("click Staff_RecruitClose");
-        NewProject("Rocket", names);
-        Do("click Game_Launch", "click Game_DevelopingList", "click Game_SpeedUp", "wait 3", "click Top_Profile", "click Game_AdCampaign",
+        string[] names = TutorialToLaunch();
+        Do("click Game_DevelopingList", "click Game_SpeedUp", "wait 3", "click Top_Profile", "click Game_AdCampaign",
             "slide Ad_Slider 0.1", "click Ad_AddBudget", "click Company_Close", "wait 1", "click FreeReview_Request", "click FreeReview_GuideOK",
             "click Top_Profile", "click " + names[0] + "/Staff_Train", "click Staff_TrainDev", "click Company_Close", "click Staff_TrainingList",
             "click Staff_SpeedUp", "wait 2", "click Tutorial_Finish");

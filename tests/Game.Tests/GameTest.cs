@@ -88,6 +88,21 @@ public abstract class GameTest : IDisposable
         Restart();
     }
 
+    // The tutorial played up to the launch of its first game, "Rocket", made by three hired candidates and the founder;
+    // gives the three names.
+    protected string[] TutorialToLaunch()
+    {
+        FirstSteps();
+        Do("click Alarm15_Close", "slide Invest_Slider 0.8", "click Player_Invest", "click Company_Close", "click Player/Company(Clone)",
+            "click Company_SpeedUp", "wait 2", "click Top_Profile", "click Staff_RecruitOpen");
+        string[] names = MenuManager.Instance.StaffRecruitViewportManager.UIObject.Take(3).Select(c => c.Staff.StaffName).ToArray();
+        Do(names.Select(n => "click " + n + "/Staff_Hire").ToArray());
+        Do("click Staff_RecruitClose");
+        NewProject("Rocket", names);
+        Do("click Game_Launch");
+        return names;
+    }
+
     // Names the project, picks the puzzle genre and puts the three people into the first developer, designer and PM
     // slots and the founder into the marketer's, page by page.
     protected void NewProject(string name, params string[] staff)
