@@ -969,7 +969,6 @@ public partial class CompanyInformation : MonoBehaviour
 		{
 			if(CompanyStaff[i].isSpecialist == false)
 			{
-				GroupManager.Instance.OnEducating.Remove(CompanyStaff[i]);
 				CompanyStaff[i].StopAll();
 				CompanyStaff.Remove(CompanyStaff[i]);
 			}

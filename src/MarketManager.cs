@@ -233,7 +233,6 @@ public class MarketManager : MonoBehaviour
                 {
                     if (!MyCompany.CompanyStaff[pn].isSpecialist)
                     {
-                        GroupManager.Instance.OnEducating.Remove(MyCompany.CompanyStaff[pn]);
                         MyCompany.CompanyStaff[pn].StopAll();
                         MyCompany.CompanyStaff.Remove(MyCompany.CompanyStaff[pn]);
                     }

@@ -538,6 +538,8 @@ public class StaffInformation : MonoBehaviour
     /// </summary>
     public void StopAll()
     {
+        // Someone who leaves while in training leaves the training list too.
+        GroupManager.Instance.OnEducating.Remove(this);
         StopAllCoroutines();
         Singleton<ObjectPool>.Instance.PushToPool(ObjectName, gameObject);
         gameObject.SetActive(false);
