@@ -954,7 +954,7 @@ public class ButtonEvent : MonoBehaviour
             // The recruit card is removed from the viewport list before it goes back to the pool,
             // so the list never holds a pooled object.
             MenuManager.Instance.StaffRecruitViewportManager.UIObject.Remove(this.gameObject.GetComponentInParent<UIObjectBar>());
-            Singleton<ObjectPool>.Instance.PushToPool("RecruitUI", this.gameObject.GetComponentInParent<UIObjectBar>().gameObject);
+            ObjectPool.Instance.PushToPool("RecruitUI", this.gameObject.GetComponentInParent<UIObjectBar>().gameObject);
             UIAnimationManager.Instance.CompanyInformation_NumberCheck(7);
 
             DataManager.Instance.HireStaffEvent();
@@ -1235,7 +1235,7 @@ public class ButtonEvent : MonoBehaviour
         // repeat between openings.
         for(int p=0;p< MenuManager.Instance.ProjectViewportManager.UIObject.Count;p++)
         {
-            Singleton<ObjectPool>.Instance.PushToPool("ProjectUI", MenuManager.Instance.ProjectViewportManager.UIObject[p].gameObject);
+            ObjectPool.Instance.PushToPool("ProjectUI", MenuManager.Instance.ProjectViewportManager.UIObject[p].gameObject);
         }
         MenuManager.Instance.ProjectViewportManager.UIObject.Clear();
         OpenUI.SetActive(true);
@@ -1244,7 +1244,7 @@ public class ButtonEvent : MonoBehaviour
             // Only staff who are neither on a project nor in training are offered.
             if(!GroupManager.Instance.Player.MyCompany.CompanyStaff[i].isWorking && !GroupManager.Instance.Player.MyCompany.CompanyStaff[i].isEducation)
             {
-                GameObject Project = Singleton<ObjectPool>.Instance.PopFromPool("ProjectUI");
+                GameObject Project = ObjectPool.Instance.PopFromPool("ProjectUI");
                 Project.transform.SetParent(MenuManager.Instance.ProjectParent, false);
                 MenuManager.Instance.ProjectViewportManager.UIObject.Add(Project.GetComponent<UIObjectBar>());
 
@@ -1453,7 +1453,7 @@ public class ButtonEvent : MonoBehaviour
                     {
                         if (GameOnDevelopement.Marketer1 != null || GameOnDevelopement.Marketer2 != null)
                         {
-                            GameObject NewGame = Singleton<ObjectPool>.Instance.PopFromPool("Game");
+                            GameObject NewGame = ObjectPool.Instance.PopFromPool("Game");
                             // Project values are copied into a pooled game object, and the project
                             // is then cleared for the next game.
                             NewGame.GetComponent<GameInformation>().ObjectName = GameOnDevelopement.ObjectName;
@@ -1569,7 +1569,7 @@ public class ButtonEvent : MonoBehaviour
             MenuManager.Instance.OnDevelopingList.SetActive(true);
             for (int i = 0; i < GroupManager.Instance.OnDeveloping.Count; i++)
             {
-                GameObject NewBarOn = Singleton<ObjectPool>.Instance.PopFromPool("GameDeveloping");
+                GameObject NewBarOn = ObjectPool.Instance.PopFromPool("GameDeveloping");
                 UIObjectTimeBar BarOn = NewBarOn.GetComponent<UIObjectTimeBar>();
                 NewBarOn.transform.SetParent(MenuManager.Instance.OnDevelopingParent, false);
                 MenuManager.Instance.OnDevelopingManager.GameDeveloping.Add(BarOn);
@@ -1602,7 +1602,7 @@ public class ButtonEvent : MonoBehaviour
                 // Coroutines are stopped before pooling so a reused bar does not keep counting for
                 // its old game.
                 MenuManager.Instance.OnDevelopingManager.GameDeveloping[i].StopAllCoroutines();
-                Singleton<ObjectPool>.Instance.PushToPool("GameDeveloping", MenuManager.Instance.OnDevelopingManager.GameDeveloping[i].gameObject);
+                ObjectPool.Instance.PushToPool("GameDeveloping", MenuManager.Instance.OnDevelopingManager.GameDeveloping[i].gameObject);
                 MenuManager.Instance.OnDevelopingManager.GameDeveloping[i].gameObject.SetActive(false);
             }
             MenuManager.Instance.OnDevelopingManager.GameDeveloping.Clear();
@@ -1623,7 +1623,7 @@ public class ButtonEvent : MonoBehaviour
             MenuManager.Instance.OnEducatingList.SetActive(true);
             for (int i = 0; i < GroupManager.Instance.OnEducating.Count; i++)
             {
-                GameObject NewStaffBar = Singleton<ObjectPool>.Instance.PopFromPool("MyStaff");
+                GameObject NewStaffBar = ObjectPool.Instance.PopFromPool("MyStaff");
                 UIObjectStaffEducationBar Bar = NewStaffBar.GetComponent<UIObjectStaffEducationBar>();
                 Bar.Staff = GroupManager.Instance.OnEducating[i];
                 NewStaffBar.transform.SetParent(MenuManager.Instance.OnEducatingParent, false);
@@ -1657,7 +1657,7 @@ public class ButtonEvent : MonoBehaviour
                 // The staff reference is cleared so a pooled bar holds no stale staff member.
                 MenuManager.Instance.OnEducatingManager.MyStaff[i].Staff = null;
                 MenuManager.Instance.OnEducatingManager.MyStaff[i].StopAllCoroutines();
-                Singleton<ObjectPool>.Instance.PushToPool("MyStaff", MenuManager.Instance.OnEducatingManager.MyStaff[i].gameObject, MenuManager.Instance.ObjectParent);
+                ObjectPool.Instance.PushToPool("MyStaff", MenuManager.Instance.OnEducatingManager.MyStaff[i].gameObject, MenuManager.Instance.ObjectParent);
                 MenuManager.Instance.OnEducatingManager.MyStaff[i].gameObject.SetActive(false);
             }
             MenuManager.Instance.OnEducatingManager.MyStaff.Clear();

@@ -499,7 +499,7 @@ public partial class CompanyInformation : MonoBehaviour
 		if(isGlobal == false)
 		{
 			// Not Global
-			GameObject NewGameCard = Singleton<ObjectPool>.Instance.PopFromPool("Game", null);
+			GameObject NewGameCard = ObjectPool.Instance.PopFromPool("Game");
 
 			GameInformation NewGame = NewGameCard.GetComponent<GameInformation>();
 			Competitor_GameName(NewGame);
@@ -515,7 +515,7 @@ public partial class CompanyInformation : MonoBehaviour
 		else
 		{
 			// Global
-			GameObject NewGameCard = Singleton<ObjectPool>.Instance.PopFromPool("Game", null);
+			GameObject NewGameCard = ObjectPool.Instance.PopFromPool("Game");
 
 			GameInformation NewGame = NewGameCard.GetComponent<GameInformation>();
 			Competitor_GameName(NewGame);
@@ -786,7 +786,7 @@ public partial class CompanyInformation : MonoBehaviour
 		TheNumber_Fan = 0;
 
 		// Return to Pool
-		Singleton<ObjectPool>.Instance.PushToPool(ObjectName, this.gameObject, null);
+		ObjectPool.Instance.PushToPool(ObjectName, gameObject);
 		this.gameObject.SetActive(false);
 	}
 

@@ -541,7 +541,7 @@ public class StaffInformation : MonoBehaviour
         // Someone who leaves while in training leaves the training list too.
         GroupManager.Instance.OnEducating.Remove(this);
         StopAllCoroutines();
-        Singleton<ObjectPool>.Instance.PushToPool(ObjectName, gameObject);
+        ObjectPool.Instance.PushToPool(ObjectName, gameObject);
         gameObject.SetActive(false);
     }
 }

@@ -52,7 +52,7 @@ public class Subscriber : MonoBehaviour
         // Colour and isActive are reset before pooling so a reused icon starts opaque and moving.
         SubscriberImage.color = new Color32(255, 255, 255, 255);
         isActive = true;
-        Singleton<ObjectPool>.Instance.PushToPool(ObjectName, gameObject);
+        ObjectPool.Instance.PushToPool(ObjectName, gameObject);
         gameObject.SetActive(false);
     }
 }

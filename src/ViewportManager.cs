@@ -49,13 +49,13 @@ public class ViewportManager : MonoBehaviour
         for (int i = 0; i < MARow.Count; i++)
         {
             MARow[i].TradingCompany = null;
-            Singleton<ObjectPool>.Instance.PushToPool("MAUI", MARow[i].gameObject);
+            ObjectPool.Instance.PushToPool("MAUI", MARow[i].gameObject);
         }
         MARow.Clear();
 
         for (int i = 0; i < Market.Count; i++)
         {
-            GameObject NewRow = Singleton<ObjectPool>.Instance.PopFromPool("MAUI");
+            GameObject NewRow = ObjectPool.Instance.PopFromPool("MAUI");
             UIObjectMA Row = NewRow.GetComponent<UIObjectMA>();
             NewRow.transform.SetParent(Parent, false);
             NewRow.transform.localScale = new Vector3(1f, 1f);
@@ -148,7 +148,7 @@ public class ViewportManager : MonoBehaviour
 
     void AddGameBar(string PoolName, Transform Parent, GameInformation Game, int RankNumber, float Fill)
     {
-        GameObject NewBar = Singleton<ObjectPool>.Instance.PopFromPool(PoolName);
+        GameObject NewBar = ObjectPool.Instance.PopFromPool(PoolName);
         UIObjectGameBar Bar = NewBar.GetComponent<UIObjectGameBar>();
         NewBar.transform.SetParent(Parent, false);
         NewBar.transform.localScale = new Vector3(1f, 1f);
@@ -162,7 +162,7 @@ public class ViewportManager : MonoBehaviour
     {
         for (int i = 0; i < GameBar.Count; i++)
         {
-            Singleton<ObjectPool>.Instance.PushToPool(PoolName, GameBar[i].gameObject);
+            ObjectPool.Instance.PushToPool(PoolName, GameBar[i].gameObject);
         }
         GameBar.Clear();
     }
