@@ -284,7 +284,7 @@ public class DataManager : MonoBehaviour
                 else
                 {
                     List<StaffInformation> OnEducating = new List<StaffInformation>();
-                    List<StaffInformation> Reverse = new List<StaffInformation>();
+                    List<StaffInformation> SortedByTime = new List<StaffInformation>();
 
                     float MaxTime = 3600;
 
@@ -296,7 +296,7 @@ public class DataManager : MonoBehaviour
                     for (int i = 0; i < OnEducating.Count;)
                     {
                         float MinTime = 3600;
-                        int num = 0;
+                        int MinIndex = 0;
 
                         for (int j = 0; j < OnEducating.Count; j++)
                         {
@@ -307,23 +307,23 @@ public class DataManager : MonoBehaviour
                                 if (OnEducating[j].EducationTime >= MaxTime)
                                     MaxTime = OnEducating[j].EducationTime;
 
-                                num = j;
+                                MinIndex = j;
                             }
                         }
 
-                        Reverse.Add(OnEducating[num]);
-                        OnEducating.Remove(OnEducating[num]);
+                        SortedByTime.Add(OnEducating[MinIndex]);
+                        OnEducating.Remove(OnEducating[MinIndex]);
                     }
 
 
-                    string titleText = string.Format("Completed {0} worker education out of {1}", Reverse.Count / 2, Reverse.Count);
-                    long deliveryTime = (long)Reverse[(Reverse.Count / 2) - 1].EducationTime;
+                    string titleText = string.Format("Completed {0} worker education out of {1}", SortedByTime.Count / 2, SortedByTime.Count);
+                    long deliveryTime = (long)SortedByTime[(SortedByTime.Count / 2) - 1].EducationTime;
                     Notification notification = new Notification("cap1", "Capitalist I", titleText);
                     NotificationManager.ShowNotification(NotificationNumber, notification, deliveryTime);
                     NotificationNumber++;
 
                     string titleText2 = "Completed all workers education!";
-                    long deliveryTime2 = (long)Reverse[Reverse.Count - 1].EducationTime;
+                    long deliveryTime2 = (long)SortedByTime[SortedByTime.Count - 1].EducationTime;
                     Notification notification2 = new Notification("cap1", "Capitalist I", titleText2);
                     NotificationManager.ShowNotification(NotificationNumber, notification2, deliveryTime2);
                     NotificationNumber++;
@@ -402,9 +402,6 @@ public class DataManager : MonoBehaviour
             savetimeUntilnow += 1;
 
             #region String
-            string BundleVersion = string.Format("version", new object[0]);
-            string SaveTime = string.Format("ST", new object[0]);
-            string NewUser = string.Format("isNew", new object[0]);
             string IAP_isNoAdUser = string.Format("iap_noad;", new object[0]);
             string IAP_Fab3 = string.Format("iap_f3;", new object[0]);
             string IAP_Fab5 = string.Format("iap_f5;", new object[0]);
@@ -419,26 +416,6 @@ public class DataManager : MonoBehaviour
             string IAP_Specialistdes = string.Format("iap_spdes;", new object[0]);
             string IAP_Specialistpm = string.Format("iap_sppm;", new object[0]);
             string IAP_Specialistmarket = string.Format("iap_spmarket;", new object[0]);
-            string Sound_Mute = string.Format("sound_mute", new object[0]);
-
-            string Tutorial_Number = string.Format("tuto_number", new object[0]);
-
-
-            string Acheive_Facebook = string.Format("Achieve_snsf", new object[0]);
-            string Acheive_Youtube = string.Format("Achieve_snsy", new object[0]);
-            string Acheive_Instagram = string.Format("Achieve_snsi", new object[0]);
-            string Acheive_Twitter = string.Format("Achieve_snst", new object[0]);
-
-            string Market_GlobalCompanyTime = string.Format("market_buyingtime", new object[0]);
-
-            string AD_Subscriber = string.Format("Ad_sub", new object[0]);
-            string AD_FreeReview_On = string.Format("Ad_freeon", new object[0]);
-
-            string Translate_MyLanguage = string.Format("trans_my", new object[0]);
-
-            string AD_Share = string.Format("Ad_share", new object[0]);
-
-            string RateUs = string.Format("Rate", new object[0]);
             #endregion
 
             Version = Application.version;
@@ -939,12 +916,6 @@ public class DataManager : MonoBehaviour
             LoadingScene.SetActive(true);
 
             #region String
-            string BundleVersion = string.Format("version", new object[0]);
-            string SaveTime = string.Format("ST", new object[0]);
-
-            string NewUser = string.Format("isNew", new object[0]);
-            string RateUs = string.Format("Rate", new object[0]);
-
             string IAP_isNoAdUser = string.Format("iap_noad;", new object[0]);
             string IAP_Fab3 = string.Format("iap_f3;", new object[0]);
             string IAP_Fab5 = string.Format("iap_f5;", new object[0]);
@@ -959,33 +930,18 @@ public class DataManager : MonoBehaviour
             string IAP_Specialistdes = string.Format("iap_spdes;", new object[0]);
             string IAP_Specialistpm = string.Format("iap_sppm;", new object[0]);
             string IAP_Specialistmarket = string.Format("iap_spmarket;", new object[0]);
-            string Sound_Mute = string.Format("sound_mute", new object[0]);
-
-            string Tutorial_Number = string.Format("tuto_number", new object[0]);
-
-            string Acheive_Facebook = string.Format("Achieve_snsf", new object[0]);
-            string Acheive_Youtube = string.Format("Achieve_snsy", new object[0]);
-            string Acheive_Instagram = string.Format("Achieve_snsi", new object[0]);
-            string Acheive_Twitter = string.Format("Achieve_snst", new object[0]);
-
-            string Market_GlobalCompanyTime = string.Format("market_buyingtime", new object[0]);
-            string AD_Subscriber = string.Format("Ad_sub", new object[0]);
-            string AD_FreeReview_On = string.Format("Ad_freeon", new object[0]);
-            string Translate_MyLanguage = string.Format("trans_my", new object[0]);
-
-            string AD_Share = string.Format("Ad_share", new object[0]);
             #endregion
 
 
-            int SavedTimeCheckForData = PlayerPrefs.GetInt(string.Format("ST", new object[0]));
+            int SavedTimeCheckForData = PlayerPrefs.GetInt(SaveTime);
 
             savetimeUntilnow = SavedTimeCheckForData;
 
             if (SavedTimeCheckForData > 0)
             {
-                string Data0000 = PlayerPrefs.GetString(BundleVersion, "none");
-                int Data0001 = PlayerPrefs.GetInt(NewUser);
-                int Data0002 = PlayerPrefs.GetInt(RateUs, -1);
+                string DataVersion = PlayerPrefs.GetString(BundleVersion, "none");
+                int DataNewUser = PlayerPrefs.GetInt(NewUser);
+                int DataRateUs = PlayerPrefs.GetInt(RateUs, -1);
                 //iap
                 int Data0003 = PlayerPrefs.GetInt(IAP_isNoAdUser);
                 int Data0004 = PlayerPrefs.GetInt(IAP_Fab3);
@@ -1001,39 +957,39 @@ public class DataManager : MonoBehaviour
                 int Data0014 = PlayerPrefs.GetInt(IAP_Specialistdes);
                 int Data0015 = PlayerPrefs.GetInt(IAP_Specialistpm);
                 int Data0016 = PlayerPrefs.GetInt(IAP_Specialistmarket);
-                int Data0017 = PlayerPrefs.GetInt(Sound_Mute);
+                int DataSoundMute = PlayerPrefs.GetInt(Sound_Mute);
 
 
                 //Tutorial
-                float Data0018 = PlayerPrefs.GetFloat(Tutorial_Number);
+                float DataTutorialNumber = PlayerPrefs.GetFloat(Tutorial_Number);
 
                 //Achieve
-                int Data0020 = PlayerPrefs.GetInt(Acheive_Facebook);
-                int Data0021 = PlayerPrefs.GetInt(Acheive_Youtube);
-                int Data0022 = PlayerPrefs.GetInt(Acheive_Instagram);
-                int Data0023 = PlayerPrefs.GetInt(Acheive_Twitter);
+                int DataAcheiveFacebook = PlayerPrefs.GetInt(Acheive_Facebook);
+                int DataAcheiveYoutube = PlayerPrefs.GetInt(Acheive_Youtube);
+                int DataAcheiveInstagram = PlayerPrefs.GetInt(Acheive_Instagram);
+                int DataAcheiveTwitter = PlayerPrefs.GetInt(Acheive_Twitter);
 
-                float Data0024 = PlayerPrefs.GetFloat(Market_GlobalCompanyTime);
+                float DataGlobalCompanyTime = PlayerPrefs.GetFloat(Market_GlobalCompanyTime);
 
-                int Data0025 = PlayerPrefs.GetInt(AD_Subscriber);
-                float Data0026 = PlayerPrefs.GetFloat(AD_FreeReview_On);
+                int DataSubscriber = PlayerPrefs.GetInt(AD_Subscriber);
+                float DataFreeReviewOn = PlayerPrefs.GetFloat(AD_FreeReview_On);
 
-                string Data0027 = PlayerPrefs.GetString(Translate_MyLanguage);
+                string DataMyLanguage = PlayerPrefs.GetString(Translate_MyLanguage);
 
-                int Data0028 = PlayerPrefs.GetInt(AD_Share);
+                int DataTheNumberOfShare = PlayerPrefs.GetInt(AD_Share);
 
 
 
                 LoadingFloat = 0.15f;
-                LoadingBar.fillAmount = LoadingFloat / 1f;
+                LoadingBar.fillAmount = LoadingFloat;
                 yield return new WaitForSeconds(1f);
-                if (Data0000 != "none")
-                    Version = Data0000;
+                if (DataVersion != "none")
+                    Version = DataVersion;
 
-                if (Data0002 >= 1)
+                if (DataRateUs >= 1)
                     FinishRate = true;
 
-                if (Data0001 == 1)
+                if (DataNewUser == 1)
                 {
                     isNew = false;
 
@@ -1102,36 +1058,36 @@ public class DataManager : MonoBehaviour
                 IAPManager.Instance.CheckButtonInterActive();
                 #endregion
                 LoadingFloat = 0.25f;
-                LoadingBar.fillAmount = LoadingFloat / 1f;
+                LoadingBar.fillAmount = LoadingFloat;
                 yield return new WaitForSeconds(1f);
-                if (Data0017 == 1)
+                if (DataSoundMute == 1)
                 {
                     SoundManager.instance.isBGMMute = true;
                     SoundManager.instance.BGmusicAudio.mute = true;
                 }
 
-                TutorialManager.Instance.TutorialNumber = Data0018;
+                TutorialManager.Instance.TutorialNumber = DataTutorialNumber;
                 TutorialManager.Instance.GuideImage_Open();
-                TranslateManager.Instance.MyLanguage = Data0027;
+                TranslateManager.Instance.MyLanguage = DataMyLanguage;
                 TranslateManager.Instance.TranslateLanguage();
 
                 LoadingFloat = 0.35f;
-                LoadingBar.fillAmount = LoadingFloat / 1f;
+                LoadingBar.fillAmount = LoadingFloat;
                 yield return new WaitForSeconds(1f);
 
-                if (Data0020 == 1)
+                if (DataAcheiveFacebook == 1)
                 {
                     AcheivementManager.Instance.C_Facebook = true;
                 }
-                if (Data0021 == 1)
+                if (DataAcheiveYoutube == 1)
                 {
                     AcheivementManager.Instance.C_Youtube = true;
                 }
-                if (Data0022 == 1)
+                if (DataAcheiveInstagram == 1)
                 {
                     AcheivementManager.Instance.C_Instagram = true;
                 }
-                if (Data0023 == 1)
+                if (DataAcheiveTwitter == 1)
                 {
                     AcheivementManager.Instance.C_Twitter = true;
                 }
@@ -1147,16 +1103,16 @@ public class DataManager : MonoBehaviour
                 }
                 AcheivementManager.Instance.CurrentGoalStatus(0);
 
-                MarketManager.Instance.GlobalCompanyTime = Data0024;
+                MarketManager.Instance.GlobalCompanyTime = DataGlobalCompanyTime;
 
-                AdManager.Instance.Subscriber = Data0025;
-                AdManager.Instance.FreeReview.FreeReview_On_GameObject.FreeReview_On = Data0026;
+                AdManager.Instance.Subscriber = DataSubscriber;
+                AdManager.Instance.FreeReview.FreeReview_On_GameObject.FreeReview_On = DataFreeReviewOn;
 
-                AdManager.Instance.TheNumberOfShare = Data0028;
+                AdManager.Instance.TheNumberOfShare = DataTheNumberOfShare;
 
 
                 LoadingFloat = 0.55f;
-                LoadingBar.fillAmount = LoadingFloat / 1f;
+                LoadingBar.fillAmount = LoadingFloat;
                 yield return new WaitForSeconds(1f);
 
                 #region 중요데이터
@@ -1302,9 +1258,9 @@ public class DataManager : MonoBehaviour
 
                         PI.PlayerProfile = DataPlayerProfile;
 
-                        PI.PlayerMainScreenProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
-                        PI.PlayerProfileScreenProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
-                        PI.CameraProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
+                        PI.PlayerMainScreenProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[PI.PlayerProfile - 1];
+                        PI.PlayerProfileScreenProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[PI.PlayerProfile - 1];
+                        PI.CameraProfile.GetComponent<Image>().sprite = UIAnimationManager.Instance.PlayerImage[PI.PlayerProfile - 1];
                         PI.CompanyProfileScreenLogo.GetComponent<Image>().sprite = UIAnimationManager.Instance.CompanyLogo[DataPlayerCompanyLogo];
                     }
 
@@ -1313,11 +1269,11 @@ public class DataManager : MonoBehaviour
 
                     if (DataDoIHaveCompany == 1)
                     {
-                        GameObject gameObject1 = Singleton<ObjectPool>.Instance.PopFromPool("Company", null);
+                        GameObject CompanyObject = ObjectPool.Instance.PopFromPool("Company");
 
-                        gameObject1.transform.SetParent(PI.transform, worldPositionStays: false);
+                        CompanyObject.transform.SetParent(PI.transform, worldPositionStays: false);
 
-                        CompanyInformation CI = gameObject1.GetComponent<CompanyInformation>();
+                        CompanyInformation CI = CompanyObject.GetComponent<CompanyInformation>();
 
                         #region Animation
                         GroupManager.Instance.CarPersonAnimation.Add(CI);
@@ -1325,15 +1281,15 @@ public class DataManager : MonoBehaviour
                         PI.MyCompany = CI;
                         #endregion
 
-                        gameObject1.transform.position = PI.transform.position;
+                        CompanyObject.transform.position = PI.transform.position;
 
                         CI.gameObject.SetActive(true);
 
                         PI.CompanyLogo = DataPlayerCompanyLogo;
 
-                        PI.MyCompany.CompanyLogo = UIAnimationManager.Instance.CompanyLogo[(PI.CompanyLogo)];
-                        PI.MyCompany.UI_CompanyLogo.sprite = UIAnimationManager.Instance.CompanyLogo[(PI.CompanyLogo)];
-                        PI.MyCompany.CompanyBI = UIAnimationManager.Instance.CompanyBI[(PI.CompanyLogo)];
+                        PI.MyCompany.CompanyLogo = UIAnimationManager.Instance.CompanyLogo[PI.CompanyLogo];
+                        PI.MyCompany.UI_CompanyLogo.sprite = UIAnimationManager.Instance.CompanyLogo[PI.CompanyLogo];
+                        PI.MyCompany.CompanyBI = UIAnimationManager.Instance.CompanyBI[PI.CompanyLogo];
                         PI.MyCompany.CompanyName = DataCompanyName;
                         PI.MyCompany.BuildingNumber = DataBuilding_Number;
                         PI.MyCompany.CompanyCapital = DataCompanyCapital;
@@ -1405,10 +1361,10 @@ public class DataManager : MonoBehaviour
                                 float DataStaffWorkingTime = PlayerPrefs.GetFloat(Company_StaffWorkingTime);
 
 
-                                GameObject gameObject2 = Singleton<ObjectPool>.Instance.PopFromPool("Staff", null);
-                                StaffInformation SI = gameObject2.GetComponent<StaffInformation>();
+                                GameObject StaffObject = ObjectPool.Instance.PopFromPool("Staff");
+                                StaffInformation SI = StaffObject.GetComponent<StaffInformation>();
                                 PI.MyCompany.CompanyStaff.Add(SI);
-                                gameObject2.SetActive(true);
+                                StaffObject.SetActive(true);
                                 if (DataStaffisSpecialist == 1)
                                 {
                                     SI.isSpecialist = true;
@@ -1418,11 +1374,11 @@ public class DataManager : MonoBehaviour
                                 SI.Salary = DataSalary;
                                 if (SI.isSpecialist == true && SI.Salary == 0)
                                 {
-                                    SI.StaffImage = UIAnimationManager.Instance.PlayerImage[(PI.PlayerProfile - 1)];
+                                    SI.StaffImage = UIAnimationManager.Instance.PlayerImage[PI.PlayerProfile - 1];
                                 }
                                 else
                                 {
-                                    SI.StaffImage = UIAnimationManager.Instance.StaffImage[(SI.StaffImageNumber)];
+                                    SI.StaffImage = UIAnimationManager.Instance.StaffImage[SI.StaffImageNumber];
                                 }
                                 SI.Skill_Dev = DataSkill_Dev;
                                 SI.Skill_Design = DataSkill_Design;
@@ -1521,11 +1477,11 @@ public class DataManager : MonoBehaviour
                                 int DataGameMarketer1 = PlayerPrefs.GetInt(Company_GameMarketer1, -1);
                                 int DataGameMarketer2 = PlayerPrefs.GetInt(Company_GameMarketer2, -1);
 
-                                GameObject gameObject3 = Singleton<ObjectPool>.Instance.PopFromPool("Game", null);
-                                GameInformation GI = gameObject3.GetComponent<GameInformation>();
+                                GameObject GameCard = ObjectPool.Instance.PopFromPool("Game");
+                                GameInformation GI = GameCard.GetComponent<GameInformation>();
                                 GI.MyCompany = PI.MyCompany;
                                 PI.MyCompany.CompanyGame.Add(GI);
-                                gameObject3.SetActive(true);
+                                GameCard.SetActive(true);
                                 GI.GameName = DataGameName;
                                 GI.GameGenre = DataGameGenre;
 
@@ -1693,7 +1649,7 @@ public class DataManager : MonoBehaviour
                 }
 
                 LoadingFloat = 0.85f;
-                LoadingBar.fillAmount = LoadingFloat / 1f;
+                LoadingBar.fillAmount = LoadingFloat;
 
                 TranslateManager.Instance.MA_Rest();
                 yield return new WaitForSeconds(1f);
@@ -1715,7 +1671,7 @@ public class DataManager : MonoBehaviour
             else
             {
                 LoadingFloat = 0.45f;
-                LoadingBar.fillAmount = LoadingFloat / 1f;
+                LoadingBar.fillAmount = LoadingFloat;
 
                 TutorialManager.Instance.GuideImage_Open();
 
@@ -1743,7 +1699,7 @@ public class DataManager : MonoBehaviour
 
 
         LoadingFloat = 1;
-        LoadingBar.fillAmount = LoadingFloat / 1f;
+        LoadingBar.fillAmount = LoadingFloat;
 
 
         LoadingScene.SetActive(false);
