@@ -542,7 +542,7 @@ public class ButtonEvent : MonoBehaviour
             AcheivementManager.Instance.CurrentProcess[9]++;
         }
 
-        // Resets the cooldown before the next free subsidy ad is offered.
+        // The free review ad is offered again only after 90 s.
         AdManager.Instance.FreeReviewAdTime = 90;
         AcheivementManager.Instance.CurrentGoalStatus(10);
 
@@ -1005,7 +1005,7 @@ public class ButtonEvent : MonoBehaviour
             }
         }
     }
-    public void Staff_EducationStart(int WhichTeam)
+    public void Staff_EducationStart(int WhichSkill)
     {
         if(DataManager.Instance.isNew)
         {
@@ -1015,9 +1015,9 @@ public class ButtonEvent : MonoBehaviour
                 TutorialManager.Instance.GuideImage_Open();
             }
         }
-        // Team 1 to 4 map to dev, design, product management and marketing; a skill already at 100
+        // Skill 1 to 4 map to dev, design, product management and marketing; a skill already at 100
         // or more cannot be trained and shows alarm 12.
-        if (WhichTeam == 1)
+        if (WhichSkill == 1)
         {
             if (ProfileInformation.Skill_Dev < 100f)
             {
@@ -1032,7 +1032,7 @@ public class ButtonEvent : MonoBehaviour
                 AlarmManager.Instance.CheckAlarm(12);
             }
         }
-        if (WhichTeam == 2)
+        if (WhichSkill == 2)
         {
             if (ProfileInformation.Skill_Design < 100f)
             {
@@ -1047,7 +1047,7 @@ public class ButtonEvent : MonoBehaviour
                 AlarmManager.Instance.CheckAlarm(12);
             }
         }
-        if (WhichTeam == 3)
+        if (WhichSkill == 3)
         {
             if (ProfileInformation.Skill_ProductManagement < 100f)
             {
@@ -1062,7 +1062,7 @@ public class ButtonEvent : MonoBehaviour
                 AlarmManager.Instance.CheckAlarm(12);
             }
         }
-        if (WhichTeam == 4)
+        if (WhichSkill == 4)
         {
             if (ProfileInformation.Skill_Marketing < 100f)
             {
@@ -2145,8 +2145,7 @@ public class ButtonEvent : MonoBehaviour
         ShakingPosition = transform.localPosition;
         ShakingRotation = transform.localRotation;
         shake_intensity = shakeStrength;
-        // Started by name so StopCoroutine("ShakeIt") can end it; a second call while one is
-        // running starts a second loop over the same fields, which makes the decay twice as fast.
+        // A second call while one is running starts a second loop over the same fields, which makes the decay twice as fast.
         StartCoroutine("ShakeIt");
     }
 }
