@@ -84,21 +84,21 @@ public partial class CompanyInformation : MonoBehaviour
 	{
 		// Index 0 is skipped because the range starts at 1. The call retries recursively until it
 		// picks an unused name, so it never ends if every name is taken.
-		int NameLength = Random.Range(1, TranslateManager.Instance.TotalAICompanyName);
-		bool NameLengthCheck = true;
+		int NameNumber = Random.Range(1, TranslateManager.Instance.TotalAICompanyName);
+		bool NameUnused = true;
 	
 		// Class Count loop
 		for(int i = 0; i < GroupManager.Instance.CarPersonAnimation.Count; i++)
 		{
 			// Same Company Name Checking
-			if(GroupManager.Instance.CarPersonAnimation[i].CompanyName == TranslateManager.Instance.NameWords[3][NameLength])
+			if(GroupManager.Instance.CarPersonAnimation[i].CompanyName == TranslateManager.Instance.NameWords[3][NameNumber])
 			{
-				NameLengthCheck = false;
+				NameUnused = false;
 			}
 		}
-		if(NameLengthCheck)
+		if(NameUnused)
 		{
-			CompanyName = string.Format("{0}", TranslateManager.Instance.NameWords[3][NameLength]);
+			CompanyName = string.Format("{0}", TranslateManager.Instance.NameWords[3][NameNumber]);
 		}
 		else
 		{
@@ -395,22 +395,22 @@ public partial class CompanyInformation : MonoBehaviour
 							// M&A for Local Company
 							if(MarketManager.Instance.MALocalMarket.Count > 0)
 							{
-								int Getnumber = Random.Range(0, MarketManager.Instance.MALocalMarket.Count);
-								if(CompanyCash > MarketManager.Instance.MALocalMarket[Getnumber].CompanySellingNumber)
+								int SellerIndex = Random.Range(0, MarketManager.Instance.MALocalMarket.Count);
+								if(CompanyCash > MarketManager.Instance.MALocalMarket[SellerIndex].CompanySellingNumber)
 								{
-									CompanyCash -= MarketManager.Instance.MALocalMarket[Getnumber].CompanySellingNumber;
-									CompanyMACost -= MarketManager.Instance.MALocalMarket[Getnumber].CompanySellingNumber;
-									if(MarketManager.Instance.MALocalMarket[Getnumber].Owner != null)
+									CompanyCash -= MarketManager.Instance.MALocalMarket[SellerIndex].CompanySellingNumber;
+									CompanyMACost -= MarketManager.Instance.MALocalMarket[SellerIndex].CompanySellingNumber;
+									if(MarketManager.Instance.MALocalMarket[SellerIndex].Owner != null)
 									{
 										// The seller's owner is paid before its assets and games
 										// move. ResetAll comes last because it clears Owner and
 										// the company's lists.
-										MarketManager.Instance.MALocalMarket[Getnumber].Owner.PlayerCash += MarketManager.Instance.MALocalMarket[Getnumber].CompanySellingNumber;
+										MarketManager.Instance.MALocalMarket[SellerIndex].Owner.PlayerCash += MarketManager.Instance.MALocalMarket[SellerIndex].CompanySellingNumber;
 
-										MarketManager.Instance.MALocalMarket[Getnumber].MA_AssetMove(this);
-										MarketManager.Instance.MALocalMarket[Getnumber].MA_GameMove(this, false);
+										MarketManager.Instance.MALocalMarket[SellerIndex].MA_AssetMove(this);
+										MarketManager.Instance.MALocalMarket[SellerIndex].MA_GameMove(this, false);
 
-										MarketManager.Instance.MALocalMarket[Getnumber].ResetAll();
+										MarketManager.Instance.MALocalMarket[SellerIndex].ResetAll();
 										if(MenuManager.Instance.MA_LocalViewportManager.gameObject.activeSelf == true)
 										{
 											MenuManager.Instance.MA_LocalViewportManager.MA_LocalMarket();
@@ -477,17 +477,17 @@ public partial class CompanyInformation : MonoBehaviour
 		// For Competitor
 		if(BuildingNumber != 0)
 		{
-			bool Check = true;
+			bool NoGameInDevelopment = true;
 			// A new competitor game starts only when none is under development, so each bot has at
 			// most one game in progress from this path.
 			for(int i = 0; i < CompanyGame.Count; i++)
 			{
 				if(CompanyGame[i].isOnDevelopement)
 				{
-					Check = false;
+					NoGameInDevelopment = false;
 				}
 			}
-			if(Check)
+			if(NoGameInDevelopment)
 			{
 				DevelopCompetitiorGame(false);
 			}
@@ -639,41 +639,39 @@ public partial class CompanyInformation : MonoBehaviour
 	// Game Estimated Total Point
 	public void Competitor_Estimated_TotalPoint(GameInformation NewGame)
 	{
-		float Gen1 = 0;
-		float Gen2 = 0;
-		float Gen3 = 0;
-		float Gen4 = 0;
+		float DevPoint = 0;
+		float DesignPoint = 0;
+		float PMPoint = 0;
+		float MarketerPoint = 0;
 		// Integer Range gives 15 to 24, so the zero checks below never match. Review is 3 to 4.8,
 		// ARPU is 6 to 9.6, and CPI_Design is about 1.04 to 1.67.
-		Gen1 = Random.Range(15, 25);
-		Gen2 = Random.Range(15, 25);
-		Gen3 = Random.Range(15, 25);
-		Gen4 = Random.Range(15, 25);
+		DevPoint = Random.Range(15, 25);
+		DesignPoint = Random.Range(15, 25);
+		PMPoint = Random.Range(15, 25);
+		MarketerPoint = Random.Range(15, 25);
 
-		float R = Gen1/5;
-		NewGame.Review = R;
-		if(Gen1 == 0)
+		NewGame.Review = DevPoint/5;
+		if(DevPoint == 0)
 		{
 			NewGame.Review = 0;
 			Debug.Log("1");
 		}
 		NewGame.Retention = NewGame.Review / 8;
 
-		float A = (Gen3 / 25) * 10;
-		NewGame.ARPU = A;
-		if(Gen3 == 0)
+		NewGame.ARPU = (PMPoint / 25) * 10;
+		if(PMPoint == 0)
 		{
 			NewGame.ARPU = 0;
 		}
 
-		float Ci = 25 / Gen2;
-		if(Gen2 == 0)
+		float Ci = 25 / DesignPoint;
+		if(DesignPoint == 0)
 		{
 			Ci = 25;
 		}
 		NewGame.CPI_Design = Ci;
-		float Ma = (Gen4 / 25) * (NewGame.CPI_Design * 0.9f);
-		if(Gen4 == 0)
+		float Ma = (MarketerPoint / 25) * (NewGame.CPI_Design * 0.9f);
+		if(MarketerPoint == 0)
 		{
 			Ma = 0;
 		}
@@ -795,8 +793,8 @@ public partial class CompanyInformation : MonoBehaviour
 		CheckGlobalOwnerNameSetting();
 		CheckGlobalCompanyNameSetting();
 
-		int GetNumber = Random.Range(0, UIAnimationManager.Instance.CompanyLogoCount.Count);
-		CompanyLogo = UIAnimationManager.Instance.CompanyLogo[GetNumber];
+		int LogoNumber = Random.Range(0, UIAnimationManager.Instance.CompanyLogoCount.Count);
+		CompanyLogo = UIAnimationManager.Instance.CompanyLogo[LogoNumber];
 		// The integer Range excludes the upper bound, so cash gains 200,000,000 to 999,999,999 and
 		// the level is 4 to 9.
 		CompanyCash += Random.Range(200000000, 1000000000);
@@ -813,8 +811,8 @@ public partial class CompanyInformation : MonoBehaviour
 
 	public void CheckGlobalCompanyNameSetting()
 	{
-		int NameLength = Random.Range(1, TranslateManager.Instance.TotalGlobalCompanyName);
-		bool NameLengthCheck = true;
+		int NameNumber = Random.Range(1, TranslateManager.Instance.TotalGlobalCompanyName);
+		bool NameUnused = true;
 	
 		// Class Count loop
 		for(int i = 0; i < MarketManager.Instance.MAGlobalMarket.Count; i++)
@@ -822,24 +820,24 @@ public partial class CompanyInformation : MonoBehaviour
 			if(DataManager.Instance.isNew == false)
 			{
 				// Same Company Name Checking
-				if(GroupManager.Instance.Player.MyCompany.CompanyName == TranslateManager.Instance.NameWords[4][NameLength])
+				if(GroupManager.Instance.Player.MyCompany.CompanyName == TranslateManager.Instance.NameWords[4][NameNumber])
 				{
-					NameLengthCheck = false;
+					NameUnused = false;
 				}
 			}
 
 			if(MarketManager.Instance.MAGlobalMarket[i].Owner == null)
 			{
 				// Same Company Name Checking
-				if(MarketManager.Instance.MAGlobalMarket[i].CompanyName == TranslateManager.Instance.NameWords[4][NameLength])
+				if(MarketManager.Instance.MAGlobalMarket[i].CompanyName == TranslateManager.Instance.NameWords[4][NameNumber])
 				{
-					NameLengthCheck = false;
+					NameUnused = false;
 				}
 			}
 		}
-		if(NameLengthCheck)
+		if(NameUnused)
 		{
-			CompanyName = string.Format("{0}", TranslateManager.Instance.NameWords[4][NameLength]);
+			CompanyName = string.Format("{0}", TranslateManager.Instance.NameWords[4][NameNumber]);
 		}
 		else
 		{
@@ -849,8 +847,8 @@ public partial class CompanyInformation : MonoBehaviour
 
 	public void CheckGlobalOwnerNameSetting()
 	{
-		int NameLength = Random.Range(1, TranslateManager.Instance.TotalGlobalOwnerName);
-		bool NameLengthCheck = true;
+		int NameNumber = Random.Range(1, TranslateManager.Instance.TotalGlobalOwnerName);
+		bool NameUnused = true;
 	
 		// Class Count loop
 		for(int i = 0; i < MarketManager.Instance.MAGlobalMarket.Count; i++)
@@ -858,24 +856,24 @@ public partial class CompanyInformation : MonoBehaviour
 			if(DataManager.Instance.isNew == false)
 			{
 				// Same Owner Name Checking
-				if(TranslateManager.Instance.NameWords[5][NameLength] == GroupManager.Instance.Player.PlayerName)
+				if(TranslateManager.Instance.NameWords[5][NameNumber] == GroupManager.Instance.Player.PlayerName)
 				{
-					NameLengthCheck = false;
+					NameUnused = false;
 				}
 			}
 
 			if(MarketManager.Instance.MAGlobalMarket[i].Owner == null)
 			{
 				// Same Owner Name Checking
-				if(MarketManager.Instance.MAGlobalMarket[i].OwnerNameIfGlobal == TranslateManager.Instance.NameWords[5][NameLength])
+				if(MarketManager.Instance.MAGlobalMarket[i].OwnerNameIfGlobal == TranslateManager.Instance.NameWords[5][NameNumber])
 				{
-					NameLengthCheck = false;
+					NameUnused = false;
 				}
 			}
 		}
-		if(NameLengthCheck)
+		if(NameUnused)
 		{
-			OwnerNameIfGlobal = string.Format("{0}", TranslateManager.Instance.NameWords[5][NameLength]);
+			OwnerNameIfGlobal = string.Format("{0}", TranslateManager.Instance.NameWords[5][NameNumber]);
 		}
 		else
 		{

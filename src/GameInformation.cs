@@ -66,9 +66,9 @@ public class GameInformation : MonoBehaviour
     IEnumerator OnDeveloping ()
     {
         WaitForSeconds Delay = new WaitForSeconds(1);
-        bool True = true;
+        bool Developing = true;
 
-        while (True)
+        while (Developing)
         {
             // Each one-second tick takes 1 off TimeToDevelpement, so a value of 30 ends
             // development after about 30 seconds. A value already at or below zero still waits one
@@ -77,7 +77,7 @@ public class GameInformation : MonoBehaviour
 
             if (TimeToDevelpement <= 0)
             {
-                True = false;
+                Developing = false;
             }
             yield return Delay;
         }
@@ -180,19 +180,19 @@ public class GameInformation : MonoBehaviour
         {
             // The upper bound of Random.Range is excluded, so OutofFan + 1 lets a roll take every
             // fan left and the loop ends.
-            int GetValue = Random.Range(0, OutofFan + 1);
-            Download += GetValue; //다운로드를 추가로 하고
-            MyCompany.CompanyTotalDownload += GetValue;
-            Revenue += GetValue * ARPU; //수익도 발생시키지?
-            MyCompany.CompanyCash += GetValue * ARPU;
-            MyCompany.CompanyRevenue += GetValue * ARPU;
+            int NewInstalls = Random.Range(0, OutofFan + 1);
+            Download += NewInstalls; //다운로드를 추가로 하고
+            MyCompany.CompanyTotalDownload += NewInstalls;
+            Revenue += NewInstalls * ARPU; //수익도 발생시키지?
+            MyCompany.CompanyCash += NewInstalls * ARPU;
+            MyCompany.CompanyRevenue += NewInstalls * ARPU;
 
             // Each install comes out of the pending fan pool, so the loop stops after every rolled
             // fan has downloaded.
-            OutofFan -= GetValue; //이젠 해당 팬들이 떠났습니다..
+            OutofFan -= NewInstalls; //이젠 해당 팬들이 떠났습니다..
 
-            TheNumber_ActiveUser += GetValue; //인원도 추가
-            MyCompany.TheNumber_ActiveUser += GetValue;
+            TheNumber_ActiveUser += NewInstalls; //인원도 추가
+            MyCompany.TheNumber_ActiveUser += NewInstalls;
 
             if (isActiveUserOn == false) { ActiveUser(); }
 
@@ -234,16 +234,16 @@ public class GameInformation : MonoBehaviour
         {
             // The cost of each install is CPI_Design minus CPI_Marketer. For example, 1.0 - 0.2
             // gives 0.8, and 100 / 0.8 allows up to 124 installs per tick.
-            float CostPerClick = CPI_Design - CPI_Marketer;
+            float CostPerInstall = CPI_Design - CPI_Marketer;
 
-            int Success = Random.Range(0, (int)(DailyAdBudget / CostPerClick));
+            int Success = Random.Range(0, (int)(DailyAdBudget / CostPerInstall));
 
             // With fewer than 10 rolled installs, the campaign spends the whole remaining budget
             // in one go. If that buys less than one install, the budget is set to zero so the loop
             // ends.
             if (Success < 10)
             {
-                Success = (int)(AdBudget / CostPerClick);
+                Success = (int)(AdBudget / CostPerInstall);
 
                 if (Success < 1)
                 {
@@ -251,10 +251,10 @@ public class GameInformation : MonoBehaviour
                 }
             }
             
-            AdBudget -= Success * CostPerClick;
-            TotalCost += Success * CostPerClick;
-            MyCompany.CompanyCash -= Success * CostPerClick;
-            MyCompany.CompanyAdCost -= Success * CostPerClick;
+            AdBudget -= Success * CostPerInstall;
+            TotalCost += Success * CostPerInstall;
+            MyCompany.CompanyCash -= Success * CostPerInstall;
+            MyCompany.CompanyAdCost -= Success * CostPerInstall;
             // Each install raises CPI_Design by 0.0001, so 1000 installs add 0.1 to the cost of
             // each later install.
             CPI_Design += Success * 0.0001f;
@@ -310,29 +310,29 @@ public class GameInformation : MonoBehaviour
         {
             // The share of users who leave each ten-second tick is one minus Retention. For
             // example, Retention 0.8 with 1000 users removes a random 0 to 200.
-            float StayingPercent = 1 - Retention; // 1 - Retention
+            float LeavingPercent = 1 - Retention; // 1 - Retention
 
             // The +1 keeps the range valid when the product truncates to 0, and it lets the last
             // user leave.
-            int Checker = Random.Range(0, (int)(TheNumber_ActiveUser * StayingPercent) + 1);
+            int LeavingUsers = Random.Range(0, (int)(TheNumber_ActiveUser * LeavingPercent) + 1);
 
-            TheNumber_ActiveUser -= Checker;
-            MyCompany.TheNumber_ActiveUser -= Checker;
+            TheNumber_ActiveUser -= LeavingUsers;
+            MyCompany.TheNumber_ActiveUser -= LeavingUsers;
 
             // Reviews above 3 gain 1% of the leaving users as fans. Other reviews lose 10% of
             // them, and the fan count never drops below zero.
             if (Review > 3) //게임 리뷰가 좋을 때
             {
-                if (Checker * 0.01f >= 1)
+                if (LeavingUsers * 0.01f >= 1)
                 {
-                    MyCompany.TheNumber_Fan += (int)(Checker * 0.01f);
+                    MyCompany.TheNumber_Fan += (int)(LeavingUsers * 0.01f);
                 }
             }
             else
             {
-                if (MyCompany.TheNumber_Fan >= Checker * 0.1f)
+                if (MyCompany.TheNumber_Fan >= LeavingUsers * 0.1f)
                 {
-                    MyCompany.TheNumber_Fan -= (int) (Checker * 0.1f);
+                    MyCompany.TheNumber_Fan -= (int) (LeavingUsers * 0.1f);
                 }
                 else
                 {
@@ -348,7 +348,7 @@ public class GameInformation : MonoBehaviour
 
                     // Integer division, so a reviewer pops up only when at least 100 users left in
                     // this tick.
-                    if (Checker / 100 > 0)
+                    if (LeavingUsers / 100 > 0)
                     {
                         CheckReviewer();
                     }
@@ -394,17 +394,17 @@ public class GameInformation : MonoBehaviour
         // the marketing stops.
         while (AdManager.Instance.FreeReview.GetComponent<Ad_RewardedTrigger>().FreeReview_On_GameObject.gameObject.activeSelf)
         {
-            int GetValue = (int)DailyInstall;
-            Download += GetValue; //다운로드를 추가로 하고
-            MyCompany.CompanyTotalDownload += GetValue;
-            Revenue += GetValue * ARPU; //수익도 발생시키지?
-            MyCompany.CompanyCash += GetValue * ARPU;
-            MyCompany.CompanyRevenue += GetValue * ARPU;
+            int NewInstalls = (int)DailyInstall;
+            Download += NewInstalls; //다운로드를 추가로 하고
+            MyCompany.CompanyTotalDownload += NewInstalls;
+            Revenue += NewInstalls * ARPU; //수익도 발생시키지?
+            MyCompany.CompanyCash += NewInstalls * ARPU;
+            MyCompany.CompanyRevenue += NewInstalls * ARPU;
 
-            AdManager.Instance.Subscriber -= GetValue;
+            AdManager.Instance.Subscriber -= NewInstalls;
 
-            TheNumber_ActiveUser += GetValue; //인원도 추가
-            MyCompany.TheNumber_ActiveUser += GetValue;
+            TheNumber_ActiveUser += NewInstalls; //인원도 추가
+            MyCompany.TheNumber_ActiveUser += NewInstalls;
 
             TranslateManager.Instance.Player_User_Fan();
 

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Estimate panel of the new project (MenuManager.GameOnDevelopement). Each role gives a point on
-/// the 0 to 25 scale of the competitors' Gen points (CompanyInformation.Competitor_Estimated_TotalPoint),
+/// the 0 to 25 scale of the competitors' role points (CompanyInformation.Competitor_Estimated_TotalPoint),
 /// and the same formulas turn the points into the values Game_Launch copies into the new game.
 /// </summary>
 public class NewProjectPoint : MonoBehaviour
@@ -28,23 +28,23 @@ public class NewProjectPoint : MonoBehaviour
 
         // Developers make the review, designers the cost of an install, product managers the
         // revenue per user and marketers the part of the install cost they save.
-        float Gen1 = RolePoint(Project.Dev1, Project.Dev2, 0);
-        float Gen2 = RolePoint(Project.Designer1, Project.Designer2, 1);
-        float Gen3 = RolePoint(Project.PM1, Project.PM2, 2);
-        float Gen4 = RolePoint(Project.Marketer1, Project.Marketer2, 3);
+        float DevPoint = RolePoint(Project.Dev1, Project.Dev2, 0);
+        float DesignPoint = RolePoint(Project.Designer1, Project.Designer2, 1);
+        float PMPoint = RolePoint(Project.PM1, Project.PM2, 2);
+        float MarketerPoint = RolePoint(Project.Marketer1, Project.Marketer2, 3);
 
-        Project.Review = Gen1 / 5;
+        Project.Review = DevPoint / 5;
         Project.Retention = Project.Review / 8;
-        Project.ARPU = (Gen3 / 25) * 10;
+        Project.ARPU = (PMPoint / 25) * 10;
 
         // With no designer, or one whose point is under 1, an install costs 25, the most; a full
         // design team brings it down to 1.
         Project.CPI_Design = 25;
-        if (Gen2 > 1)
+        if (DesignPoint > 1)
         {
-            Project.CPI_Design = 25 / Gen2;
+            Project.CPI_Design = 25 / DesignPoint;
         }
-        Project.CPI_Marketer = (Gen4 / 25) * (Project.CPI_Design * 0.9f);
+        Project.CPI_Marketer = (MarketerPoint / 25) * (Project.CPI_Design * 0.9f);
 
         // The player's team takes the genre's full base time; competitors take 40% of it.
         int GenreNumber = System.Array.IndexOf(Genre, Project.GameGenre);
