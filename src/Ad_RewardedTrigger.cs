@@ -55,9 +55,9 @@ public class Ad_RewardedTrigger : MonoBehaviour
 
     IEnumerator FreeReviewMovingPanel()
     {
-        bool isTrue = true;
+        bool isMoving = true;
 
-        while (isTrue)
+        while (isMoving)
         {
             Vector3 dif = FreeReviewtargetPos.transform.position - FreeReview.transform.position;
 
@@ -71,7 +71,7 @@ public class Ad_RewardedTrigger : MonoBehaviour
             else
             {
                 direction *= distance;
-                isTrue = false;
+                isMoving = false;
             }
 
             FreeReview.transform.position += direction;
@@ -169,7 +169,7 @@ public class Ad_RewardedTrigger : MonoBehaviour
             FreeReview_On_Fillbar.fillAmount = FreeReview_On / FreeReview_On_Reset;
             // Rotation is 5 degrees per frame, so its speed depends on frame rate, unlike the
             // timers.
-            Active.transform.Rotate(Vector3.forward, 5, 0);
+            Active.transform.Rotate(Vector3.forward, 5, Space.World);
 
             SubscriberTime -= Time.deltaTime;
 
@@ -178,14 +178,14 @@ public class Ad_RewardedTrigger : MonoBehaviour
             if (SubscriberTime <= 0)
             {
                 GameObject Target = ObjectPool.Instance.PopFromPool("Subscriber");
-                Subscriber Target2 = Target.GetComponent<Subscriber>();
+                Subscriber SubscriberIcon = Target.GetComponent<Subscriber>();
 
                 int randomNumber = UnityEngine.Random.Range(0, this.Subscriber.Count);
 
                 Target.transform.position = this.Subscriber[randomNumber].position;
                 Target.SetActive(true);
 
-                Target2.StartAnimation();
+                SubscriberIcon.StartAnimation();
 
                 SubscriberTime = 1;
             }
@@ -204,9 +204,9 @@ public class Ad_RewardedTrigger : MonoBehaviour
 
     IEnumerator FreeReviewPanelBack()
     {
-        bool isTrue = true;
+        bool isMoving = true;
        
-        while (isTrue)
+        while (isMoving)
         {
             Vector3 dif = FreeRevieworiginalPos.transform.position - FreeReview.transform.position;
 
@@ -219,7 +219,7 @@ public class Ad_RewardedTrigger : MonoBehaviour
             else
             {
                 direction *= distance;
-                isTrue = false;
+                isMoving = false;
             }
 
             FreeReview.transform.position += direction;
@@ -246,9 +246,9 @@ public class Ad_RewardedTrigger : MonoBehaviour
 
     IEnumerator SubsidyMovingPanel()
     {
-        bool isTrue = true;
+        bool isMoving = true;
 
-        while (isTrue)
+        while (isMoving)
         {
             Vector3 dif = SubsidytargetPos.transform.position - Subsidy.transform.position;
 
@@ -260,7 +260,7 @@ public class Ad_RewardedTrigger : MonoBehaviour
             else
             {
                 direction *= distance;
-                isTrue = false;
+                isMoving = false;
             }
 
             Subsidy.transform.position += direction;
@@ -318,9 +318,9 @@ public class Ad_RewardedTrigger : MonoBehaviour
 
     IEnumerator SubsidyPanelBack()
     {
-        bool isTrue = true;
+        bool isMoving = true;
 
-        while (isTrue)
+        while (isMoving)
         {
             Vector3 dif = SubsidyoriginalPos.transform.position - Subsidy.transform.position;
 
@@ -332,7 +332,7 @@ public class Ad_RewardedTrigger : MonoBehaviour
             else
             {
                 direction *= distance;
-                isTrue = false;
+                isMoving = false;
             }
 
             Subsidy.transform.position += direction;

@@ -194,8 +194,8 @@ public class Animation_Number : MonoBehaviour
         Transform Target = UIAnimationManager.Instance.Special_TargetPos[Slot];
         Card.transform.position = UIAnimationManager.Instance.Special_StartPos[Slot].position;
         Card.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = Target.position - Card.transform.position;
             if (Dir.magnitude > 10 * Time.deltaTime)
@@ -205,7 +205,7 @@ public class Animation_Number : MonoBehaviour
             else
             {
                 Card.transform.position = Target.position;
-                IsTrue = false;
+                IsMoving = false;
             }
             yield return null;
         }

@@ -96,47 +96,31 @@ public class StaffInformation : MonoBehaviour
         {
             // Int Random.Range is max-exclusive, so the strong skill is 80..100 and the others are
             // 1..65.
-            int Skilldev = Random.Range(80, 101);
-            Skill_Dev = Skilldev;
-            int Skilldes = Random.Range(1, 66);
-            Skill_Design = Skilldes;
-            int Skillpm = Random.Range(1, 66);
-            Skill_ProductManagement = Skillpm;
-            int Skillmarket = Random.Range(1, 66);
-            Skill_Marketing = Skillmarket;
+            Skill_Dev = Random.Range(80, 101);
+            Skill_Design = Random.Range(1, 66);
+            Skill_ProductManagement = Random.Range(1, 66);
+            Skill_Marketing = Random.Range(1, 66);
         }
         if (Skill == 1)
         {
-            int Skilldev = Random.Range(1, 66);
-            Skill_Dev = Skilldev;
-            int Skilldes = Random.Range(80, 101);
-            Skill_Design = Skilldes;
-            int Skillpm = Random.Range(1, 66);
-            Skill_ProductManagement = Skillpm;
-            int Skillmarket = Random.Range(1, 66);
-            Skill_Marketing = Skillmarket;
+            Skill_Dev = Random.Range(1, 66);
+            Skill_Design = Random.Range(80, 101);
+            Skill_ProductManagement = Random.Range(1, 66);
+            Skill_Marketing = Random.Range(1, 66);
         }
         if (Skill == 2)
         {
-            int Skilldev = Random.Range(1, 66);
-            Skill_Dev = Skilldev;
-            int Skilldes = Random.Range(1, 66);
-            Skill_Design = Skilldes;
-            int Skillpm = Random.Range(80, 101);
-            Skill_ProductManagement = Skillpm;
-            int Skillmarket = Random.Range(1, 66);
-            Skill_Marketing = Skillmarket;
+            Skill_Dev = Random.Range(1, 66);
+            Skill_Design = Random.Range(1, 66);
+            Skill_ProductManagement = Random.Range(80, 101);
+            Skill_Marketing = Random.Range(1, 66);
         }
         if (Skill == 3)
         {
-            int Skilldev = Random.Range(1, 66);
-            Skill_Dev = Skilldev;
-            int Skilldes = Random.Range(1, 66);
-            Skill_Design = Skilldes;
-            int Skillpm = Random.Range(1, 66);
-            Skill_ProductManagement = Skillpm;
-            int Skillmarket = Random.Range(80, 101);
-            Skill_Marketing = Skillmarket;
+            Skill_Dev = Random.Range(1, 66);
+            Skill_Design = Random.Range(1, 66);
+            Skill_ProductManagement = Random.Range(1, 66);
+            Skill_Marketing = Random.Range(80, 101);
         }
     }
 
@@ -145,13 +129,11 @@ public class StaffInformation : MonoBehaviour
         // Without the head-hunter flag skills are 1..40; with it, 40..69.
         if(AdManager.Instance.HeadHunterReady == false)
         {
-            int Skilldev = Random.Range(1, 41);
-            Skill_Dev = Skilldev;
+            Skill_Dev = Random.Range(1, 41);
         }
         else
         {
-            int Skilldev = Random.Range(40, 70);
-            Skill_Dev = Skilldev;
+            Skill_Dev = Random.Range(40, 70);
         }
     }
 
@@ -159,13 +141,11 @@ public class StaffInformation : MonoBehaviour
     {
         if (AdManager.Instance.HeadHunterReady == false)
         {
-            int Skilldes = Random.Range(1, 41);
-            Skill_Design = Skilldes;
+            Skill_Design = Random.Range(1, 41);
         }
         else
         {
-            int Skilldes = Random.Range(40, 70);
-            Skill_Design = Skilldes;
+            Skill_Design = Random.Range(40, 70);
         }
     }
 
@@ -173,13 +153,11 @@ public class StaffInformation : MonoBehaviour
     {
         if (AdManager.Instance.HeadHunterReady == false)
         {
-            int Skillpm = Random.Range(1, 41);
-            Skill_ProductManagement = Skillpm;
+            Skill_ProductManagement = Random.Range(1, 41);
         }
         else
         {
-            int Skillpm = Random.Range(40, 70);
-            Skill_ProductManagement = Skillpm;
+            Skill_ProductManagement = Random.Range(40, 70);
         }
     }
 
@@ -187,13 +165,11 @@ public class StaffInformation : MonoBehaviour
     {
         if (AdManager.Instance.HeadHunterReady == false)
         {
-            int Skillmarket = Random.Range(1, 41);
-            Skill_Marketing = Skillmarket;
+            Skill_Marketing = Random.Range(1, 41);
         }
         else
         {
-            int Skillmarket = Random.Range(40, 70);
-            Skill_Marketing = Skillmarket;
+            Skill_Marketing = Random.Range(40, 70);
         }
     }
 

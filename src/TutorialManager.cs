@@ -11,19 +11,19 @@ public class TutorialManager : MonoBehaviour
     public GameObject FinalGuide;
     public GameObject TutorialIntroduction;
     public GameObject Greeting;
-    public List<UnityEngine.GameObject> TutorialList = new List<GameObject>();
-    public List<UnityEngine.GameObject> Tutorial1HideInspector = new List<GameObject>();
-    public List<UnityEngine.GameObject> Tutorial2HideInspector = new List<GameObject>();
-    public List<UnityEngine.GameObject> Tutorial5HideInspector = new List<GameObject>();
-    public List<UnityEngine.GameObject> Tutorial6HideInspector = new List<GameObject>();
-    public List<UnityEngine.GameObject> Tutorial7HideInspector = new List<GameObject>();
-    public List<UnityEngine.GameObject> Tutorial8HideInspector = new List<GameObject>();
-    public List<UnityEngine.GameObject> Tutorial9HideInspector = new List<GameObject>();
-    public List<UnityEngine.GameObject> Tutorial10HideInspector = new List<GameObject>();
-    public List<UnityEngine.GameObject> ProgressList = new List<GameObject>();
+    public List<GameObject> TutorialList = new List<GameObject>();
+    public List<GameObject> Tutorial1HideInspector = new List<GameObject>();
+    public List<GameObject> Tutorial2HideInspector = new List<GameObject>();
+    public List<GameObject> Tutorial5HideInspector = new List<GameObject>();
+    public List<GameObject> Tutorial6HideInspector = new List<GameObject>();
+    public List<GameObject> Tutorial7HideInspector = new List<GameObject>();
+    public List<GameObject> Tutorial8HideInspector = new List<GameObject>();
+    public List<GameObject> Tutorial9HideInspector = new List<GameObject>();
+    public List<GameObject> Tutorial10HideInspector = new List<GameObject>();
+    public List<GameObject> ProgressList = new List<GameObject>();
     public List<TutorialGuideInformation> GuideImage = new List<TutorialGuideInformation>();
-    public List<UnityEngine.GameObject> HideDuringTutorial = new List<GameObject>();
-    public List<UnityEngine.GameObject> HideAfterTutorial = new List<GameObject>();
+    public List<GameObject> HideDuringTutorial = new List<GameObject>();
+    public List<GameObject> HideAfterTutorial = new List<GameObject>();
 
     [Header("Current Tutorial")]
     public float TutorialNumber;

@@ -66,8 +66,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         while (MenuManager.Instance.InformationTab_CompanyRectTransform.transform.localScale.x <= 1f)
         {
-            float Check = MenuManager.Instance.InformationTab_CompanyRectTransform.transform.localScale.x+0.09f;
-            MenuManager.Instance.InformationTab_CompanyRectTransform.transform.localScale = new Vector2(Check, Check);
+            float NewScale = MenuManager.Instance.InformationTab_CompanyRectTransform.transform.localScale.x+0.09f;
+            MenuManager.Instance.InformationTab_CompanyRectTransform.transform.localScale = new Vector2(NewScale, NewScale);
             yield return null;
         }
         MenuManager.Instance.Resolution_Current.gameObject.SetActive(true);
@@ -143,14 +143,14 @@ public class UIAnimationManager : MonoBehaviour
             MenuManager.Instance.Resolution_Current.Staff.SetActive(true);
             for (int i = 0; i < GroupManager.Instance.Player.MyCompany.CompanyStaff.Count; i++)
             {
-                var index = ObjectPool.Instance.PopFromPool("StaffUI");
-                index.transform.SetParent(MenuManager.Instance.StaffParent, false);
-                MenuManager.Instance.StaffViewportManager.UIObject.Add(index.GetComponent<UIObjectBar>());
-                index.transform.localScale = new Vector3(1f, 1f);
-                index.SetActive(true);
-                index.GetComponent<UIObjectBar>().Staff = GroupManager.Instance.Player.MyCompany.CompanyStaff[i];
+                var StaffBar = ObjectPool.Instance.PopFromPool("StaffUI");
+                StaffBar.transform.SetParent(MenuManager.Instance.StaffParent, false);
+                MenuManager.Instance.StaffViewportManager.UIObject.Add(StaffBar.GetComponent<UIObjectBar>());
+                StaffBar.transform.localScale = new Vector3(1f, 1f);
+                StaffBar.SetActive(true);
+                StaffBar.GetComponent<UIObjectBar>().Staff = GroupManager.Instance.Player.MyCompany.CompanyStaff[i];
 
-                index.GetComponent<UIObjectBar>().Information_Staff(true);
+                StaffBar.GetComponent<UIObjectBar>().Information_Staff(true);
             }
 
         }
@@ -222,8 +222,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         PlusFan.gameObject.transform.position = MASuccessStartPos.position;
         PlusFan.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - PlusFan.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -235,7 +235,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             PlusFan.gameObject.transform.position += MoveDir;
             yield return null;
@@ -246,8 +246,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         PlusGame.gameObject.transform.position = MASuccessStartPos.position;
         PlusGame.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - PlusGame.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -259,7 +259,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             PlusGame.gameObject.transform.position += MoveDir;
             yield return null;
@@ -271,8 +271,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         PlusAsset.gameObject.transform.position = MASuccessStartPos.position;
         PlusAsset.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - PlusAsset.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -284,7 +284,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             PlusAsset.gameObject.transform.position += MoveDir;
             yield return null;
@@ -302,8 +302,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         PlusPlayerAsset.gameObject.transform.position = MASuccessStartPos.position;
         PlusPlayerAsset.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - PlusPlayerAsset.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -315,7 +315,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             PlusPlayerAsset.gameObject.transform.position += MoveDir;
             yield return null;
@@ -331,8 +331,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         NoAds.gameObject.transform.position = MASuccessStartPos.position;
         NoAds.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - NoAds.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -344,7 +344,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             NoAds.gameObject.transform.position += MoveDir;
             yield return null;
@@ -360,8 +360,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Fab3.gameObject.transform.position = MASuccessStartPos.position;
         Fab3.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Fab3.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -373,7 +373,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Fab3.gameObject.transform.position += MoveDir;
             yield return null;
@@ -390,8 +390,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Fab5.gameObject.transform.position = MASuccessStartPos.position;
         Fab5.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Fab5.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -403,7 +403,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Fab5.gameObject.transform.position += MoveDir;
             yield return null;
@@ -420,8 +420,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Fab10.gameObject.transform.position = MASuccessStartPos.position;
         Fab10.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Fab10.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -433,7 +433,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Fab10.gameObject.transform.position += MoveDir;
             yield return null;
@@ -449,8 +449,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Fab30.gameObject.transform.position = MASuccessStartPos.position;
         Fab30.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Fab30.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -462,7 +462,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Fab30.gameObject.transform.position += MoveDir;
             yield return null;
@@ -479,8 +479,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Skill_Dev.gameObject.transform.position = MASuccessStartPos.position;
         Skill_Dev.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Skill_Dev.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -492,7 +492,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Skill_Dev.gameObject.transform.position += MoveDir;
             yield return null;
@@ -508,8 +508,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Skill_Des.gameObject.transform.position = MASuccessStartPos.position;
         Skill_Des.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Skill_Des.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -521,7 +521,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Skill_Des.gameObject.transform.position += MoveDir;
             yield return null;
@@ -537,8 +537,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Skill_Pm.gameObject.transform.position = MASuccessStartPos.position;
         Skill_Pm.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Skill_Pm.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -550,7 +550,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Skill_Pm.gameObject.transform.position += MoveDir;
             yield return null;
@@ -567,8 +567,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Skill_Marketer.gameObject.transform.position = MASuccessStartPos.position;
         Skill_Marketer.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Skill_Marketer.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -580,7 +580,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Skill_Marketer.gameObject.transform.position += MoveDir;
             yield return null;
@@ -598,8 +598,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Specialist_All.gameObject.transform.position = MASuccessStartPos.position;
         Specialist_All.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Specialist_All.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -611,7 +611,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Specialist_All.gameObject.transform.position += MoveDir;
             yield return null;
@@ -627,8 +627,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Specialist_Dev.gameObject.transform.position = MASuccessStartPos.position;
         Specialist_Dev.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Specialist_Dev.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -640,7 +640,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Specialist_Dev.gameObject.transform.position += MoveDir;
             yield return null;
@@ -656,8 +656,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Specialist_Des.gameObject.transform.position = MASuccessStartPos.position;
         Specialist_Des.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Specialist_Des.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -669,7 +669,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Specialist_Des.gameObject.transform.position += MoveDir;
             yield return null;
@@ -685,8 +685,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Specialist_Pm.gameObject.transform.position = MASuccessStartPos.position;
         Specialist_Pm.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Specialist_Pm.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -698,7 +698,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Specialist_Pm.gameObject.transform.position += MoveDir;
             yield return null;
@@ -715,8 +715,8 @@ public class UIAnimationManager : MonoBehaviour
     {
         Specialist_Marketer.gameObject.transform.position = MASuccessStartPos.position;
         Specialist_Marketer.gameObject.SetActive(true);
-        bool IsTrue = true;
-        while (IsTrue)
+        bool IsMoving = true;
+        while (IsMoving)
         {
             Vector3 Dir = MASuccessTargetPos.transform.position - Specialist_Marketer.gameObject.transform.position;
             Vector3 MoveDir = Dir.normalized;
@@ -728,7 +728,7 @@ public class UIAnimationManager : MonoBehaviour
             else
             {
                 MoveDir = MoveDir * Distance;
-                IsTrue = false;
+                IsMoving = false;
             }
             Specialist_Marketer.gameObject.transform.position += MoveDir;
             yield return null;
