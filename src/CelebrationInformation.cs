@@ -52,7 +52,7 @@ public class CelebrationInformation : MonoBehaviour
         {
             // Counts down a fixed sixtieth of a second per frame, so the 4 to 6 second lifetime
             // stretches at low frame rates.
-            Time -= 0.016666668f;
+            Time -= 1f / 60f;
             float value = transform.localScale.y - 0.0005f;
 
             transform.localScale = new Vector2(0.03f, value);

@@ -47,14 +47,14 @@ public class MarketManager : MonoBehaviour
             }
             MenuManager.Instance.MarketShareViewportManager.Company_PieGraph.Clear();
 
-            float T_Money = 0f;
+            float TotalRevenue = 0f;
 
             for (int i = 0; i < GroupManager.Instance.CarPersonAnimation.Count; i++)
             {
-                T_Money = T_Money + GroupManager.Instance.CarPersonAnimation[i].CompanyRevenue;
+                TotalRevenue = TotalRevenue + GroupManager.Instance.CarPersonAnimation[i].CompanyRevenue;
             }
 
-            if (T_Money != 0f)
+            if (TotalRevenue != 0f)
             {
                 float Angle = 0f;
 
@@ -67,13 +67,13 @@ public class MarketManager : MonoBehaviour
 
                     UIAnimationManager.Instance.MS_CompanyBI[i].color = GroupManager.Instance.CarPersonAnimation[i].CompanyBI;
                     UIAnimationManager.Instance.MS_CompanyName[i].text = GroupManager.Instance.CarPersonAnimation[i].CompanyName;
-                    MarketShareObject.GetComponent<PieGraph>().FillAmount.fillAmount = GroupManager.Instance.CarPersonAnimation[i].CompanyRevenue / T_Money;
-                    UIAnimationManager.Instance.MS_CompanyMS[i].text = string.Format("{0:#0}%", (GroupManager.Instance.CarPersonAnimation[i].CompanyRevenue / T_Money * 100f));
+                    MarketShareObject.GetComponent<PieGraph>().FillAmount.fillAmount = GroupManager.Instance.CarPersonAnimation[i].CompanyRevenue / TotalRevenue;
+                    UIAnimationManager.Instance.MS_CompanyMS[i].text = string.Format("{0:#0}%", (GroupManager.Instance.CarPersonAnimation[i].CompanyRevenue / TotalRevenue * 100f));
 
                     if (i == 0)
                     {
                         Top_UI_MarketShare.color = GroupManager.Instance.CarPersonAnimation[i].CompanyBI;
-                        Top_UI_MarketShare.fillAmount = GroupManager.Instance.CarPersonAnimation[i].CompanyRevenue / T_Money;
+                        Top_UI_MarketShare.fillAmount = GroupManager.Instance.CarPersonAnimation[i].CompanyRevenue / TotalRevenue;
                     }
 
                     MarketShareObject.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, Angle));

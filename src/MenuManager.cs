@@ -171,10 +171,10 @@ public class MenuManager : MonoBehaviour
             ShopCount--;
             if (ShopCount < 0)
             {
-                int GN = UnityEngine.Random.Range(0, Greeting.Count);
+                int GreetingNumber = UnityEngine.Random.Range(0, Greeting.Count);
                 for (int i = 0; i < Instance.Greeting.Count; i++)
                 {
-                    if (GN == i)
+                    if (GreetingNumber == i)
                     {
                         Instance.Greeting[i].SetActive(true);
                     }

@@ -224,9 +224,9 @@ public class PlayerInformation : MonoBehaviour
     public void CompetitorProfileSetting() //경쟁사 프로필 picker가 눌리면 이 프로필 사진이 비워졌으니, 해당 프로필 사용 중으로 처리해주지 않고 비워진 프로필 사진 중 지정 비율에 의해 다른 경쟁사 프로필 사진으로 설정되게 처리
     {
         int RandomNumber = Random.Range(0, UIAnimationManager.Instance.PlayerImageCount.Count);
-        int AbstractNumber = UIAnimationManager.Instance.PlayerImageCount[RandomNumber];
+        int DrawnNumber = UIAnimationManager.Instance.PlayerImageCount[RandomNumber];
         UIAnimationManager.Instance.PlayerImageCount.Remove(UIAnimationManager.Instance.PlayerImageCount[RandomNumber]);
-        Check_PlayerImage(null, AbstractNumber);
+        Check_PlayerImage(null, DrawnNumber);
     }
 
     /// <summary>
@@ -236,8 +236,8 @@ public class PlayerInformation : MonoBehaviour
     public void CompetitorLogoSetting()
     {
         int RandomNumber = Random.Range(0, UIAnimationManager.Instance.CompanyLogoCount.Count);
-        int AbstractNumber = UIAnimationManager.Instance.CompanyLogoCount[RandomNumber];
+        int DrawnNumber = UIAnimationManager.Instance.CompanyLogoCount[RandomNumber];
         UIAnimationManager.Instance.CompanyLogoCount.Remove(UIAnimationManager.Instance.CompanyLogoCount[RandomNumber]);
-        Check_CompanyLogo(AbstractNumber);
+        Check_CompanyLogo(DrawnNumber);
     }
 }

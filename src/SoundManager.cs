@@ -29,7 +29,7 @@ public class SoundManager : MonoBehaviour
 
     public void BGMControll()
     {
-        BGMNumber = (UnityEngine.Random.Range(0, BGMList.Count));
+        BGMNumber = UnityEngine.Random.Range(0, BGMList.Count);
 
         if (!BGmusicAudio.isPlaying)
         {

@@ -16,8 +16,8 @@ public class Subscriber : MonoBehaviour
     /// </summary>
     public void StartAnimation()
     {
-        int RandomAnimation = Random.Range(0, RandomSubscriber.Count);
-        SubscriberImage.sprite = RandomSubscriber[RandomAnimation];
+        int RandomImage = Random.Range(0, RandomSubscriber.Count);
+        SubscriberImage.sprite = RandomSubscriber[RandomImage];
         StartCoroutine("SubscriberAnimation");
         StartCoroutine("Alpha");
     }

@@ -504,9 +504,9 @@ public class TranslateManager : MonoBehaviour
         Users_Fan.text = string.Format("{0:#,##0}", GroupManager.Instance.Player.MyCompany.TheNumber_Fan);
     }
 
-    public void Game_AdBudget(GameInformation RemaingBudget)
+    public void Game_AdBudget(GameInformation Game)
     {
-        Game_RemainingBudget.text = string.Format("{0:#,##0}", RemaingBudget.AdBudget) + " fab";
+        Game_RemainingBudget.text = string.Format("{0:#,##0}", Game.AdBudget) + " fab";
         // The amount to add starts at zero each time the budget panel is filled.
         Game_AddBudget.text = "0 fab";
     }
