@@ -12,7 +12,7 @@ public static partial class GameScene
     static Transform canvas, prefabs;
     static ObjectPool pool;
 
-    // Tutorial steps in the order of TutorialManager.GuideImage (DESIGN.md, 'Scene facts').
+    // Tutorial steps in the order of TutorialManager.GuideImage.
     public static readonly float[] GuideSteps = { 1.1f, 1.2f, 1.3f, 2.1f, 2.2f, 3.1f, 3.2f, 3.3f, 3.4f, 4.1f, 4.2f, 5.1f, 5.2f, 5.3f, 5.4f, 5.5f,
         6.1f, 6.2f, 6.3f, 6.4f, 6.5f, 7.1f, 7.2f, 8.1f, 8.2f, 8.3f, 8.4f, 9.1f, 9.2f, 10.1f, 10.2f, 10.3f, 10.4f, 10.5f, 10.6f, 10.7f };
     // Each guide's hint names what the player clicks (or types, or slides) at that step.
@@ -86,7 +86,7 @@ public static partial class GameScene
         gm.Genre_DevelopingTime.AddRange(new float[] { 300, 360, 240, 240, 240, 300, 180, 300, 270, 270, 240, 330, 480, 420, 330, 420, 210, 210 });
         market.AvailableIPOValue = 1000000; market.ResetGlobalTime = 300;
         ad.LetmeShowyou_Interstitial = 10; ad.FreeReviewAdTime_Reset = 300; ad.SubsidyAdTime_Reset = 300; ad.TheNumberOfShare = 3;
-        for (int i = 0; i < 12; i++) goals.CurrentProcess.Add(0);
+        for (int i = 0; i < GoalTargets.Length; i++) goals.CurrentProcess.Add(0);
         sound.BGmusicAudio = Add<AudioSource>("BGM", sound.transform);
         for (int i = 0; i < 3; i++) sound.BGMList.Add(new AudioClip { name = "Track" + (i + 1), length = 90 + 30 * i });
 

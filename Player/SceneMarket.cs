@@ -54,11 +54,11 @@ public static partial class GameScene
         Label("Text", market.BuildNext.transform, "Found your next company: how much do you invest?");
         tm.Invest_NewStartCompanyAssetNumber = Label("CompanyShare", market.BuildNext.transform, "");
         tm.Invest_NewStartUserAssetNumber = Label("PlayerShare", market.BuildNext.transform, "");
-        var slider = SliderEvent("BuildNext_Slider", market.BuildNext.transform, "Player_InvestNumberChange");
+        var sliderEvent = SliderEvent("BuildNext_Slider", market.BuildNext.transform, "Player_InvestNumberChange");
         var build = BtnEvent("MA_BuildNext", market.BuildNext.transform, "MA_BuildNextCompany", "Build");
-        build.ChangeAssetSlider = slider.ChangeAssetSlider;
+        build.ChangeAssetSlider = sliderEvent.ChangeAssetSlider;
         build.GetComponent<Button>().interactable = false;
-        slider.ButtonInteracitve = build.GetComponent<Button>();
+        sliderEvent.ButtonInteracitve = build.GetComponent<Button>();
 
         ui.MASellSuccess = Obj("MASellSuccess", canvas, false);
         Label("Text", ui.MASellSuccess.transform, "A global buyer bought your company!");
