@@ -336,10 +336,10 @@ public partial class CompanyInformation : MonoBehaviour
 				{
 					if (Current_Building_Price > 1000)
 					{
-						// 1.1574074074074E-05 is 1/86400, so each one-second tick removes one
+						// A day is 86400 seconds, so each one-second tick removes one
 						// day's share of the price; e.g. 2,000,000 drops by about 23.15 per tick
 						// while it stays above 1000.
-						Current_Building_Price -= Current_Building_Price * 1.1574074074074E-05f;
+						Current_Building_Price -= Current_Building_Price * (1f / 86400f);
 					}
 
 					// Update Asset Text
