@@ -2145,7 +2145,8 @@ public class ButtonEvent : MonoBehaviour
         ShakingPosition = transform.localPosition;
         ShakingRotation = transform.localRotation;
         shake_intensity = shakeStrength;
-        // A second call while one is running starts a second loop over the same fields, which makes the decay twice as fast.
+        // A second call while one is running starts a second loop over the same fields, which makes
+        // the decay twice as fast.
         StartCoroutine("ShakeIt");
     }
 }
